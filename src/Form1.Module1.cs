@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Windows;
 using myini;
-using ErrorMsg;
-
 internal partial class Module1
 {
     /// <summary>

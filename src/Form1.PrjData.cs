@@ -5,8 +5,6 @@ using Microsoft.Win32;
 using System.IO;
 using System.Windows;
 using myini;
-using ErrorMsg;
-
 /// <summary>
 /// Project-wide state kept in static fields, shared across the whole process. "NONE" marks a name
 /// that has not been chosen yet.

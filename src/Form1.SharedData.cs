@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Windows;
 using myini;
-using ErrorMsg;
-
 /// <summary>
 /// Process-wide flags and buffers shared between the form and the DUT/chamber serial handlers. The
 /// integer flags are used as 0/1 switches.

@@ -645,6 +645,29 @@ internal partial class Module1
     }
 
     /// <summary>
+    /// The legends for callers that keep the flags in native memory: 6 SF flags, 4 frequency
+    /// flags.
+    /// </summary>
+    internal static unsafe void draw_gw_gen_legend_box(Graphics g, int x_stop, int y_stop, bool* sf_check, bool* freq_check)
+    {
+        bool[] sf = legend_flags(sf_check, 6), freq = legend_flags(freq_check, 4);
+        draw_gw_gen_legend_box(g, x_stop, y_stop, ref sf, ref freq);
+    }
+
+    internal static unsafe void draw_gw_gen_legend_box_s(Graphics g, int l_x_start, int l_y_start, bool* sf_check, bool* freq_check)
+    {
+        bool[] sf = legend_flags(sf_check, 6), freq = legend_flags(freq_check, 4);
+        draw_gw_gen_legend_box_s(g, l_x_start, l_y_start, ref sf, ref freq);
+    }
+
+    static unsafe bool[] legend_flags(bool* flags, int n)
+    {
+        bool[] a = new bool[n];
+        for (int i = 0; i < n; i++) a[i] = flags[i];
+        return a;
+    }
+
+    /// <summary>
     /// Compact legend anchored by its top-left corner. Each checked frequency gets its own 60 px
     /// column, and each checked SF gets a 10 px row. freq_check needs 4 entries and sf_check needs
     /// 6.

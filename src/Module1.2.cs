@@ -3,6 +3,16 @@ using System;
 internal partial class Module1
 {
     /// <summary>
+    /// Runs every Init_ method below once, in the order they stand, before Module1 is first used.
+    /// </summary>
+    static Module1()
+    {
+        foreach (System.Reflection.MethodInfo m in typeof(Module1).GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
+            if (m.Name.StartsWith("Init_"))
+                m.Invoke(null, null);
+    }
+
+    /// <summary>
     /// Each Init_ method in this part sets one static field of Module1 back to its starting value
     /// and touches nothing else. Only Init_IDX_GWT_POW reads another field. Most numeric flags and
     /// counters start at 0 and booleans start at false.

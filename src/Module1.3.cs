@@ -329,7 +329,7 @@ internal partial class Module1
 	/// Word interop need a single-threaded apartment. main returns 0 at once without waiting; the
 	/// process stays alive because the UI thread is a foreground thread.
 	/// </summary>
-	internal static int main(string[] args)
+	internal static int Main(string[] args)
 	{
 		Thread uiThread = new Thread(new ThreadStart(StartNewStaThread));
 		// The apartment state can only be set before Start, so this order is required.
@@ -474,7 +474,7 @@ internal partial class Module1
 			// 32 is FILE_ATTRIBUTE_ARCHIVE on its own, which replaces any read-only attribute so
 			// the following delete can succeed.
 			SetFileAttributesA(fileName, 32u);
-			DeleteFile(fileName);
+			DeleteFileA(fileName);
 		}
 		catch (Exception)
 		{

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
-using Microsoft.Office.Interop;
-
 internal partial class Module1
 {
     /// <summary>
@@ -68,7 +66,7 @@ internal partial class Module1
             // 0x20 is the Win32 archive attribute. Replacing all attributes with it drops
             // read-only, which would otherwise block DeleteFile.
             SetFileAttributesA(a, 0x20);
-            DeleteFile(a);
+            DeleteFileA(a);
         }
         catch (Exception ex)
         {
@@ -130,7 +128,7 @@ internal partial class Module1
             IntPtr p = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(FnameStr + ".rtf");
             sbyte* a = (sbyte*)p.ToPointer();
             SetFileAttributesA(a, 0x20);
-            DeleteFile(a);
+            DeleteFileA(a);
         }
         catch (Exception ex)
         {

@@ -7,8 +7,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.VisualC;
-
 namespace LoRa
 {
 	public partial class Form1 : System.Windows.Forms.Form
@@ -117,7 +115,7 @@ namespace LoRa
 		{
 			this.gui_enable_all_buttons();
 			Module1.gAtest_flag = 0;
-			bool flag = Module1.gDORRIBEX5020_IsConnected != 0 && this.TAB_MAIN_MENU.SelectedTab == this.TAB_PERF && this.TAB_PERF_SUB.SelectedTab == this.TAB_PERF_GW_AUTO_TEST;
+			bool flag = Module1.gRWC5020_IsConnected != 0 && this.TAB_MAIN_MENU.SelectedTab == this.TAB_PERF && this.TAB_PERF_SUB.SelectedTab == this.TAB_PERF_GW_AUTO_TEST;
 			if (flag)
 			{
 				this.query_remote_cmd("CONF:PROTOCOL:JSON_MODE OFF", 30000);
@@ -463,7 +461,7 @@ namespace LoRa
 													// catch turns that into "no picture pasted".
 													try
 													{
-														void* ptr = Module1.LoadImageA(Module1.GetModuleHandleA(0), 127, 0u, 0, 0, 0u);
+														void* ptr = Module1.LoadImageA(Module1.GetModuleHandleA(null), 127, 0u, 0, 0, 0u);
 														bool flag12 = ptr == null;
 														if (flag12)
 														{
@@ -531,7 +529,7 @@ namespace LoRa
 															// The remaining resource pictures use the shared
 															// helper, which checks for null and frees the
 															// handle.
-															void* ptr2 = Module1.LoadImageA(Module1.GetModuleHandleA(0), 143, 0u, 0, 0, 0u);
+															void* ptr2 = Module1.LoadImageA(Module1.GetModuleHandleA(null), 143, 0u, 0, 0, 0u);
 															this.paste_img_to_rtb_with_handle(flag, ptr2);
 														}
 														catch (Exception)
@@ -545,7 +543,7 @@ namespace LoRa
 														{
 															try
 															{
-																void* ptr3 = Module1.LoadImageA(Module1.GetModuleHandleA(0), 124, 0u, 0, 0, 0u);
+																void* ptr3 = Module1.LoadImageA(Module1.GetModuleHandleA(null), 124, 0u, 0, 0, 0u);
 																this.paste_img_to_rtb_with_handle(flag, ptr3);
 															}
 															catch (Exception)
@@ -559,7 +557,7 @@ namespace LoRa
 															{
 																try
 																{
-																	void* ptr4 = Module1.LoadImageA(Module1.GetModuleHandleA(0), 125, 0u, 0, 0, 0u);
+																	void* ptr4 = Module1.LoadImageA(Module1.GetModuleHandleA(null), 125, 0u, 0, 0, 0u);
 																	this.paste_img_to_rtb_with_handle(flag, ptr4);
 																}
 																catch (Exception)
@@ -573,7 +571,7 @@ namespace LoRa
 																{
 																	try
 																	{
-																		void* ptr5 = Module1.LoadImageA(Module1.GetModuleHandleA(0), 129, 0u, 0, 0, 0u);
+																		void* ptr5 = Module1.LoadImageA(Module1.GetModuleHandleA(null), 129, 0u, 0, 0, 0u);
 																		this.paste_img_to_rtb_with_handle(flag, ptr5);
 																	}
 																	catch (Exception)
@@ -587,7 +585,7 @@ namespace LoRa
 																	{
 																		try
 																		{
-																			void* ptr6 = Module1.LoadImageA(Module1.GetModuleHandleA(0), 126, 0u, 0, 0, 0u);
+																			void* ptr6 = Module1.LoadImageA(Module1.GetModuleHandleA(null), 126, 0u, 0, 0, 0u);
 																			this.paste_img_to_rtb_with_handle(flag, ptr6);
 																		}
 																		catch (Exception)
@@ -812,7 +810,7 @@ namespace LoRa
 					break;
 				case _run_mode_t.RUN_LBT:
 				{
-					bool flag2 = Module1.gDORRIBEX5020_IsConnected != 0;
+					bool flag2 = Module1.gRWC5020_IsConnected != 0;
 					if (flag2)
 					{
 						this.query_remote_cmd(new string(Module1.lora_link_stop), 30000);

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using System.Data.OleDb;
 
 
-using Microsoft.Vbe.Interop;
 using Directory = System.IO.Directory;
 using Word = Microsoft.Office.Interop.Word;
 

@@ -14,7 +14,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static LoRa.Module1;
+using static Module1;
 
 namespace LoRa
 {

@@ -1,5 +1,4 @@
 using LoRa;
-using LR_Lib_Lite;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using OpenTK;

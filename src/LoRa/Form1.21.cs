@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Security.Policy;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Office = Microsoft.Office.Core;
 using OpenTK.Graphics.OpenGL;
 using OpenTK.Graphics;
 using Word = Microsoft.Office.Interop.Word;

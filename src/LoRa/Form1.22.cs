@@ -7,10 +7,8 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Media;
-using Microsoft.Office.Interop;
 using Microsoft.Office.Interop.Word;
 using OpenTK;
-using OpenTK.Input;
 using Newtonsoft.Json;
 
 namespace LoRa

@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
-using LoRa.Properties;
 using myini;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -705,7 +704,7 @@ namespace LoRa
         /// 65535). Which commands are sent depends on the signal direction (CB_NST_TRX), the signal
         /// mode, the DUT type and whether MAC is on.
         /// </summary>
-        private void send_nst_cmds_ato_params()
+        private unsafe void send_nst_cmds_ato_params()
         {
             ushort time_out_to_receive_data = 30000;
             string strvalue = "";
@@ -823,7 +822,7 @@ namespace LoRa
         /// channels, RF and timing values) to the instrument. The order matters: the tester mode is
         /// set first and followed by a 1 s pause, before any mode-dependent setting.
         /// </summary>
-        private void send_prot_cmds_ato_params()
+        private unsafe void send_prot_cmds_ato_params()
         {
             ushort time_out_to_receive_data = 30000; string strvalue = "";
             popup_wait_win();

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
-using OpenTK.Input;
 using System.IO.Ports;
 using System.Drawing.Drawing2D;
-using LoRa.Properties;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
 

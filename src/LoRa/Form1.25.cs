@@ -423,37 +423,37 @@ namespace LoRa
         private void display_basic_dut_data_sn_date(string SN, string Date)
         {
 
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t");
             set_mytext_bcolor(Color.LightGray);
             set_mytext_regular(9);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "[ DUT INFORMATION ]" + "\n");
+            SetText((int)Module1.LogItem.LOG_MAIN, "[ DUT INFORMATION ]" + "\n");
 
             set_mytext_bcolor(Color.White);
             set_mytext_regular((float)8.25);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━" + "\n");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t\t━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━" + "\n");
 
             set_mytext_regular((float)8.25);
             set_mytext_bold();
             set_mytext_fsize(9.5f);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tPROJECT NAME\t\t:\t" + PrjData.PrjName + "\n");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tPROJECT NAME\t\t:\t" + PrjData.PrjName + "\n");
 
             set_mytext_regular((float)8.25);
             set_mytext_bold();
             set_mytext_fsize(9.5f);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tDUT NAME\t\t:\t" + PrjData.DutName + "\n");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tDUT NAME\t\t:\t" + PrjData.DutName + "\n");
 
             set_mytext_regular((float)8.25);
             set_mytext_bold();
             set_mytext_fsize(9.5f);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tTESTER SERIAL\t\t:\t" + SN + "\n");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tTESTER SERIAL\t\t:\t" + SN + "\n");
 
             set_mytext_regular((float)8.25);
             set_mytext_bold();
             set_mytext_fsize(9.5f);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tTEST DATE & TIME\t:\t" + Date + "\n");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tTEST DATE & TIME\t:\t" + Date + "\n");
 
             set_mytext_regular((float)8.25);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━" + "\n" + "\n" + "\n");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t\t━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━━" + "\n" + "\n" + "\n");
 
         }
 
@@ -480,51 +480,51 @@ namespace LoRa
         {
 
             set_mytext_regular(9);
-            Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t");
+            SetText((int)Module1.LogItem.LOG_MAIN, "\t");
             set_mytext_bcolor(Color.LightGray);
 
             if (index == 0)
             {
 
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "LBT TEST (CHANNEL MODE)" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "LBT TEST (CHANNEL MODE)" + "\n");
 
                 set_mytext_bcolor(Color.White);
 
                 decimal dec_test_dur = NUM_LBT_TEST_1_DUR.Value;
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\tTEST DURATION  \t\t: " + dec_test_dur.ToString() + " Min" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\tTEST DURATION  \t\t: " + dec_test_dur.ToString() + " Min" + "\n");
 
                 decimal dec_ref_pwr = NUM_LBT_TEST_1_POW.Value;
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\tREFERENCE POWER\t\t: " + dec_ref_pwr.ToString() + " dBm" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\tREFERENCE POWER\t\t: " + dec_ref_pwr.ToString() + " dBm" + "\n");
 
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\tRELATIVE POWER \t\t: CH00\tCH01\tCH02\tCH03\tCH04\tCH05\tCH06\tCH07\n");
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\t\t\t  " + CB_LBT_TEST_1_CH00.Text + "\t" + CB_LBT_TEST_1_CH01.Text + "\t" + CB_LBT_TEST_1_CH02.Text + "\t" + CB_LBT_TEST_1_CH03.Text +
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\tRELATIVE POWER \t\t: CH00\tCH01\tCH02\tCH03\tCH04\tCH05\tCH06\tCH07\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\t\t\t  " + CB_LBT_TEST_1_CH00.Text + "\t" + CB_LBT_TEST_1_CH01.Text + "\t" + CB_LBT_TEST_1_CH02.Text + "\t" + CB_LBT_TEST_1_CH03.Text +
                                                                      "\t" + CB_LBT_TEST_1_CH04.Text + "\t" + CB_LBT_TEST_1_CH05.Text + "\t" + CB_LBT_TEST_1_CH06.Text + "\t" + CB_LBT_TEST_1_CH07.Text + "\n" + "\n");
 
                 // Leaves the log positioned after an indent so the channel-mode results that
                 // follow line up under the header.
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\t");
 
             }
             else if (index == 1)
             {
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "LBT TEST (BURST MODE)" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "LBT TEST (BURST MODE)" + "\n");
 
                 set_mytext_bcolor(Color.White);
 
                 decimal n_test_iter = NUM_LBT_TEST_2_DUR.Value;
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\tTEST ITERATION\t\t: " + n_test_iter.ToString() + " Times" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\tTEST ITERATION\t\t: " + n_test_iter.ToString() + " Times" + "\n");
 
                 decimal n_n_pwr = NUM_LBT_NORMAL_POW.Value;
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\tNORMAL SIGNAL\n\t\t\tPOWER\t\t: " + n_n_pwr.ToString() + " dBm" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\tNORMAL SIGNAL\n\t\t\tPOWER\t\t: " + n_n_pwr.ToString() + " dBm" + "\n");
 
                 decimal n_n_time = NUM_LBT_NORMAL_TIME.Value;
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tDURATION\t: " + n_n_time.ToString() + " sec" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tDURATION\t: " + n_n_time.ToString() + " sec" + "\n");
 
                 decimal b_n_pwr = NUM_LBT_BURST_POW.Value;
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\tBURST SIGNAL\n\t\t\tPOWER\t\t: " + b_n_pwr.ToString() + " dBm" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\tBURST SIGNAL\n\t\t\tPOWER\t\t: " + b_n_pwr.ToString() + " dBm" + "\n");
 
                 decimal b_n_time = NUM_LBT_BURST_TIME.Value;
-                Module1.SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tDURATION\t: " + b_n_time.ToString() + " sec" + "\n" + "\n" + "\n");
+                SetText((int)Module1.LogItem.LOG_MAIN, "\t\t\tDURATION\t: " + b_n_time.ToString() + " sec" + "\n" + "\n" + "\n");
             }
 
 
@@ -543,7 +543,7 @@ namespace LoRa
             {
                 Module1.gAtest_flag = 1;
                
-                Module1.gRunStat = Module1._run_mode_t.LORA_TEST_LBT_RUN;
+                Module1.gRunStat = _run_mode_t.LORA_TEST_LBT_RUN;
 
                 lora_perf_lbt_test_auto_win(30000);
                 PRG_CREATING_DOC.Visible = false;

@@ -8,9 +8,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using LoraApp;
 using myini;
-using myip4;
 using Newtonsoft.Json;
 
 namespace LoRa

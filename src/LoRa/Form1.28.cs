@@ -318,13 +318,13 @@ public partial class Form1 : Form
 		save_cw_freq_spec();
 	}
 	
-	private void BT_SHOW_DORRIBEX_RMT_TEMPLATE_Click(System.Object sender, System.EventArgs e)
+	private void BT_SHOW_RWC_RMT_TEMPLATE_Click(System.Object sender, System.EventArgs e)
 	{
 		bool cur_visible;
 		string curtext;
 		// The button text holds the state: "+" means collapsed, so a click shows the template and
 		// changes the text to "-".
-		if (BT_SHOW_DORRIBEX_RMT_TEMPLATE.Text.Equals("+") == true)
+		if (BT_SHOW_RWC_RMT_TEMPLATE.Text.Equals("+") == true)
 			{
 			cur_visible = true;
 			}
@@ -332,8 +332,8 @@ public partial class Form1 : Form
 			{
 			cur_visible = false;
 			}
-		CB_DORRIBEX5020A_USAGE_TEMPLATE.Visible = cur_visible;
-		if (BT_SHOW_DORRIBEX_RMT_TEMPLATE.Text.Equals("+") == true)
+		CB_RWC5020A_USAGE_TEMPLATE.Visible = cur_visible;
+		if (BT_SHOW_RWC_RMT_TEMPLATE.Text.Equals("+") == true)
 			{
 			curtext = "-";
 			}
@@ -341,7 +341,7 @@ public partial class Form1 : Form
 			{
 			curtext = "+";
 			}
-		BT_SHOW_DORRIBEX_RMT_TEMPLATE.Text = curtext;
+		BT_SHOW_RWC_RMT_TEMPLATE.Text = curtext;
 	}
 	
 	private void sel_num_all_text(System.Windows.Forms.NumericUpDown myNum)
@@ -511,7 +511,7 @@ public partial class Form1 : Form
 		// The mode text decides which MAC command combo is affected; the built-in list is hidden
 		// while a user-defined MAC is checked. Any mode that contains neither "END" nor "GATEWAY"
 		// changes nothing.
-		if (CB_DORRIBEX5020_MODE.SelectedItem.ToString().Contains("END") == true)
+		if (CB_RWC5020_MODE.SelectedItem.ToString().Contains("END") == true)
 			{
 			set_edt_mac_cmd_1_params();
 			if (CK_USER_DEFINED_MAC.Checked == true)
@@ -524,7 +524,7 @@ public partial class Form1 : Form
 				}
 			CB_UTIL_EDT_MAC_CMD_1.Visible = checkv;
 			}
-		else if (CB_DORRIBEX5020_MODE.SelectedItem.ToString().Contains("GATEWAY") == true)
+		else if (CB_RWC5020_MODE.SelectedItem.ToString().Contains("GATEWAY") == true)
 			{
 			CB_UTIL_GWT_MAC_CMD_1_SelectedIndexChanged(sender,e);
 			if (CK_USER_DEFINED_MAC.Checked == true)

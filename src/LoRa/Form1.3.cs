@@ -11,7 +11,6 @@ using OpenTK;
 using OpenTK.Graphics.OpenGL;
 using OpenTK.Input;
 
-using Microsoft.Office;
 using System.Net.Sockets;
 using System.Runtime.InteropServices.ComTypes;
 

@@ -864,32 +864,32 @@ namespace LoRa
             switch (Cert_idx)
             {
                 case _Certi_t.EU:
-                    ver_str = LoRa.PrjData.EU_VER_STR;
+                    ver_str = PrjData.EU_VER_STR;
                     break;
                 case _Certi_t.US:
-                    ver_str = LoRa.PrjData.US_VER_STR;
+                    ver_str = PrjData.US_VER_STR;
                     break;
                 case _Certi_t.AS:
-                    ver_str = LoRa.PrjData.AS_VER_STR;
+                    ver_str = PrjData.AS_VER_STR;
                     break;
                 case _Certi_t.KR:
-                    ver_str = LoRa.PrjData.KR_VER_STR;
+                    ver_str = PrjData.KR_VER_STR;
                     break;
 
                 case _Certi_t.IN:
-                    ver_str = LoRa.PrjData.IN_VER_STR;
+                    ver_str = PrjData.IN_VER_STR;
                     break;
 
                 case _Certi_t.SK:
-                    ver_str = LoRa.PrjData.SK_VER_STR;
+                    ver_str = PrjData.SK_VER_STR;
                     break;
 
                 case _Certi_t.TT:
-                    ver_str = LoRa.PrjData.TT_VER_STR;
+                    ver_str = PrjData.TT_VER_STR;
                     break;
 
                 case _Certi_t.AL:
-                    ver_str = LoRa.PrjData.AL_VER_STR;
+                    ver_str = PrjData.AL_VER_STR;
                     break;
 
             }

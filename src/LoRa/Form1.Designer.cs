@@ -17,7 +17,7 @@ namespace LoRa
             smyTime = Module1.get_current_time_mystr(a1.ToString()); // 시간 스틴을 문자열로 환형해서 ㅣ생성
 		
             Module1.gAtest_flag=0;
-            Module1.gRunStat = Module1._run_mode_t.GW_SCRIPT_AUTO_END;
+            Module1.gRunStat = _run_mode_t.GW_SCRIPT_AUTO_END;
 
             BT_RUN_MAC_SCRIPT.Text = "RUN";
             system_change_bt_img_to(BT_RUN_MAC_SCRIPT, 105);

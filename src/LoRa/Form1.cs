@@ -9,14 +9,11 @@ using Microsoft.Win32;
 
 
 using Microsoft.Office.Interop.Word;
-using MSOffice = Microsoft.Office.Core;
 using Newtonsoft.Json;
 
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
-
-using myToolCtrl;
 
 namespace LoRa {
     public partial class Form1 : Form {
@@ -318,6 +315,7 @@ namespace LoRa {
         private System.Windows.Forms.Label label90;
         private System.Windows.Forms.CheckBox CK_TEST_MODE_WHEN_ACTIVATE;
         private System.Windows.Forms.CheckBox CK_EUI_YES;
+        private System.Windows.Forms.CheckBox CK_EUI_NO;
         private System.Windows.Forms.GroupBox GR_PROT_MAC_RESP_JACC;
         private System.Windows.Forms.ComboBox CB_PROT_RX2_DR;
         private System.Windows.Forms.NumericUpDown NUM_PROT_RX_DLY;
@@ -466,6 +464,7 @@ namespace LoRa {
         private System.Windows.Forms.ComboBox CB_LORAWAN_VER;
         private System.Windows.Forms.ComboBox CB_LORA_REGION;
         private System.Windows.Forms.ComboBox CB_PERF_TEST_CLASS;
+        private System.Windows.Forms.ComboBox CB_PERF_POW_PER_REPORT_MODE;
         private System.Windows.Forms.Label label214;
         private System.Windows.Forms.Label LB_REGION_TITLE;
         private System.Windows.Forms.Label label339;
@@ -1548,6 +1547,8 @@ namespace LoRa {
         private System.Windows.Forms.TabPage TAB_CERTI_AS;
         private System.Windows.Forms.Panel PN_REPORT_BT;
         private System.Windows.Forms.Panel PN_DUT_CMD;
+        private System.Windows.Forms.Button BT_LOAD_CMD_DB;
+        private System.Windows.Forms.Button BT_CLOSE_CMD_DB;
         private System.Windows.Forms.Button BT_CLOSE_DUT_CMD;
         private System.Windows.Forms.Panel panel44;
         private System.Windows.Forms.Panel PN_DUT_CMD_LIST_CLOSE;
@@ -2454,6 +2455,9 @@ namespace LoRa {
         private System.Windows.Forms.TreeView TREE_CERTI_IN_TC;
         #endregion
         #region -- Form1: User defined variables (global scope)
+        delegate void SetTextDelegate(int flag, string str);
+        delegate void AddChartDelegate(int idx, int flag);
+        delegate void MyInvokeDelegate();
         #endregion
 
         #region -- Form1: Definitions: Global functions 

@@ -10,7 +10,6 @@ using Word = Microsoft.Office.Interop.Word;
 using System.Xml.Serialization;
 
 using OpenTK.Graphics.OpenGL;
-using OpenTK;
 using System.Linq;
 
 namespace LoRa

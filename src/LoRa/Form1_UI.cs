@@ -8,8 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using _com = System.Windows.Forms;
 using Newtonsoft.Json;
-using RWC5020A_App;
-using Html2Pdf;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 

@@ -7,9 +7,6 @@ using System.Windows.Forms;
 
 using System.Diagnostics;
 
-using OutSide;
-using WiSun;
-using WPAN;
 using System.Net.Sockets;
 
 using System.IO;
@@ -21,11 +18,8 @@ using System.Security.Cryptography;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Microsoft.Vbe.Interop;
-
 using Microsoft.Office.Interop.Word;
 
-using OpenTK;
 using OpenTK.Graphics.OpenGL;
 
 namespace LoRa

@@ -167,12 +167,8 @@ namespace myini
                     {
                         data[k] = new_data[k];
                     }
-                    // j equals posSection.Length here, not data.Length. The header and value are
-                    // written at indices j and j+1, which can overwrite existing lines when the
-                    // file has other content.
-                    data[j] = "[" + section + "]";
-                    ++j;
-                    data[j] = name + "=" + value;
+                    data[new_data.Length] = "[" + section + "]";
+                    data[new_data.Length + 1] = name + "=" + value;
                     //индексируем позиции секций
                     posSection = new int[posSection.Length + 1];
                     int ix = 0;
