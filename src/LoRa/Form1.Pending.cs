@@ -8,12 +8,6 @@ namespace LoRa
 {
     public partial class Form1
     {
-        int show_screen() => throw new NotImplementedException("issue 4");
-        void system_con_rwc_idn() => throw new NotImplementedException("issue 4");
-        void init_eth_addr() => throw new NotImplementedException("issue 4");
-        string get_rsp_string_remote_cmd(string cmd, int to) => throw new NotImplementedException("issue 4");
-        void open_rs232(int port_idx, SerialPort port, Button bt, ComboBox comp, ComboBox baud) => throw new NotImplementedException("issue 4");
-        void parse_and_send_line_command(string line, RichTextBox rtb) => throw new NotImplementedException("issue 4");
         void open_ini_prj(string fname) => throw new NotImplementedException("issue 5");
         void save_ini_prj(string fname) => throw new NotImplementedException("issue 5");
         void open_ini_dut() => throw new NotImplementedException("issue 5");
@@ -138,11 +132,6 @@ namespace LoRa
     public partial class Form_manual
     {
         void get_manual_filenames() => throw new NotImplementedException("issue 11");
-    }
-
-    public class Form_rmon : Form
-    {
-        public Form_rmon() => throw new NotImplementedException("issue 4");
     }
 
     public class Form_dut_ctrl : Form
