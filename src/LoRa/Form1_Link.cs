@@ -181,7 +181,8 @@ namespace LoRa
         #region Utility -> Remote: command script
         /// <summary>
         /// Sends one script line and shows the answer in rtb. A "D&lt;" line goes to the DUT; any
-        /// other line goes to the tester, the text after its first '&lt;' when it has one.
+        /// other line goes to the tester, the text after its first '&lt;' when it has one. A blank
+        /// line sends nothing.
         /// </summary>
         void parse_and_send_line_command(string line, RichTextBox rtb)
         {
@@ -189,6 +190,10 @@ namespace LoRa
             string cmd = split.Length > 1 ? split[1] : line;
             string rsp;
 
+            if (cmd.Trim().Length == 0)
+            {
+                return;
+            }
             if (line.Contains("D<"))
             {
                 send_dut_ctrl_cmd(cmd);
