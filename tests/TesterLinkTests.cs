@@ -58,6 +58,8 @@ public class TesterLinkTests
 		using (var w = new MainWindow())
 		{
 			TesterStandIn.Connect(w, tester.Port);
+			w.Act(() => w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick());
+			w.Act(() => w.Field<Button>("BT_UTIL_5020_CTRL").PerformClick());
 			var line = w.Field<TextBox>("TB_UTIL_RMT_CMD_LINE");
 			var send = w.Field<Button>("BT_UTIL_RMT_SEND_LINE");
 			w.Act(() => { line.Text = "CONF:RF:FREQ 868.1"; send.PerformClick(); });

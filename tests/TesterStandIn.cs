@@ -46,9 +46,9 @@ public sealed class TesterStandIn : IDisposable
 	}
 
 	/// <summary>
-	/// Sets the window's tester address to 127.0.0.1 in the connection panel and the LAN ports
-	/// (rwc5020.ini of its working directory) to `port` and a free PC port, then presses the
-	/// panel's button that connects.
+	/// Sets the LAN ports (rwc5020.ini of the window's working directory) to `port` and a free PC
+	/// port, opens the connection panel from the menu, sets the address 127.0.0.1 there and
+	/// presses the button that connects.
 	/// </summary>
 	public static void Connect(MainWindow w, int port)
 	{
@@ -59,6 +59,7 @@ public sealed class TesterStandIn : IDisposable
 		}
 		w.Act(() =>
 		{
+			w.Field<ToolStripMenuItem>("cONNECTRWC5020AToolStripMenuItem").PerformClick();
 			w.Field<RadioButton>("CB_LAN").Checked = true;
 			w.Field<NumericUpDown>("NUM_IPA_1").Value = 127;
 			w.Field<NumericUpDown>("NUM_IPA_2").Value = 0;
