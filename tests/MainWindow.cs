@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+/// <summary>
+/// The main window started the way the program starts it (Module1.Main: the STA thread that runs
+/// Application.Run(new Form1())), in a new temporary working directory. Act/Get run code on the
+/// window's thread; Dispose closes the window without the closing question and waits for its
+/// thread to end. One window at a time (tests run one after another, see xunit.runner.json).
+/// </summary>
+public sealed class MainWindow : IDisposable
+{
+	public readonly LoRa.Form1 Form;
+	public readonly string Dir;
+	readonly string oldDir;
+
+	public MainWindow()
+	{
+		oldDir = Environment.CurrentDirectory;
+		Dir = Path.Combine(Path.GetTempPath(), "lora-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		Environment.CurrentDirectory = Dir;
+		Module1.Main(new string[0]);
+		for (int i = 0; i < 1200 && Form == null; i++)
+		{
+			Thread.Sleep(50);
+			if (Application.OpenForms.Count > 0)
+				Form = Application.OpenForms[0] as LoRa.Form1;
+		}
+		if (Form == null)
+			throw new TimeoutException("the main window did not open within 60 s");
+	}
+
+	public void Act(Action a) => Form.Invoke(a);
+
+	public T Get<T>(Func<T> f) => (T)Form.Invoke(f);
+
+	/// <summary>A private member of Form1 (controls are private fields).</summary>
+	public T Field<T>(string name) =>
+		(T)typeof(LoRa.Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Form);
+
+	public void Dispose()
+	{
+		try
+		{
+			Form.Invoke(new Action(() => { Module1.gStop_resizing = 1; Form.Dispose(); }));
+		}
+		catch (ObjectDisposedException) { }
+		for (int i = 0; i < 200 && Application.OpenForms.Count > 0; i++)
+			Thread.Sleep(50);
+		Environment.CurrentDirectory = oldDir;
+		try { Directory.Delete(Dir, true); } catch (IOException) { }
+	}
+}
