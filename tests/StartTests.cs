@@ -15,20 +15,21 @@ public class StartTests
 			Assert.Equal(9, w.Get(() => w.Field<TabControl>("TAB_CERTI_SUB").TabPages.Count));
 			Assert.Equal(9, w.Get(() => w.Field<ComboBox>("CB_LORA_REGION").Items.Count));
 
-			// Utility -> tester remote control, through the side buttons as a person would.
-			w.Act(() => w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick());
-			w.Act(() => w.Field<Button>("BT_UTIL_5020_CTRL").PerformClick());
-			Assert.Same(w.Field<TabPage>("TAB_UTIL"), w.Get(() => main.SelectedTab));
-			Assert.Same(w.Field<TabPage>("TAB_UTIL_REMOTE"), w.Get(() => w.Field<TabControl>("TAB_UTIL_SUB").SelectedTab));
+			Assert.Equal(4, w.Get(() => w.Field<TabControl>("TAB_UTIL_SUB").TabPages.Count));
+			Assert.Equal(3, w.Get(() => w.Field<TabControl>("TAB_PERF_SUB").TabPages.Count));
 
-			var show = w.Field<Button>("BT_SHOW_RWC_RMT_TEMPLATE");
-			var template = w.Field<ComboBox>("CB_RWC5020A_USAGE_TEMPLATE");
-			w.Act(() => show.PerformClick());
-			Assert.Equal("-", w.Get(() => show.Text));
-			Assert.True(w.Get(() => template.Visible));
-			w.Act(() => show.PerformClick());
-			Assert.Equal("+", w.Get(() => show.Text));
-			Assert.False(w.Get(() => template.Visible));
+			// The certification page shown at start: its tree holds the EU items and the
+			// expand button opens and closes it.
+			var tree = w.Field<TreeView>("TREE_CERTI_EU_TC");
+			var expand = w.Field<Button>("BT_CERTI_EU_ALL_EXT");
+			Assert.Equal(17, w.Get(() => tree.Nodes[0].Nodes.Count));
+			Assert.Equal("CERTI_EU_15_15", w.Get(() => tree.Nodes[0].Nodes[14].Nodes[14].Name));
+			w.Act(() => expand.PerformClick());
+			Assert.Equal("\u25b2", w.Get(() => expand.Text));
+			Assert.True(w.Get(() => tree.Nodes[0].Nodes[14].IsExpanded));
+			w.Act(() => expand.PerformClick());
+			Assert.Equal("\u25bc", w.Get(() => expand.Text));
+			Assert.False(w.Get(() => tree.Nodes[0].Nodes[14].IsExpanded));
 		}
 	}
 
