@@ -17,6 +17,14 @@ namespace LoRa
     {
 
          /// <summary>
+         /// Hides the PER and TX power graphs above the report text, which then takes their room.
+         /// </summary>
+         private void set_perf_per_pow_disable()
+         {
+             PN_GRAPH_BACK.Visible = false;
+         }
+
+         /// <summary>
          /// Lays out the report, log and spy panes from the current form size and the spy and PER
          /// check boxes. It runs again whenever one of these changes, because every size is taken
          /// from this.Width and this.Height and not from anchoring.

@@ -78,7 +78,6 @@ namespace LoRa
         void perf_set_per_chart_enable() => throw new NotImplementedException("issue 7");
         void perf_setup_test_item_ato_class_n_mode() => throw new NotImplementedException("issue 7");
         void perf_show_per_tested_single_result_to_rtb(int idx) => throw new NotImplementedException("issue 7");
-        void set_perf_per_pow_disable() => throw new NotImplementedException("issue 7");
         void sel_perf_test_item_display() => throw new NotImplementedException("issue 7");
         void create_perf_summary_table(RichTextBox rtb) => throw new NotImplementedException("issue 7");
         int check_perf_result(string mode) => throw new NotImplementedException("issue 7");
