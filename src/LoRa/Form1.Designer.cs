@@ -743,6 +743,9 @@ namespace LoRa
 			this.LB_CON_STAT_TEXT = new System.Windows.Forms.Label();
 			this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
 			this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
+			this.CB_RS232 = new System.Windows.Forms.RadioButton();
+			this.CB_COMP = new System.Windows.Forms.ComboBox();
+			this.LB_SERIAL = new System.Windows.Forms.Label();
 			this.PN_CONFIG = new System.Windows.Forms.Panel();
 			this.BT_PN_CINFIG_CLOSE = new System.Windows.Forms.Button();
 			this.timer_rmon = new System.Windows.Forms.Timer(this.components);
@@ -3290,6 +3293,14 @@ namespace LoRa
 			this.BT_CREATE_REPORT.Text = "CREATE REPORT";
 			this.CB_LAN.Location = new System.Drawing.Point(120, 31);
 			this.CB_LAN.Text = "LAN";
+			this.CB_LAN.Checked = true;
+			this.CB_RS232.Location = new System.Drawing.Point(172, 59);
+			this.CB_RS232.Size = new System.Drawing.Size(60, 23);
+			this.CB_RS232.Text = "RS232";
+			this.CB_COMP.Location = new System.Drawing.Point(172, 83);
+			this.CB_COMP.Size = new System.Drawing.Size(58, 21);
+			this.LB_SERIAL.Location = new System.Drawing.Point(300, 6);
+			this.LB_SERIAL.AutoSize = true;
 			this.TAB_UTIL_REMOTE.Text = "UTIL REMOTE";
 			this.TAB_UTIL_REMOTE.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_UTIL_RWC_CTRL_TITLE_BAR, this.panel14});
 			this.panel14.Location = new System.Drawing.Point(4, 38);
@@ -3428,7 +3439,7 @@ namespace LoRa
 			this.TB_DUT_NAME.Location = new System.Drawing.Point(208, 4);
 			this.PN_STATUS_BOTTOM.Location = new System.Drawing.Point(0, 705);
 			this.PN_STATUS_BOTTOM.Size = new System.Drawing.Size(1355, 25);
-			this.PN_STATUS_BOTTOM.Controls.AddRange(new System.Windows.Forms.Control[] {this.BT_RESET_FORM_SIZE, this.PB_RUN_STAT, this.TB_CURRENT_WORK, this.TB_STATUS, this.pictureBox1});
+			this.PN_STATUS_BOTTOM.Controls.AddRange(new System.Windows.Forms.Control[] {this.BT_RESET_FORM_SIZE, this.PB_RUN_STAT, this.TB_CURRENT_WORK, this.TB_STATUS, this.pictureBox1, this.LB_SERIAL});
 			this.BT_SEL_PERF_TAB.Location = new System.Drawing.Point(113, 4);
 			this.BT_SEL_PERF_TAB.Size = new System.Drawing.Size(98, 23);
 			this.BT_SEL_PERF_TAB.Text = "SEL PERF TAB";
@@ -4152,7 +4163,7 @@ namespace LoRa
 			this.PN_RWC5020A_CONTROL.Location = new System.Drawing.Point(1060, 26);
 			this.PN_RWC5020A_CONTROL.Size = new System.Drawing.Size(235, 112);
 			this.PN_RWC5020A_CONTROL.Visible = false;
-			this.PN_RWC5020A_CONTROL.Controls.AddRange(new System.Windows.Forms.Control[] {this.BT_CLOSE_RWC5020_PN, this.BT_IDN, this.BT_LAN_SETUP_DONE, this.CB_LAN, this.NUM_IPA_1, this.NUM_IPA_2, this.NUM_IPA_3, this.NUM_IPA_4, this.PN_RWC5020_CON, this.TB_IPADR});
+			this.PN_RWC5020A_CONTROL.Controls.AddRange(new System.Windows.Forms.Control[] {this.BT_CLOSE_RWC5020_PN, this.BT_IDN, this.BT_LAN_SETUP_DONE, this.CB_LAN, this.NUM_IPA_1, this.NUM_IPA_2, this.NUM_IPA_3, this.NUM_IPA_4, this.PN_RWC5020_CON, this.TB_IPADR, this.CB_RS232, this.CB_COMP});
 			this.BT_CLOSE_RWC5020_PN.Location = new System.Drawing.Point(4, 4);
 			this.BT_CLOSE_RWC5020_PN.Size = new System.Drawing.Size(126, 23);
 			this.BT_CLOSE_RWC5020_PN.Text = "CLOSE RWC5020 PN";
@@ -6079,6 +6090,8 @@ namespace LoRa
 			this.BT_SEL_UTIL_TAB.Click += new System.EventHandler(this.BT_SEL_UTIL_TAB_Click);
 			this.BT_SEL_LINK_LOG_TAB.Click += new System.EventHandler(this.BT_SEL_LINK_LOG_TAB_Click);
 			this.BT_LAN_SETUP_DONE.Click += new System.EventHandler(this.BT_LAN_SETUP_DONE_Click);
+			this.BT_UTIL_RMT_SEND_CMDS.Click += new System.EventHandler(this.BT_UTIL_RMT_SEND_CMDS_Click);
+			this.CB_RWC5020A_USAGE_TEMPLATE.SelectedIndexChanged += new System.EventHandler(this.CB_RWC5020A_USAGE_TEMPLATE_SelectedIndexChanged);
 			this.BT_PN_CINFIG_CLOSE.Click += new System.EventHandler(this.BT_PN_CINFIG_CLOSE_Click);
 			this.timer_rmon.Tick += new System.EventHandler(this.timer_rmon_Tick);
 			this.favorateEnvToolStripMenuItem.Click += new System.EventHandler(this.FavorateEnvToolStripMenuItem_Click);

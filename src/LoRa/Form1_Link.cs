@@ -249,6 +249,8 @@ namespace LoRa
                 RTB_SEND_CMD.AppendText("\n");
             }
             RTB_SEND_CMD.AppendText(CB_RWC5020A_USAGE_TEMPLATE.SelectedItem.ToString() + "\n");
+            // Cleared so that the same form can be chosen again.
+            CB_RWC5020A_USAGE_TEMPLATE.SelectedIndex = -1;
         }
         #endregion
 
