@@ -7,6 +7,8 @@ set -eu
 root="$(cd "$(dirname "$0")/.." && pwd)"
 bin="$root/src/bin/Debug/net48"
 cd "$bin"
+# A first run points the tester address at this machine; later runs keep what the program saved.
+[ -e rwc5020.ini ] || printf '[UTIL_ENV]\nIP_ADDR=127.0.0.1\n' > rwc5020.ini
 port="$(sed -n 's/^RWC_PORT=//p' rwc5020.ini 2>/dev/null | head -n 1)"
 socat pty,raw,echo=0,link=COM5 pty,raw,echo=0,link=rwc5020a.pty &
 socat_pid=$!
