@@ -9,8 +9,6 @@ namespace AxAcroPDFLib
 	{
 		string file;
 
-		public AxHost.State OcxState { get; set; }
-
 		public string src
 		{
 			get { return file; }

@@ -872,8 +872,7 @@ namespace LoRa
 
         private void fullManualToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
-
+            new Form_manual().Show();
         }
     }
 }

@@ -296,7 +296,7 @@ namespace LoRa
 
         private void howToUseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            new Form_manual().Show();
         }
 
 

@@ -702,6 +702,7 @@ namespace LoRa
 			this.TB_LOGGING_FNAME = new System.Windows.Forms.TextBox();
 			this.BT_SAVE_LOG_AS_FILE = new System.Windows.Forms.Button();
 			this.saveFileDialog_logfile = new System.Windows.Forms.SaveFileDialog();
+			this.SaveFileDialog_ScrCapt = new System.Windows.Forms.SaveFileDialog();
 			this.BT_RUN_EU_CERTI_TEST = new System.Windows.Forms.Button();
 			this.timer_mon = new System.Windows.Forms.Timer(this.components);
 			this.TB_STATUS = new System.Windows.Forms.TextBox();
@@ -889,6 +890,7 @@ namespace LoRa
 			this.PN_PERF_TITLE = new System.Windows.Forms.Panel();
 			this.PN_LINK_ANAL_TITLE = new System.Windows.Forms.Panel();
 			this.PN_UTIL_SCR_TITLE_BAR = new System.Windows.Forms.Panel();
+			this.BT_SCR_CAPT = new System.Windows.Forms.Button();
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
 			this.panel15 = new System.Windows.Forms.Panel();
 			this.RTB_RSP_FROM_DUT = new System.Windows.Forms.RichTextBox();
@@ -3852,6 +3854,10 @@ namespace LoRa
 			this.PN_LINK_ANAL_TITLE.Size = new System.Drawing.Size(60, 30);
 			this.PN_UTIL_SCR_TITLE_BAR.Location = new System.Drawing.Point(4, 4);
 			this.PN_UTIL_SCR_TITLE_BAR.Size = new System.Drawing.Size(60, 30);
+			this.PN_UTIL_SCR_TITLE_BAR.Controls.AddRange(new System.Windows.Forms.Control[] {this.BT_SCR_CAPT});
+			this.BT_SCR_CAPT.Location = new System.Drawing.Point(2, 4);
+			this.BT_SCR_CAPT.Size = new System.Drawing.Size(56, 23);
+			this.BT_SCR_CAPT.Text = "SCR CAPT";
 			this.groupBox2.Location = new System.Drawing.Point(4, 290);
 			this.groupBox2.Size = new System.Drawing.Size(520, 245);
 			this.groupBox2.Text = "TEST ITEMS";
@@ -6024,6 +6030,8 @@ namespace LoRa
 			this.PN_UPDATE_FCNT.MouseLeave += new System.EventHandler(this.PN_UPDATE_FCNT_MouseLeave);
 			this.BT_SHOW_UPDATE_FCNT.Click += new System.EventHandler(this.BT_SHOW_UPDATE_FCNT_Click);
 			this.BT_SAVE_SCR_IN_LINK.Click += new System.EventHandler(this.BT_SAVE_SCR_IN_LINK_Click);
+			this.BT_SCR_CAPT.Click += new System.EventHandler(this.BT_SCR_CAPT_Click);
+			this.BT_START_LOGGING.Click += new System.EventHandler(this.BT_START_LOGGING_Click);
 			this.openDemoProjectToolStripMenuItem.Click += new System.EventHandler(this.openDemoProjectToolStripMenuItem_Click);
 			this.CK_USER_DEFINED_MAC.CheckedChanged += new System.EventHandler(this.CK_USER_DEFINED_MAC_CheckedChanged);
 			this.BT_SCRIPT_EDIT_ENLARGE.Click += new System.EventHandler(this.BT_SCRIPT_EDIT_ENLARGE_Click);

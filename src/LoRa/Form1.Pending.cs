@@ -124,13 +124,6 @@ namespace LoRa
         void dummy_draw_3d() => throw new NotImplementedException("issue 10");
         void draw_ex_3d_pattern() => throw new NotImplementedException("issue 10");
         void BT_START_LOGGING_Click(object sender, EventArgs e) => throw new NotImplementedException("issue 11");
-        void BT_SCR_CAPT_Click(object sender, EventArgs e) => throw new NotImplementedException("issue 11");
-        void update_bmp_list(string path) => throw new NotImplementedException("issue 11");
-    }
-
-    public partial class Form_manual
-    {
-        void get_manual_filenames() => throw new NotImplementedException("issue 11");
     }
 
     public class Form_dut_ctrl : Form

@@ -119,6 +119,67 @@ namespace LoRa
 			}
 		}
 
+		/// <summary>
+		/// Fills the capture list with the names of the BMP files of the folder; a folder that
+		/// cannot be read leaves it empty.
+		/// </summary>
+		private void update_bmp_list(string path)
+		{
+			string[] files = null;
+
+			LST_CAPT_BMP.Items.Clear();
+			try
+			{
+				files = Directory.GetFiles(path, "*.bmp");
+			}
+			catch (System.Exception)
+			{
+				return;
+			}
+			Array.Sort(files);
+			for (int i = 0; i < files.Length; i++)
+			{
+				LST_CAPT_BMP.Items.Add(Path.GetFileName(files[i]));
+			}
+		}
+
+		/// <summary>
+		/// Saves the window, as far as it is on its screen, as a BMP. With CB_WITHOUT_NAME checked
+		/// it goes to the DUT folder under the DUT name and the time, as the spy text is named;
+		/// otherwise the save dialog asks for the name. Any failure in saving is ignored, as for
+		/// the spy text.
+		/// </summary>
+		private void BT_SCR_CAPT_Click(object sender, EventArgs e)
+		{
+			string fname = null;
+			Bitmap img = null;
+
+			fname = PrjData.DutPath + "\\" + TB_DUT_NAME.Text + "_" + Module1.remove_colon(DateTime.Now.ToString()) + ".bmp";
+			if (!CB_WITHOUT_NAME.Checked)
+			{
+				SaveFileDialog_ScrCapt.FileName = fname;
+				if (SaveFileDialog_ScrCapt.ShowDialog() != DialogResult.OK)
+					return;
+				fname = SaveFileDialog_ScrCapt.FileName;
+			}
+			try
+			{
+				System.Drawing.Rectangle area = System.Drawing.Rectangle.Intersect(Bounds, Screen.FromControl(this).Bounds);
+				img = new Bitmap(area.Width, area.Height);
+				using (Graphics g = Graphics.FromImage(img))
+				{
+					g.CopyFromScreen(area.Location, new System.Drawing.Point(0, 0), area.Size);
+				}
+				using (FileStream fileStream = new FileStream(fname, FileMode.Create))
+				{
+					img.Save(fileStream, ImageFormat.Bmp);
+				}
+				img.Dispose();
+			}
+			catch (System.Exception) { }
+			update_bmp_list(PrjData.DutPath);
+		}
+
 		private void TB_NEW_DUT_NAME_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)

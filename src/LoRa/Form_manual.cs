@@ -154,7 +154,6 @@ namespace LoRa
       this.axAcroPDF1.Enabled = true;
       this.axAcroPDF1.Location = new System.Drawing.Point(0, 0);
       this.axAcroPDF1.Name = "axAcroPDF1";
-      this.axAcroPDF1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axAcroPDF1.OcxState")));
       this.axAcroPDF1.Size = new System.Drawing.Size(672, 802);
       this.axAcroPDF1.TabIndex = 9;
       // 
@@ -295,6 +294,33 @@ namespace LoRa
       else
         name ="";
       return name;
+    }
+
+    // Lists the PDF files of the MANUAL folder of the working directory, the first one selected;
+    // with no folder or no PDF the list stays empty and MAX_MAN_PAGES is 0.
+    private void get_manual_filenames()
+    {
+      string[] files = new string[0];
+      string name;
+
+      TB_CUR_DIR.Text = ".\\MANUAL";
+      CB_MANUAL_TITLE.Items.Clear();
+      try
+      {
+        files = System.IO.Directory.GetFiles(TB_CUR_DIR.Text);
+      }
+      catch (Exception ex)
+      { }
+      Array.Sort(files);
+      foreach (string file in files)
+      {
+        name = find_name(System.IO.Path.GetFileName(file));
+        if (name.Length > 0)
+          CB_MANUAL_TITLE.Items.Add(name);
+      }
+      SharedData.MAX_MAN_PAGES = CB_MANUAL_TITLE.Items.Count;
+      if (SharedData.MAX_MAN_PAGES > 0)
+        CB_MANUAL_TITLE.SelectedIndex = 0;
     }
 
     protected override void Dispose(bool disposing)

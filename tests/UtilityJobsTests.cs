@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+public class UtilityJobsTests
+{
+	static T FormField<T>(Form f, string name) =>
+		(T)f.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+
+	[Fact]
+	public void Two_captures_of_the_window_are_listed_saved_as_BMP_in_the_DUT_folder_and_shown_when_chosen()
+	{
+		using (var w = new MainWindow())
+		{
+			string dut = Path.Combine(w.Dir, "p1", "d1");
+			Directory.CreateDirectory(dut);
+			w.Act(() => { PrjData.DutPath = dut; w.Field<TextBox>("TB_DUT_NAME").Text = "d1"; });
+			w.Act(() => w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick());
+			w.Act(() => w.Field<Button>("BT_UTIL_CAPT_SCR").PerformClick());
+			var list = w.Field<ListBox>("LST_CAPT_BMP");
+			Assert.Equal(0, w.Get(() => list.Items.Count));
+			w.Act(() => w.Field<Button>("BT_SCR_CAPT").PerformClick());
+			System.Threading.Thread.Sleep(1100);
+			w.Act(() => w.Field<Button>("BT_SCR_CAPT").PerformClick());
+
+			string[] names = w.Get(() => list.Items.Cast<string>().ToArray());
+			Assert.Equal(2, names.Length);
+			Assert.Equal(names, Directory.GetFiles(dut).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
+			foreach (string n in names)
+			{
+				Assert.StartsWith("d1_", n);
+				Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(dut, n)), 0, 2));
+			}
+			// Mono's list box lays out new items when it paints; choosing one before that throws.
+			System.Threading.Thread.Sleep(500);
+			w.Act(() => list.SelectedIndex = 1);
+			Assert.EndsWith(names[1], w.Get(() => w.Field<Label>("TB_CAPTURED_FNAME").Text));
+			Assert.NotNull(w.Get(() => w.Field<PictureBox>("pictureBox2").Image));
+		}
+	}
+
+	[Fact]
+	public void How_To_Use_opens_the_manual_window_that_pages_between_the_PDFs_of_its_folder()
+	{
+		using (var w = new MainWindow())
+		{
+			var menu = w.Field<ToolStripMenuItem>("howToUseToolStripMenuItem");
+			// No manual folder: an empty list, 0/0.
+			w.Act(() => menu.PerformClick());
+			var none = w.Get(() => Application.OpenForms.OfType<LoRa.Form_manual>().Single());
+			Assert.Equal("0/0", w.Get(() => FormField<TextBox>(none, "TB_MAN_PAGE").Text));
+			Assert.Equal(0, w.Get(() => FormField<ComboBox>(none, "CB_MANUAL_TITLE").Items.Count));
+			w.Act(() => none.Close());
+
+			Directory.CreateDirectory(Path.Combine(w.Dir, "MANUAL"));
+			File.WriteAllText(Path.Combine(w.Dir, "MANUAL", "a_user.pdf"), "%PDF-1.4\n");
+			File.WriteAllText(Path.Combine(w.Dir, "MANUAL", "b_setup.PDF"), "%PDF-1.4\n");
+			File.WriteAllText(Path.Combine(w.Dir, "MANUAL", "notes.txt"), "");
+			w.Act(() => menu.PerformClick());
+			var man = w.Get(() => Application.OpenForms.OfType<LoRa.Form_manual>().Single());
+			var titles = FormField<ComboBox>(man, "CB_MANUAL_TITLE");
+			var page = FormField<TextBox>(man, "TB_MAN_PAGE");
+			var viewer = FormField<Control>(man, "axAcroPDF1");
+			Assert.Equal(new[] { "a_user.pdf", "b_setup.PDF" }, w.Get(() => titles.Items.Cast<string>().ToArray()));
+			Assert.Equal("1/2", w.Get(() => page.Text));
+			Assert.EndsWith("a_user.pdf", w.Get(() => viewer.Text));
+			w.Act(() => FormField<Button>(man, "BT_RIGHT").PerformClick());
+			Assert.Equal("2/2", w.Get(() => page.Text));
+			Assert.EndsWith("b_setup.PDF", w.Get(() => viewer.Text));
+			w.Act(() => FormField<Button>(man, "BT_RIGHT").PerformClick());
+			Assert.Equal("2/2", w.Get(() => page.Text));
+			w.Act(() => FormField<Button>(man, "BT_LEFT").PerformClick());
+			Assert.Equal("1/2", w.Get(() => page.Text));
+			w.Act(() => man.Close());
+		}
+	}
+}
