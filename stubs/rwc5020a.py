@@ -132,6 +132,33 @@ def serve_serial(tester, path):
 # ---- per-job behaviour of the other jobs' runs: add sections below this line ----
 
 
+# -- link messages while a link run is active (EXEC:LINK:RUN until EXEC:LINK:STOP) --
+LINK_PERIOD = 1.0  # seconds between the uplinks of a link run
+
+
+def link_msg(n):
+    """Uplink n as the link log reads it: colour code, 18 columns, raw frame; tab-separated."""
+    cols = ["%.1f" % (n * LINK_PERIOD), str(n % 8), "SF7", "BW125kHz", "14dBm", "0.062", "%03d" % n, "050", "08",
+            "N", "N", "N", "255", "01", "12", "NONE", "UNCNF", "0x01"]
+    return "\t".join(["B"] + cols + ["40%08X" % n])
+
+
+@job("LINK:RUN")
+def link_run(t, arg):
+    t.link_start, t.link_sent = time.time(), 0
+    return 24 * 3600.0
+
+
+@query("LINK:LINK_MSG")
+def link_msgs(t, arg):
+    # The uplinks due since the run began are queued; each read takes the oldest, NA when none wait.
+    queue = t.__dict__.setdefault("link_queue", [])
+    while t.running("LINK") and t.link_sent < int((time.time() - t.link_start) / LINK_PERIOD):
+        t.link_sent += 1
+        queue.append(link_msg(t.link_sent))
+    return queue.pop(0) if queue else "NA"
+
+
 def main():
     ap = argparse.ArgumentParser(description="RWC5020A tester stand-in")
     ap.add_argument("--host", default="127.0.0.1")

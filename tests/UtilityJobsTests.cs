@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,6 +9,41 @@ public class UtilityJobsTests
 {
 	static T FormField<T>(Form f, string name) =>
 		(T)f.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+
+	[Fact]
+	public void Logging_writes_the_link_messages_of_a_link_run_to_the_logging_file()
+	{
+		using (var tester = new TesterStandIn())
+		using (var w = new MainWindow())
+		{
+			TesterStandIn.Connect(w, tester.Port);
+			string dut = Path.Combine(w.Dir, "p1", "d1");
+			Directory.CreateDirectory(dut);
+			w.Act(() => { PrjData.DutPath = dut; w.Field<TextBox>("TB_DUT_NAME").Text = "d1"; });
+			w.Act(() => w.Field<Button>("BT_SEL_LINK_LOG_TAB").PerformClick());
+			// The link run (its handler waits 5 s after starting it), then logging for 3 s.
+			w.Act(() => typeof(LoRa.Form1).GetMethod("BT_RUN_LINK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { null, EventArgs.Empty }));
+			var log = w.Field<Button>("BT_START_LOGGING");
+			w.Act(() => log.PerformClick());
+			Assert.Equal("STOP", w.Get(() => log.Text));
+			string fname = w.Get(() => w.Field<TextBox>("TB_LOGGING_FNAME").Text);
+			Assert.StartsWith(dut + "\\d1_", fname);
+			System.Threading.Thread.Sleep(3000);
+			w.Act(() => log.PerformClick());
+			Assert.True(w.Field<System.Threading.Thread>("thr_auto").Join(10000));
+			for (int i = 0; i < 40 && w.Get(() => log.Text) != "START"; i++)
+				System.Threading.Thread.Sleep(100);
+			Assert.Equal("START", w.Get(() => log.Text));
+
+			// Uplinks 1..n in order, as the log window shows them; the polls stayed out of the spy window.
+			string[] lines = File.ReadAllLines(fname.Replace('\\', '/'));
+			Assert.InRange(lines.Length, 6, 12);
+			for (int n = 1; n <= lines.Length; n++)
+				Assert.Contains(string.Format(" {0:000} ", n), lines[n - 1]);
+			Assert.Equal(w.Get(() => w.Field<RichTextBox>("RTB_LOG").Lines.Where(l => l.Length > 0).ToArray()), lines);
+			Assert.DoesNotContain("LINK_MSG", w.Get(() => w.Field<RichTextBox>("RTB_SPY").Text));
+		}
+	}
 
 	[Fact]
 	public void Two_captures_of_the_window_are_listed_saved_as_BMP_in_the_DUT_folder_and_shown_when_chosen()

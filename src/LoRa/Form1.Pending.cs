@@ -123,7 +123,6 @@ namespace LoRa
         void draw_sphere3() => throw new NotImplementedException("issue 10");
         void dummy_draw_3d() => throw new NotImplementedException("issue 10");
         void draw_ex_3d_pattern() => throw new NotImplementedException("issue 10");
-        void BT_START_LOGGING_Click(object sender, EventArgs e) => throw new NotImplementedException("issue 11");
     }
 
     public class Form_dut_ctrl : Form

@@ -518,6 +518,56 @@ namespace LoRa {
 		}
 
 		/// <summary>
+		/// START opens a logging run: the link messages go to the log window and the window is
+		/// written to the file of TB_LOGGING_FNAME (named as the spy text when empty) on the
+		/// logging thread. STOP ends it through the stop monitor. gLinkMessageLog_Flag keeps the
+		/// message polls out of the spy window while logging.
+		/// </summary>
+		private void BT_START_LOGGING_Click(object sender, EventArgs e)
+		{
+			if(BT_START_LOGGING.Text.Contains("START")) {
+				if(Module1.gRWC5020_IsConnected == 0) {
+					MessageBox.Show("Connect RWC5020A First");
+					return;
+				}
+				if(TB_LOGGING_FNAME.Text.Length == 0) {
+					TB_LOGGING_FNAME.Text = PrjData.DutPath + "\\" + TB_DUT_NAME.Text + "_" + Module1.remove_colon(DateTime.Now.ToString()) + ".txt";
+				}
+				system_change_bt_img_to(BT_START_LOGGING, 106);
+				BT_START_LOGGING.Text = "STOP";
+				Module1.gRunStat = _run_mode_t.LOGGING;
+				Module1.gAtest_flag = 1;
+				Module1.gLinkMessageLog_Flag = 1;
+				thr_auto = new Thread(Logging_Link_Msg_thrd_function);
+				thr_auto.Start();
+			} else {
+				Module1.gLinkMessageLog_Flag = 0;
+				Module1.gAtest_flag = 0;
+				timer_stop_mon.Start();
+			}
+		}
+
+		/// <summary>
+		/// Runs while logging is on: takes the waiting link messages, then writes the log window
+		/// to the logging file, every half second. A failed write is ignored; the next pass writes
+		/// again.
+		/// </summary>
+		private void Logging_Link_Msg_thrd_function()
+		{
+			while(Module1.gLinkMessageLog_Flag == 1) {
+				get_and_show_logging_msg();
+				try {
+					this.Invoke(new MethodInvoker(delegate {
+						RTB_LOG.SaveFile(TB_LOGGING_FNAME.Text, RichTextBoxStreamType.PlainText);
+					}));
+				}
+				catch(Exception) {
+				}
+				Module1.Sleep(500);
+			}
+		}
+
+		/// <summary>
 		/// The gateway control box is checked before the address and port are applied, so
 		/// set_gw_ip_port runs with gateway control enabled.
 		/// </summary>
