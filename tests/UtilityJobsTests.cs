@@ -36,7 +36,7 @@ public class UtilityJobsTests
 			Assert.Equal("START", w.Get(() => log.Text));
 
 			// Uplinks 1..n in order, as the log window shows them; the polls stayed out of the spy window.
-			string[] lines = File.ReadAllLines(fname.Replace('\\', '/'));
+			string[] lines = File.ReadAllLines(fname);
 			Assert.InRange(lines.Length, 6, 12);
 			for (int n = 1; n <= lines.Length; n++)
 				Assert.Contains(string.Format(" {0:000} ", n), lines[n - 1]);
