@@ -220,7 +220,7 @@ internal partial class Module1
     /// <summary>
     /// Strips only a final ".prj" or ".ini" (case-sensitive) and keeps any other extension.
     /// "C:\p\a.b.prj" gives "a.b", and "C:\p\a.txt" gives "a.txt". A name with no dot is returned
-    /// as is.
+    /// as is. Both '\' and '/' end a folder name: '/' is what Directory.GetFiles lists under Mono.
     /// </summary>
     internal static string get_only_filename(string full_path_file_name)
     {
@@ -232,7 +232,7 @@ internal partial class Module1
         int i;
         string[] split = null;
 
-        fn = full_path_file_name.Split(myStr2CharArr("\\"));
+        fn = full_path_file_name.Split(myStr2CharArr("\\/"));
         buf = fn[fn.Length - 1];
         split = buf.Split(myStr2CharArr("."));
         k = 0;
