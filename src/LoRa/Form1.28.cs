@@ -478,10 +478,9 @@ public partial class Form1 : Form
 		i = 0;
 		while (i < filenames.Length)
 			{
-			// The comparison is an exact, case-sensitive string match against the relative
-			// ".\\DEMO\\" path, so it only hits because GetFiles is given that same relative
-			// directory and returns paths with the same prefix.
-			if ((filenames[i].ToString().Equals(".\\DEMO\\" + demoPrjFile)) == true)
+			// The file name is compared exactly and case-sensitively; the folder part is left out
+			// because GetFiles joins it with '/' under Mono.
+			if ((Path.GetFileName(filenames[i].ToString()).Equals(demoPrjFile)) == true)
 				{
 				isItemEx = 1;
 				break;
