@@ -8,6 +8,8 @@ using System.Windows.Forms;
 /// Application.Run(new Form1())), in a new temporary working directory. Act/Get run code on the
 /// window's thread; Dispose closes the window without the closing question and waits for its
 /// thread to end. One window at a time (tests run one after another, see xunit.runner.json).
+/// Given a directory, the window starts there and Dispose leaves it in place, so a second window
+/// can start where the first one left its files.
 /// </summary>
 public sealed class MainWindow : IDisposable
 {
@@ -15,10 +17,13 @@ public sealed class MainWindow : IDisposable
 	public readonly string Dir;
 	readonly string oldDir;
 
-	public MainWindow()
+	readonly bool keepDir;
+
+	public MainWindow(string dir = null)
 	{
 		oldDir = Environment.CurrentDirectory;
-		Dir = Path.Combine(Path.GetTempPath(), "lora-" + Guid.NewGuid().ToString("N"));
+		keepDir = dir != null;
+		Dir = dir ?? Path.Combine(Path.GetTempPath(), "lora-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Dir);
 		Environment.CurrentDirectory = Dir;
 		Module1.Main(new string[0]);
@@ -44,12 +49,14 @@ public sealed class MainWindow : IDisposable
 	{
 		try
 		{
-			Form.Invoke(new Action(() => { Module1.gStop_resizing = 1; Form.Dispose(); }));
+			if (!Form.IsDisposed)
+				Form.Invoke(new Action(() => { Module1.gStop_resizing = 1; Form.Dispose(); }));
 		}
 		catch (ObjectDisposedException) { }
 		for (int i = 0; i < 200 && Application.OpenForms.Count > 0; i++)
 			Thread.Sleep(50);
 		Environment.CurrentDirectory = oldDir;
-		try { Directory.Delete(Dir, true); } catch (IOException) { }
+		if (!keepDir)
+			try { Directory.Delete(Dir, true); } catch (IOException) { }
 	}
 }

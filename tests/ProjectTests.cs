@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// Projects, DUTs and their parameters, through the main window's own handlers. A handler that
+/// reaches a member another open issue still owns (Form1.Pending.cs) stops there with
+/// NotImplementedException; Run lets that pass, the steps before it have run.
+/// </summary>
+public class ProjectTests
+{
+	[Fact]
+	public void Two_DUTs_keep_their_region_and_parameters_across_a_restart_and_the_INI_files_hold_them()
+	{
+		string dir = NewDir();
+		try
+		{
+			using (var w = new MainWindow(dir))
+			using (var boxes = new MessageBoxes())
+			{
+				NewProject(w, Path.Combine(dir, "p1.prj"));
+				NewDut(w, "d1");
+				NewDut(w, "d2");
+
+				SelectDut(w, "d1");
+				SetParams(w, 6, 14, "00000000000000D1", 2);      // AS_923, RX2 DR2
+				SelectDut(w, "d2");                             // saves d1
+				SetParams(w, 2, 20, "00000000000000D2", 10);     // US_915, RX2 DR10
+
+				// Closing asks, then saves the project (with its current DUT) and rwc5020.ini.
+				w.Act(() => w.Form.Close());
+				Assert.Contains("Do you want to close App?", boxes.Texts);
+			}
+			Restart();
+			using (var w = new MainWindow(dir))
+			{
+				var recent = w.Field<ToolStripMenuItem>("projectListToolStripMenuItem1");
+				Assert.Equal(Path.Combine(dir, "p1.prj"), w.Get(() => recent.DropDownItems[0].Text));
+				Run(w, () => recent.DropDownItems[0].PerformClick());
+				Assert.Equal(new[] { "d1", "d2" }, w.Get(() => w.Field<ComboBox>("CB_DUT_LIST").Items.Cast<string>().OrderBy(s => s).ToArray()));
+				Assert.Equal("d2", w.Get(() => w.Field<ComboBox>("CB_DUT_LIST").Text));
+				// The DUT list handler loads the DUT after init_duts_all_test_result_status (issue 6).
+				w.Act(() => Call(w, "open_ini_dut"));
+				AssertParams(w, "US_915", 20, "00000000000000D2", "DR10_SF10BW500");
+
+				SelectDut(w, "d1");
+				w.Act(() => Call(w, "open_ini_dut"));
+				AssertParams(w, "AS_923", 14, "00000000000000D1", "DR2_SF10BW125");
+			}
+
+			var prj = new myini.INI(Path.Combine(dir, "p1.prj"));
+			Assert.Equal("d2", prj.readINI("PRJ_INFO", "DUT_NAME", ""));
+			var d1 = new myini.INI(Path.Combine(dir, "p1", "d1.ini"));
+			var d2 = new myini.INI(Path.Combine(dir, "p1", "d2.ini"));
+			Assert.Equal("6", d1.readINI("DUT_INFO", "REGION", ""));
+			Assert.Equal("2", d2.readINI("DUT_INFO", "REGION", ""));
+			var p1 = new myini.INI(Path.Combine(dir, "p1", "d1", "d1.ini"));
+			var p2 = new myini.INI(Path.Combine(dir, "p1", "d2", "d2.ini"));
+			Assert.Equal("14", p1.readINI("PROT_PARAMS", "RF_TX_POW", ""));
+			Assert.Equal("00000000000000D2", p2.readINI("PROT_PARAMS", "KEY_VALUE_DEV_EUI", ""));
+			Assert.Equal("10", p2.readINI("PROT_PARAMS", "PROT_RX2_DR", ""));
+			Assert.True(File.Exists(Path.Combine(dir, "p1", "d2", "mfgParam.ini")));
+		}
+		finally
+		{
+			Restart();
+			try { Directory.Delete(dir, true); } catch (IOException) { }
+		}
+	}
+
+	[Fact]
+	public void Selecting_a_region_lists_its_channels_and_data_rates()
+	{
+		using (var w = new MainWindow())
+		{
+			var ul = w.Field<RichTextBox>("RTB_UL_CH_LISTUP");
+			var rx2 = w.Field<ComboBox>("CB_PROT_RX2_DR");
+
+			SelectRegion(w, 0);     // EU_868
+			string[] lines = w.Get(() => ul.Lines);
+			Assert.Equal(7, lines.Length);
+			Assert.Equal("CH 0 868.1000 DR0-DR5", lines[0]);
+			Assert.Equal("CH 2 868.5000 DR0-DR5", lines[2]);
+			Assert.Equal(8, w.Get(() => rx2.Items.Count));
+			Assert.Equal("DR0_SF12BW125", w.Get(() => rx2.Text));
+			Assert.Contains("RX2 869.5250 DR0_SF12BW125", w.Get(() => w.Field<RichTextBox>("RTB_DL_CH_LISTUP").Text));
+
+			SelectRegion(w, 2);     // US_915: 64 + 8 channels, RX2 DR8 of DR0..DR13
+			lines = w.Get(() => ul.Lines);
+			Assert.Equal(72, lines.Length);
+			Assert.Equal("CH 63 914.9000 DR0-DR3", lines[63]);
+			Assert.Equal("CH 64 903.0000 DR4", lines[64]);
+			Assert.Equal(14, w.Get(() => rx2.Items.Count));
+			Assert.Equal("DR8_SF12BW500", w.Get(() => rx2.Text));
+			Assert.Equal(8, w.Get(() => w.Field<ComboBox>("CB_US_CHGRP_A").Items.Count));
+			Assert.Equal("DR4_SF8BW500", w.Get(() => w.Field<ComboBox>("MAC_1_LINKADR_CB_DR").Items.Cast<string>().Last()));
+		}
+	}
+
+	[Fact]
+	public void A_DUT_needs_an_open_project_and_a_new_name()
+	{
+		string dir = NewDir();
+		try
+		{
+			using (var w = new MainWindow(dir))
+			using (var boxes = new MessageBoxes())
+			{
+				var panel = w.Field<Panel>("PN_CREATING_DUT");
+				w.Act(() => w.Field<Button>("BT_NEW_DUT").PerformClick());
+				Assert.Contains("Please, make or open a project first!", boxes.Texts);
+				Assert.False(w.Get(() => panel.Visible));
+
+				NewProject(w, Path.Combine(dir, "p1.prj"));
+				NewDut(w, "d1");
+				string d1 = File.ReadAllText(Path.Combine(dir, "p1", "d1.ini"));
+				SelectRegion(w, 5);     // an overwrite would store KR_920
+
+				boxes.Answer = DialogResult.No;
+				NewDut(w, "d1");
+				Assert.Contains("d1 is already exited.\n\tOverwrite?", boxes.Texts);
+				Assert.Equal(d1, File.ReadAllText(Path.Combine(dir, "p1", "d1.ini")));
+
+				NewDut(w, "");
+				Assert.Contains("NO DUT NAME!!", boxes.Texts);
+				Assert.Single(Directory.GetFiles(Path.Combine(dir, "p1"), "*.ini"));
+			}
+		}
+		finally
+		{
+			Restart();
+			try { Directory.Delete(dir, true); } catch (IOException) { }
+		}
+	}
+
+	[Fact]
+	public void The_demo_project_opens_from_the_DEMO_folder_and_is_never_written()
+	{
+		string dir = NewDir();
+		using (var w = new MainWindow(dir))
+		using (var boxes = new MessageBoxes())
+		{
+			string demo = Path.Combine(dir, "DEMO");
+			Directory.CreateDirectory(Path.Combine(demo, "lora_demo_v0"));
+			File.WriteAllLines(Path.Combine(demo, "lora_demo_v0.prj"), new[] { "[PRJ_INFO]", "PRJ_NAME=lora_demo_v0", "PRJ_PATH=.\\DEMO\\lora_demo_v0", "DUT_NAME=NONE" });
+			string before = File.ReadAllText(Path.Combine(demo, "lora_demo_v0.prj"));
+
+			Run(w, () => Call(w, "openDemoProjectToolStripMenuItem_Click", null, EventArgs.Empty));
+			Assert.Equal("lora_demo_v0", w.Get(() => w.Field<TextBox>("TB_PRJ_NAME").Text));
+
+			w.Act(() => w.Field<Button>("BT_NEW_DUT").PerformClick());
+			Assert.Contains("Cannot create a dut with demo project\nCreate a new project", boxes.Texts);
+			w.Act(() => w.Form.Close());
+			Assert.Equal(before, File.ReadAllText(Path.Combine(demo, "lora_demo_v0.prj")));
+		}
+		Restart();
+		Directory.Delete(dir, true);
+	}
+
+	/// <summary>A working directory holding the settings file the program ships with.</summary>
+	static string NewDir()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "lora-prj-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rwc5020.ini"), Path.Combine(dir, "rwc5020.ini"));
+		return dir;
+	}
+
+	static void NewProject(MainWindow w, string file)
+	{
+		var dlg = w.Field<SaveFileDialog>("savePrj");
+		Run(w, () => { dlg.FileName = file; Call(w, "create_new_project", dlg); });
+	}
+
+	static void NewDut(MainWindow w, string name)
+	{
+		Run(w, () =>
+		{
+			w.Field<Button>("BT_NEW_DUT").PerformClick();
+			w.Field<TextBox>("TB_NEW_DUT_NAME").Text = name;
+			w.Field<Button>("BT_CREAT_DUT").PerformClick();
+		});
+	}
+
+	static void SelectDut(MainWindow w, string name) =>
+		Run(w, () => w.Field<ComboBox>("CB_DUT_LIST").SelectedItem = name);
+
+	/// <summary>
+	/// The region box, then the parameter window's BASIC/ADVANCED button, which sets up the
+	/// region's data rates again (the region handler reaches that after sel_perf_test_item_display,
+	/// issue 7).
+	/// </summary>
+	static void SelectRegion(MainWindow w, int region)
+	{
+		Run(w, () => w.Field<ComboBox>("CB_LORA_REGION").SelectedIndex = region);
+		Run(w, () => Call(w, "BT_PARM_STYLE_Click", null, EventArgs.Empty));
+	}
+
+	/// <summary>Region, TX power, DevEUI and RX2 data rate, saved as the parameter window saves them.</summary>
+	static void SetParams(MainWindow w, int region, int txpow, string dev_eui, int rx2_dr)
+	{
+		SelectRegion(w, region);
+		w.Act(() =>
+		{
+			w.Field<NumericUpDown>("NUM_RF_TX_POW").Value = txpow;
+			w.Field<TextBox>("TB_KEY_VALUE_DEV_EUI").Text = dev_eui;
+			w.Field<ComboBox>("CB_PROT_RX2_DR").SelectedIndex = rx2_dr;
+			Call(w, "BT_SYNC_TO_RWC5020A_Click", null, EventArgs.Empty);
+		});
+	}
+
+	static void AssertParams(MainWindow w, string region, int txpow, string dev_eui, string rx2_dr)
+	{
+		Assert.Equal(region, w.Get(() => w.Field<ComboBox>("CB_LORA_REGION").Text));
+		Assert.Equal(txpow, w.Get(() => w.Field<NumericUpDown>("NUM_RF_TX_POW").Value));
+		Assert.Equal(dev_eui, w.Get(() => w.Field<TextBox>("TB_KEY_VALUE_DEV_EUI").Text));
+		Assert.Equal(rx2_dr, w.Get(() => w.Field<ComboBox>("CB_PROT_RX2_DR").Text));
+	}
+
+	static void Run(MainWindow w, Action a)
+	{
+		try { w.Act(a); }
+		catch (Exception e) when (Inner(e) is NotImplementedException n && n.Message != "issue 5") { }
+	}
+
+	static Exception Inner(Exception e)
+	{
+		while (e.InnerException != null)
+			e = e.InnerException;
+		return e;
+	}
+
+	static object Call(MainWindow w, string method, params object[] args)
+	{
+		try { return typeof(LoRa.Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, args); }
+		catch (TargetInvocationException e) { throw e.InnerException; }
+	}
+
+	/// <summary>A new start of the program: its static state (Module1, PrjData, SharedData) back to the start values.</summary>
+	static void Restart()
+	{
+		foreach (Type t in new[] { typeof(Module1), typeof(PrjData), typeof(SharedData) })
+		{
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly && !f.FieldType.IsPointer)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			t.TypeInitializer?.Invoke(null, null);
+		}
+	}
+
+	/// <summary>
+	/// Answers each message box the window shows (a modal form) from another thread, with Answer,
+	/// and keeps its text, so the code's own dialog paths run without a click.
+	/// </summary>
+	sealed class MessageBoxes : IDisposable
+	{
+		public readonly List<string> Texts = new List<string>();
+		public volatile DialogResult Answer = DialogResult.Yes;
+		readonly HashSet<Form> seen = new HashSet<Form>();
+		readonly Thread thread;
+		volatile bool stop;
+
+		public MessageBoxes()
+		{
+			thread = new Thread(Watch) { IsBackground = true };
+			thread.Start();
+		}
+
+		void Watch()
+		{
+			while (!stop)
+			{
+				Thread.Sleep(50);
+				try
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						if (f.GetType().Name != "MessageBoxForm" || !seen.Add(f))
+							continue;
+						lock (Texts)
+							Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+						DialogResult answer = Answer;
+						f.Invoke(new Action(() => f.DialogResult = answer));
+					}
+				}
+				catch (InvalidOperationException) { }
+			}
+		}
+
+		public void Dispose()
+		{
+			stop = true;
+			thread.Join();
+		}
+	}
+}
