@@ -67,10 +67,10 @@ namespace LoRa
         }
 
         /// <summary>
-        /// Writes the DUT file (<project>\<dut>.ini, [DUT_INFO]: tester mode, region and channel
-        /// verification frequency), then the parameter files of the DUT folder: [PROT_PARAMS] in
-        /// <dut>\<dut>.ini and [MFG_PARAMS] in mfgParam.ini. Nothing is saved for the demo project
-        /// or without a DUT.
+        /// Writes the DUT file (the DUT's .ini in the project folder, [DUT_INFO]: tester mode,
+        /// region and channel verification frequency), then the parameter files in the DUT's
+        /// folder: [PROT_PARAMS] in its .ini of the same name and [MFG_PARAMS] in mfgParam.ini.
+        /// Nothing is saved for the demo project or without a DUT.
         /// </summary>
         private void save_ini_dut(string fname)
         {
@@ -79,7 +79,6 @@ namespace LoRa
                 return;
             }
             INI dut_ini = new INI(fname);
-            dut_ini.writeINI("DUT_INFO", "DUT_NAME", PrjData.DutName);
             dut_ini.writeINI("DUT_INFO", "TESTER_MODE", CB_RWC5020_MODE.SelectedIndex);
             dut_ini.writeINI("DUT_INFO", "REGION", CB_LORA_REGION.SelectedIndex);
             dut_ini.writeINI("DUT_INFO", "CH_VERI_FREQ", (double)NUM_CH_VERI_FREQ.Value);
