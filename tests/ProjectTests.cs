@@ -162,12 +162,10 @@ public class ProjectTests
 		Directory.Delete(dir, true);
 	}
 
-	/// <summary>A working directory holding the settings file the program ships with.</summary>
 	static string NewDir()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "lora-prj-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
-		File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rwc5020.ini"), Path.Combine(dir, "rwc5020.ini"));
 		return dir;
 	}
 
