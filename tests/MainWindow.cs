@@ -26,6 +26,7 @@ public sealed class MainWindow : IDisposable
 		Dir = dir ?? Path.Combine(Path.GetTempPath(), "lora-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Dir);
 		Environment.CurrentDirectory = Dir;
+		NewStartState();
 		Module1.Main(new string[0]);
 		for (int i = 0; i < 1200 && Form == null; i++)
 		{
@@ -35,6 +36,21 @@ public sealed class MainWindow : IDisposable
 		}
 		if (Form == null)
 			throw new TimeoutException("the main window did not open within 60 s");
+	}
+
+	/// <summary>
+	/// The program's static state (Module1, PrjData, SharedData) back to its start values, as a new
+	/// start of the program has it, whatever an earlier window left there.
+	/// </summary>
+	static void NewStartState()
+	{
+		foreach (Type t in new[] { typeof(Module1), typeof(PrjData), typeof(SharedData) })
+		{
+			foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly && !f.FieldType.IsPointer)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			t.TypeInitializer?.Invoke(null, null);
+		}
 	}
 
 	public void Act(Action a) => Form.Invoke(a);

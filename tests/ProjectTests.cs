@@ -36,7 +36,6 @@ public class ProjectTests
 				w.Act(() => w.Form.Close());
 				Assert.Contains("Do you want to close App?", boxes.Texts);
 			}
-			Restart();
 			using (var w = new MainWindow(dir))
 			{
 				var recent = w.Field<ToolStripMenuItem>("projectListToolStripMenuItem1");
@@ -68,7 +67,6 @@ public class ProjectTests
 		}
 		finally
 		{
-			Restart();
 			try { Directory.Delete(dir, true); } catch (IOException) { }
 		}
 	}
@@ -133,7 +131,6 @@ public class ProjectTests
 		}
 		finally
 		{
-			Restart();
 			try { Directory.Delete(dir, true); } catch (IOException) { }
 		}
 	}
@@ -158,8 +155,27 @@ public class ProjectTests
 			w.Act(() => w.Form.Close());
 			Assert.Equal(before, File.ReadAllText(Path.Combine(demo, "lora_demo_v0.prj")));
 		}
-		Restart();
 		Directory.Delete(dir, true);
+	}
+
+	[Fact]
+	public void Syncing_sends_the_parameters_on_screen_to_the_tester()
+	{
+		using (var tester = new TesterStandIn())
+		using (var w = new MainWindow())
+		{
+			TesterStandIn.Connect(w, tester.Port);
+			SetParams(w, 2, 20, "00000000000000D2", 10);     // US_915, RX2 DR10
+			w.Act(() => w.Field<ComboBox>("CB_US_CHGRP_A").SelectedIndex = 2);
+			w.Act(() => Call(w, "sync_param_btw_pc_2_rwc5020"));
+
+			Func<string, string> read = key => w.Get(() => (string)Call(w, "query_remote_cmd", "READ:" + key + "?", (ushort)2000));
+			Assert.Equal("EDT", read("TESTER_MODE"));
+			Assert.Equal("US_915", read("PROTOCOL:REGION"));
+			Assert.Equal("3", read("RF:CH_GROUP"));
+			Assert.Equal("DR10_SF10BW500", read("PROTOCOL:RX2_DR"));
+			Assert.Equal("20", read("RF:TX_POW"));
+		}
 	}
 
 	static string NewDir()
@@ -237,18 +253,6 @@ public class ProjectTests
 	{
 		try { return typeof(LoRa.Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, args); }
 		catch (TargetInvocationException e) { throw e.InnerException; }
-	}
-
-	/// <summary>A new start of the program: its static state (Module1, PrjData, SharedData) back to the start values.</summary>
-	static void Restart()
-	{
-		foreach (Type t in new[] { typeof(Module1), typeof(PrjData), typeof(SharedData) })
-		{
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!f.IsLiteral && !f.IsInitOnly && !f.FieldType.IsPointer)
-					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			t.TypeInitializer?.Invoke(null, null);
-		}
 	}
 
 	/// <summary>
