@@ -8,6 +8,8 @@ using System.Windows.Forms;
 /// Application.Run(new Form1())), in a new temporary working directory. Act/Get run code on the
 /// window's thread; Dispose closes the window without the closing question and waits for its
 /// thread to end. One window at a time (tests run one after another, see xunit.runner.json).
+/// Given a directory, the window starts there and Dispose leaves it in place, so a second window
+/// can start where the first one left its files.
 /// </summary>
 public sealed class MainWindow : IDisposable
 {
@@ -15,12 +17,16 @@ public sealed class MainWindow : IDisposable
 	public readonly string Dir;
 	readonly string oldDir;
 
-	public MainWindow()
+	readonly bool keepDir;
+
+	public MainWindow(string dir = null)
 	{
 		oldDir = Environment.CurrentDirectory;
-		Dir = Path.Combine(Path.GetTempPath(), "lora-" + Guid.NewGuid().ToString("N"));
+		keepDir = dir != null;
+		Dir = dir ?? Path.Combine(Path.GetTempPath(), "lora-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Dir);
 		Environment.CurrentDirectory = Dir;
+		NewStartState();
 		Module1.Main(new string[0]);
 		for (int i = 0; i < 1200 && Form == null; i++)
 		{
@@ -30,6 +36,21 @@ public sealed class MainWindow : IDisposable
 		}
 		if (Form == null)
 			throw new TimeoutException("the main window did not open within 60 s");
+	}
+
+	/// <summary>
+	/// The program's static state (Module1, PrjData, SharedData) back to its start values, as a new
+	/// start of the program has it, whatever an earlier window left there.
+	/// </summary>
+	static void NewStartState()
+	{
+		foreach (Type t in new[] { typeof(Module1), typeof(PrjData), typeof(SharedData) })
+		{
+			foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly && !f.FieldType.IsPointer)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			t.TypeInitializer?.Invoke(null, null);
+		}
 	}
 
 	public void Act(Action a) => Form.Invoke(a);
@@ -44,12 +65,14 @@ public sealed class MainWindow : IDisposable
 	{
 		try
 		{
-			Form.Invoke(new Action(() => { Module1.gStop_resizing = 1; Form.Dispose(); }));
+			if (!Form.IsDisposed)
+				Form.Invoke(new Action(() => { Module1.gStop_resizing = 1; Form.Dispose(); }));
 		}
 		catch (ObjectDisposedException) { }
 		for (int i = 0; i < 200 && Application.OpenForms.Count > 0; i++)
 			Thread.Sleep(50);
 		Environment.CurrentDirectory = oldDir;
-		try { Directory.Delete(Dir, true); } catch (IOException) { }
+		if (!keepDir)
+			try { Directory.Delete(Dir, true); } catch (IOException) { }
 	}
 }

@@ -8,33 +8,6 @@ namespace LoRa
 {
     public partial class Form1
     {
-        void open_ini_prj(string fname) => throw new NotImplementedException("issue 5");
-        void save_ini_prj(string fname) => throw new NotImplementedException("issue 5");
-        void open_ini_dut() => throw new NotImplementedException("issue 5");
-        void save_ini_dut(string fname) => throw new NotImplementedException("issue 5");
-        void setup_region_ed_dr(ComboBox cb, int region, int num_dr, int sel_idx) => throw new NotImplementedException("issue 5");
-        void setup_region_gw_dr(ComboBox cb, int region, int num_dr, int sel_idx) => throw new NotImplementedException("issue 5");
-        void update_eu8_ch_list() => throw new NotImplementedException("issue 5");
-        void update_eu4_ch_list() => throw new NotImplementedException("issue 5");
-        void update_us_ch_list() => throw new NotImplementedException("issue 5");
-        void update_au_ch_list() => throw new NotImplementedException("issue 5");
-        void update_cn_ch_list() => throw new NotImplementedException("issue 5");
-        void update_kr_ch_list() => throw new NotImplementedException("issue 5");
-        void update_as_ch_list() => throw new NotImplementedException("issue 5");
-        void update_in_ch_list() => throw new NotImplementedException("issue 5");
-        void update_ru_ch_list() => throw new NotImplementedException("issue 5");
-        void setup_china_chgroup() => throw new NotImplementedException("issue 5");
-        void setup_region_chmask_us915() => throw new NotImplementedException("issue 5");
-        void setup_region_chmask_au915() => throw new NotImplementedException("issue 5");
-        void change_bt_text_p_m(Button bt) => throw new NotImplementedException("issue 5");
-        bool MFG_NWK_APP_KEY_verify(string key) => throw new NotImplementedException("issue 5");
-        void set_edt_mac_cmd_1_params() => throw new NotImplementedException("issue 5");
-        void set_edt_mac_cmd_2_params() => throw new NotImplementedException("issue 5");
-        void set_edt_mac_cmd_3_params() => throw new NotImplementedException("issue 5");
-        void makeTempleteToolStripMenuItem_Click(object sender, EventArgs e) => throw new NotImplementedException("issue 5");
-        void gui_enable_all_buttons() => throw new NotImplementedException("issue 5");
-        void gui_disable_all_main_menu() => throw new NotImplementedException("issue 5");
-        void gui_enable_all_main_menu() => throw new NotImplementedException("issue 5");
         void prepare_and_run_cert_test(int mode, Button bt) => throw new NotImplementedException("issue 6");
         void lora_certi_eu_test_auto_win(int to) => throw new NotImplementedException("issue 6");
         void lora_certi_us_test_auto_win(int to) => throw new NotImplementedException("issue 6");
