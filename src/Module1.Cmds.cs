@@ -58,5 +58,23 @@ internal partial class Module1
         lora_conf_nst_mfg_pow_dcri = cmd("CONF:NST:MFG:POW_LOWER_CRITERIA");
         lora_conf_nst_mfg_interval = cmd("CONF:NST:MFG:INTERVAL");
         lora_conf_nst_mfg_tout = cmd("CONF:NST:MFG:TX_TIMEOUT");
+
+        lora_conf_sens_rxwin_rx1 = cmd("CONF:SENS:RX_WINDOW RX1");
+        lora_conf_sens_rxwin_rx2 = cmd("CONF:SENS:RX_WINDOW RX2");
+        lora_conf_sens_start_pow = cmd("CONF:SENS:START_POW");
+        lora_conf_sens_step_pow = cmd("CONF:SENS:STEP_POW");
+        lora_conf_sens_num_pow = cmd("CONF:SENS:NUM_POW");
+        lora_conf_sens_target_per = cmd("CONF:SENS:TARGET_PER");
+        lora_conf_sens_packet_num = cmd("CONF:SENS:PACKET_NUM");
+        lora_exec_sens_stop = cmd("EXEC:SENS:STOP");
+        lora_read_sens_status = cmd("READ:SENS:STATUS?");
+        lora_read_sens_progress = cmd("READ:SENS:PROGRESS?");
+        lora_read_sens_level = cmd("READ:SENS:LEVEL?");
+        lora_conf_pow_dr = cmd("CONF:POW:DR");
+        lora_conf_pow_ch_mask0 = cmd("CONF:POW:CH_MASK_0");
+        lora_conf_link_adr_tx_pow = cmd("CONF:LINK:ADR_TX_POW");
+        lora_read_pow_all_min = cmd("READ:POW:ALL:MIN?");
+        lora_read_pow_all_max = cmd("READ:POW:ALL:MAX?");
+        lora_read_pow_ch_0_avg = cmd("READ:POW:CH_0:AVG?");
     }
 }

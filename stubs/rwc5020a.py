@@ -132,6 +132,58 @@ def serve_serial(tester, path):
 # ---- per-job behaviour of the other jobs' runs: add sections below this line ----
 
 
+# -- performance (PER RX1/RX2 sensitivity, TX power): the DUT it measures has a sensitivity of DUT_SENS dBm and
+#    sends at DUT_MAX_POW dBm less 2 dB a TX power index (CONF:LINK:ADR_TX_POW) --
+DUT_SENS = -120.0
+DUT_MAX_POW = 14.0
+SENS_STEP_TIME = 0.1  # seconds a power step takes
+
+
+def conf_float(t, key, default):
+    try:
+        return float(t.conf.get(key, default))
+    except ValueError:
+        return default
+
+
+def sens_steps(t):
+    return max(1, int(conf_float(t, "SENS:NUM_POW", 1)))
+
+
+@job("SENS:RUN")
+def sens_run(t, arg):
+    t.sens_start = time.time()
+    return sens_steps(t) * SENS_STEP_TIME
+
+
+@query("SENS:PROGRESS")
+def sens_progress(t, arg):
+    # power steps measured since the run started
+    if not hasattr(t, "sens_start"):
+        return "0"
+    return str(min(sens_steps(t), int((time.time() - t.sens_start + 0.01) / SENS_STEP_TIME)))
+
+
+@query("SENS:LEVEL")
+def sens_level(t, arg):
+    # "level,PER" of step n (0 first): the level the tester sent and the PER the DUT showed at it
+    step = int(arg or 0)
+    if step >= int(sens_progress(t, "")):
+        return "NA"
+    level = conf_float(t, "SENS:START_POW", -100.0) - step * conf_float(t, "SENS:STEP_POW", 1.0)
+    per = 1.0 / (1.0 + 10 ** ((level - DUT_SENS) / 2.0))
+    return "%.1f,%.4f" % (level, per)
+
+
+def tx_pow(t):
+    return DUT_MAX_POW - 2.0 * conf_float(t, "LINK:ADR_TX_POW", 0)
+
+
+for key, offset in (("POW:ALL:MIN", -0.4), ("POW:ALL:MAX", 0.4), ("POW:CH_0:MIN", -0.2),
+                    ("POW:CH_0:AVG", 0.0), ("POW:CH_0:MAX", 0.2)):
+    query(key)(lambda t, arg, o=offset: "%.2f" % (tx_pow(t) + o))
+
+
 def main():
     ap = argparse.ArgumentParser(description="RWC5020A tester stand-in")
     ap.add_argument("--host", default="127.0.0.1")

@@ -2059,6 +2059,8 @@ namespace LoRa
 			this.CB_PERF_TEST_CLASS.Items.AddRange(new object[] {"Class A", "Class B", "Class C"});
 			this.CB_PERF_TEST_CLASS.SelectedIndex = 0;
 			this.CB_PERF_POW_PER_REPORT_MODE.Location = new System.Drawing.Point(379, 4);
+			this.CB_PERF_POW_PER_REPORT_MODE.Items.AddRange(new object[] {"RX1 PER", "RX2 PER", "TX POWER"});
+			this.CB_PERF_POW_PER_REPORT_MODE.SelectedIndex = 0;
 			this.CB_RWC5020_MODE.Location = new System.Drawing.Point(129, 29);
 			this.CB_RWC5020_MODE.Items.AddRange(new object[] {"END DEVICE TEST", "GATEWAY TEST"});
 			this.CB_RWC5020_MODE.SelectedIndex = 0;
@@ -4932,9 +4934,11 @@ namespace LoRa
 			this.CK_PER_GRAPH_RX2.Location = new System.Drawing.Point(123, 4);
 			this.CK_PER_GRAPH_RX2.Size = new System.Drawing.Size(115, 24);
 			this.CK_PER_GRAPH_RX2.Text = "PER GRAPH RX2";
+			this.CK_PER_GRAPH_RX2.Checked = true;
 			this.CK_PER_GRAPH_RX1.Location = new System.Drawing.Point(4, 4);
 			this.CK_PER_GRAPH_RX1.Size = new System.Drawing.Size(115, 24);
 			this.CK_PER_GRAPH_RX1.Text = "PER GRAPH RX1";
+			this.CK_PER_GRAPH_RX1.Checked = true;
 			this.PN_DRAW_TPOW.Location = new System.Drawing.Point(446, 4);
 			this.PN_DRAW_TPOW.Size = new System.Drawing.Size(138, 38);
 			this.PN_DRAW_TPOW.Controls.AddRange(new System.Windows.Forms.Control[] {this.CK_TPOW_AUTOSCALE});
@@ -4967,7 +4971,7 @@ namespace LoRa
 			this.CK_TPOW_AUTOSCALE.Location = new System.Drawing.Point(4, 4);
 			this.CK_TPOW_AUTOSCALE.Size = new System.Drawing.Size(122, 24);
 			this.CK_TPOW_AUTOSCALE.Text = "TPOW AUTOSCALE";
-			this.PN_DRAW_TPOW_CH.Location = new System.Drawing.Point(4, 46);
+			this.PN_DRAW_TPOW_CH.Location = new System.Drawing.Point(4, 4);
 			this.PN_DRAW_TPOW_CH.Size = new System.Drawing.Size(60, 30);
 			this.LB_LINK_POW.Location = new System.Drawing.Point(316, 58);
 			this.LB_LINK_POW.Text = "LINK POW";
@@ -6320,6 +6324,11 @@ namespace LoRa
 			this.CK_SHOW_PER_WIN.CheckedChanged += new System.EventHandler(this.CK_SHOW_PER_WIN_CheckedChanged);
 			this.CK_PER_GRAPH_RX2.CheckedChanged += new System.EventHandler(this.CK_PER_GRAPH_RX2_CheckedChanged);
 			this.CK_PER_GRAPH_RX1.CheckedChanged += new System.EventHandler(this.CK_PER_GRAPH_RX1_CheckedChanged);
+			this.BT_RUN_PERF_TEST.Click += new System.EventHandler(this.BT_RUN_PERF_TEST_Click);
+			this.BT_RUN_LBT.Click += new System.EventHandler(this.BT_RUN_LBT_Click);
+			this.PN_DRAW_PER.Paint += new System.Windows.Forms.PaintEventHandler(this.PN_DRAW_PER_Paint);
+			this.PN_DRAW_TPOW.Paint += new System.Windows.Forms.PaintEventHandler(this.PN_DRAW_TPOW_Paint);
+			this.PN_DRAW_TPOW_CH.Paint += new System.Windows.Forms.PaintEventHandler(this.PN_DRAW_TPOW_CH_Paint);
 			this.NUM_PERF_PER_SCALE.ValueChanged += new System.EventHandler(this.NUM_PERF_PER_SCALE_ValueChanged);
 			this.NUM_US_CERTI_PARAM_RX_PACKET_NUM.ValueChanged += new System.EventHandler(this.NUM_US_CERTI_PARAM_RX_PACKET_NUM_ValueChanged);
 			this.CK_TPOW_AUTOSCALE.CheckedChanged += new System.EventHandler(this.CK_TPOW_AUTOSCALE_CheckedChanged);
