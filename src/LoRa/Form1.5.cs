@@ -500,10 +500,6 @@ namespace LoRa
                 else if (RB_GREEN.Checked) util_ini.writeINI("MENUS", "THEME", "GREEN");
 
 
-                // The settings file is marked hidden before the data is written out.
-                System.IO.FileInfo fi2 = new System.IO.FileInfo(fname);
-                fi2.Attributes = FileAttributes.Hidden;
-
                 try
                 {
                     // A failure to write is reported. Errors anywhere else in this method are
@@ -515,6 +511,11 @@ namespace LoRa
                     MessageBox.Show("cannot save util_ini file");
 
                 }
+
+                // The settings file is marked hidden once it is written: marking a file that does
+                // not exist yet would throw and skip the first save.
+                System.IO.FileInfo fi2 = new System.IO.FileInfo(fname);
+                fi2.Attributes = FileAttributes.Hidden;
 
 
             }
