@@ -185,13 +185,13 @@ public class ProjectTests
 		return dir;
 	}
 
-	static void NewProject(MainWindow w, string file)
+	internal static void NewProject(MainWindow w, string file)
 	{
 		var dlg = w.Field<SaveFileDialog>("savePrj");
 		Run(w, () => { dlg.FileName = file; Call(w, "create_new_project", dlg); });
 	}
 
-	static void NewDut(MainWindow w, string name)
+	internal static void NewDut(MainWindow w, string name)
 	{
 		Run(w, () =>
 		{
@@ -259,7 +259,7 @@ public class ProjectTests
 	/// Answers each message box the window shows (a modal form) from another thread, with Answer,
 	/// and keeps its text, so the code's own dialog paths run without a click.
 	/// </summary>
-	sealed class MessageBoxes : IDisposable
+	internal sealed class MessageBoxes : IDisposable
 	{
 		public readonly List<string> Texts = new List<string>();
 		public volatile DialogResult Answer = DialogResult.Yes;

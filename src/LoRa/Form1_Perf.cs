@@ -123,8 +123,6 @@ namespace LoRa
                 }
                 close_my_popup();
                 save_prv_perf_params();
-                gui_disable_all_main_menu();
-                set_perf_config_btns_false();
                 BT_RUN_PERF_TEST.Text = "STOP TEST";
                 system_change_bt_img_to(BT_RUN_PERF_TEST, 106);
                 thr_auto = new Thread(StartLoraPerfAutoThread);
@@ -150,7 +148,6 @@ namespace LoRa
                     return;
                 }
                 close_my_popup();
-                gui_disable_all_main_menu();
                 BT_RUN_LBT.Text = "       STOP";
                 system_change_bt_img_to(BT_RUN_LBT, 106);
                 thr_auto = new Thread(StartLoraLbtThread);
