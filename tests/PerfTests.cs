@@ -38,6 +38,13 @@ public class PerfTests
 			Assert.Equal(Color.Red, w.Get(() => w.Field<Label>("LB_PERF_RX2_DR1").ForeColor));
 			Assert.True(w.Get(() => w.Field<Panel>("PN_DRAW_PER").Visible));
 
+			// The DUT file keeps each window's parameters.
+			string dut = Path.Combine(w.Dir, "p1", "d1.ini");
+			w.Act(() => Call(w, "save_ini_dut", dut));
+			Assert.Equal("4", new myini.INI(dut).readINI("PERF_PARAMS", "RX2_POW_STEP", ""));
+			Assert.Equal("2", new myini.INI(dut).readINI("PERF_PARAMS", "RX1_POW_STEP", ""));
+			Assert.Equal("-125", new myini.INI(dut).readINI("PERF_PARAMS", "CRITERIA_DR1", ""));
+
 			w.Act(() => Call(w, "LB_PERF_RX1_DR0_Click", null, EventArgs.Empty));
 			string text = w.Get(() => w.Field<RichTextBox>("richTextBox1").Text);
 			Assert.Contains("-118.0\t\t9.09", text);

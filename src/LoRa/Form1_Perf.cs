@@ -533,6 +533,76 @@ namespace LoRa
         }
 
         /// <summary>
+        /// [PERF_PARAMS] of the DUT file: the RX1, RX2 and gateway power steps, target PER and
+        /// packets, the gateway power limits, the data rates' start levels and criteria, and the
+        /// TX power indexes' targets and limits.
+        /// </summary>
+        private void save_perf_params_ini(myini.INI ini)
+        {
+            string s = "PERF_PARAMS";
+            ini.writeINI(s, "RX1_POW_STEP", Module1.LORA_PERF_RX1_POW_STEP);
+            ini.writeINI(s, "RX1_NUM_POW", Module1.LORA_PERF_RX1_NUM_POW);
+            ini.writeINI(s, "RX1_TARGET_PER", Module1.LORA_PERF_RX1_TARGET_PER);
+            ini.writeINI(s, "RX1_NUM_PACKET", Module1.LORA_PERF_RX1_NUM_PACKET);
+            ini.writeINI(s, "RX2_POW_STEP", Module1.LORA_PERF_RX2_POW_STEP);
+            ini.writeINI(s, "RX2_NUM_POW", Module1.LORA_PERF_RX2_NUM_POW);
+            ini.writeINI(s, "RX2_TARGET_PER", Module1.LORA_PERF_RX2_TARGET_PER);
+            ini.writeINI(s, "RX2_NUM_PACKET", Module1.LORA_PERF_RX2_NUM_PACKET);
+            ini.writeINI(s, "GW_POW_STEP", Module1.LORA_PERF_GW_POW_STEP);
+            ini.writeINI(s, "GW_NUM_POW", Module1.LORA_PERF_GW_NUM_POW);
+            ini.writeINI(s, "GW_TARGET_PER", Module1.LORA_PERF_GW_TARGET_PER);
+            ini.writeINI(s, "GW_NUM_PACKET", Module1.LORA_PERF_GW_NUM_PACKET);
+            ini.writeINI(s, "GW_POW_CRI_MIN", Module1.LORA_PERF_GW_POW_CRI_MIN);
+            ini.writeINI(s, "GW_POW_CRI_MAX", Module1.LORA_PERF_GW_POW_CRI_MAX);
+            for (int n = 0; n < 8; n++)
+            {
+                ini.writeINI(s, "START_DR" + n, (double)perf_num_sens(false)[n].Value);
+                ini.writeINI(s, "CRITERIA_DR" + n, (double)perf_num_sens(true)[n].Value);
+            }
+            for (int n = 0; n < 16; n++)
+            {
+                ini.writeINI(s, "POW_TARGET_" + n, (double)perf_num_pow(0)[n].Value);
+                ini.writeINI(s, "POW_MIN_" + n, (double)perf_num_pow(1)[n].Value);
+                ini.writeINI(s, "POW_MAX_" + n, (double)perf_num_pow(2)[n].Value);
+            }
+        }
+
+        /// <summary>
+        /// Reads what save_perf_params_ini writes (a missing key keeps the value in use) and shows
+        /// the selected item's parameters.
+        /// </summary>
+        private void open_perf_params_ini(myini.INI ini)
+        {
+            string s = "PERF_PARAMS";
+            Module1.LORA_PERF_RX1_POW_STEP = ini.readINI(s, "RX1_POW_STEP", Module1.LORA_PERF_RX1_POW_STEP);
+            Module1.LORA_PERF_RX1_NUM_POW = (int)ini.readINI(s, "RX1_NUM_POW", Module1.LORA_PERF_RX1_NUM_POW);
+            Module1.LORA_PERF_RX1_TARGET_PER = ini.readINI(s, "RX1_TARGET_PER", Module1.LORA_PERF_RX1_TARGET_PER);
+            Module1.LORA_PERF_RX1_NUM_PACKET = (int)ini.readINI(s, "RX1_NUM_PACKET", Module1.LORA_PERF_RX1_NUM_PACKET);
+            Module1.LORA_PERF_RX2_POW_STEP = ini.readINI(s, "RX2_POW_STEP", Module1.LORA_PERF_RX2_POW_STEP);
+            Module1.LORA_PERF_RX2_NUM_POW = (int)ini.readINI(s, "RX2_NUM_POW", Module1.LORA_PERF_RX2_NUM_POW);
+            Module1.LORA_PERF_RX2_TARGET_PER = ini.readINI(s, "RX2_TARGET_PER", Module1.LORA_PERF_RX2_TARGET_PER);
+            Module1.LORA_PERF_RX2_NUM_PACKET = (int)ini.readINI(s, "RX2_NUM_PACKET", Module1.LORA_PERF_RX2_NUM_PACKET);
+            Module1.LORA_PERF_GW_POW_STEP = ini.readINI(s, "GW_POW_STEP", Module1.LORA_PERF_GW_POW_STEP);
+            Module1.LORA_PERF_GW_NUM_POW = (int)ini.readINI(s, "GW_NUM_POW", Module1.LORA_PERF_GW_NUM_POW);
+            Module1.LORA_PERF_GW_TARGET_PER = ini.readINI(s, "GW_TARGET_PER", Module1.LORA_PERF_GW_TARGET_PER);
+            Module1.LORA_PERF_GW_NUM_PACKET = (int)ini.readINI(s, "GW_NUM_PACKET", Module1.LORA_PERF_GW_NUM_PACKET);
+            Module1.LORA_PERF_GW_POW_CRI_MIN = ini.readINI(s, "GW_POW_CRI_MIN", Module1.LORA_PERF_GW_POW_CRI_MIN);
+            Module1.LORA_PERF_GW_POW_CRI_MAX = ini.readINI(s, "GW_POW_CRI_MAX", Module1.LORA_PERF_GW_POW_CRI_MAX);
+            for (int n = 0; n < 8; n++)
+            {
+                perf_set_num(perf_num_sens(false)[n], ini.readINI(s, "START_DR" + n, (double)perf_num_sens(false)[n].Value));
+                perf_set_num(perf_num_sens(true)[n], ini.readINI(s, "CRITERIA_DR" + n, (double)perf_num_sens(true)[n].Value));
+            }
+            for (int n = 0; n < 16; n++)
+            {
+                perf_set_num(perf_num_pow(0)[n], ini.readINI(s, "POW_TARGET_" + n, (double)perf_num_pow(0)[n].Value));
+                perf_set_num(perf_num_pow(1)[n], ini.readINI(s, "POW_MIN_" + n, (double)perf_num_pow(1)[n].Value));
+                perf_set_num(perf_num_pow(2)[n], ini.readINI(s, "POW_MAX_" + n, (double)perf_num_pow(2)[n].Value));
+            }
+            perf_renew_test_params(Module1.gPerfPerTestItemIdx);
+        }
+
+        /// <summary>
         /// The end-device TX power page keeps its own target channel mask (the limits stay in
         /// their boxes).
         /// </summary>

@@ -68,7 +68,8 @@ namespace LoRa
 
         /// <summary>
         /// Writes the DUT file (the DUT's .ini in the project folder, [DUT_INFO]: tester mode,
-        /// region and channel verification frequency), then the parameter files in the DUT's
+        /// region and channel verification frequency; [PERF_PARAMS]: the performance parameters),
+        /// then the parameter files in the DUT's
         /// folder: [PROT_PARAMS] in its .ini of the same name and [MFG_PARAMS] in mfgParam.ini.
         /// Nothing is saved for the demo project or without a DUT.
         /// </summary>
@@ -82,6 +83,7 @@ namespace LoRa
             dut_ini.writeINI("DUT_INFO", "TESTER_MODE", CB_RWC5020_MODE.SelectedIndex);
             dut_ini.writeINI("DUT_INFO", "REGION", CB_LORA_REGION.SelectedIndex);
             dut_ini.writeINI("DUT_INFO", "CH_VERI_FREQ", (double)NUM_CH_VERI_FREQ.Value);
+            save_perf_params_ini(dut_ini);
             dut_ini.saveINI();
 
             save_prot_params_ini(PrjData.DutParmIniName);
@@ -118,6 +120,7 @@ namespace LoRa
             }
             open_prot_params_ini(PrjData.DutParmIniName);
             open_mfg_params_ini(PrjData.mfgParmIniName);
+            open_perf_params_ini(dut_ini);
             Module1.gOpeningDutInfoFlag = opening;
             update_only_ch_list();
         }
