@@ -569,7 +569,7 @@ namespace LoRa
 
         /// <summary>
         /// Reads what save_perf_params_ini writes (a missing key keeps the value in use) and shows
-        /// the selected item's parameters.
+        /// the items of the DUT's region and the selected item's parameters.
         /// </summary>
         private void open_perf_params_ini(myini.INI ini)
         {
@@ -599,6 +599,7 @@ namespace LoRa
                 perf_set_num(perf_num_pow(1)[n], ini.readINI(s, "POW_MIN_" + n, (double)perf_num_pow(1)[n].Value));
                 perf_set_num(perf_num_pow(2)[n], ini.readINI(s, "POW_MAX_" + n, (double)perf_num_pow(2)[n].Value));
             }
+            sel_perf_test_item_display();
             perf_renew_test_params(Module1.gPerfPerTestItemIdx);
         }
 
