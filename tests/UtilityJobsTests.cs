@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,6 +11,17 @@ public class UtilityJobsTests
 	static T FormField<T>(Form f, string name) =>
 		(T)f.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
 
+	/// <summary>A window with project p1 and DUT d1 (made as the user makes them); returns the DUT folder.</summary>
+	static string NewDut(MainWindow w)
+	{
+		using (new ProjectTests.MessageBoxes())
+		{
+			ProjectTests.NewProject(w, Path.Combine(w.Dir, "p1.prj"));
+			ProjectTests.NewDut(w, "d1");
+		}
+		return w.Get(() => PrjData.DutPath);
+	}
+
 	[Fact]
 	public void Logging_writes_the_link_messages_of_a_link_run_to_the_logging_file()
 	{
@@ -17,10 +29,8 @@ public class UtilityJobsTests
 		using (var w = new MainWindow())
 		{
 			TesterStandIn.Connect(w, tester.Port);
-			string dut = Path.Combine(w.Dir, "p1", "d1");
-			Directory.CreateDirectory(dut);
-			w.Act(() => { PrjData.DutPath = dut; w.Field<TextBox>("TB_DUT_NAME").Text = "d1"; });
 			w.Act(() => w.Field<Button>("BT_SEL_LINK_LOG_TAB").PerformClick());
+			string dut = NewDut(w);
 			// The link run (its handler waits 5 s after starting it), then logging for 3 s.
 			w.Act(() => typeof(LoRa.Form1).GetMethod("BT_RUN_LINK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { null, EventArgs.Empty }));
 			var log = w.Field<Button>("BT_START_LOGGING");
@@ -28,11 +38,11 @@ public class UtilityJobsTests
 			Assert.Equal("STOP", w.Get(() => log.Text));
 			string fname = w.Get(() => w.Field<TextBox>("TB_LOGGING_FNAME").Text);
 			Assert.StartsWith(dut + "\\d1_", fname);
-			System.Threading.Thread.Sleep(3000);
+			Thread.Sleep(3000);
 			w.Act(() => log.PerformClick());
-			Assert.True(w.Field<System.Threading.Thread>("thr_auto").Join(10000));
+			Assert.True(w.Field<Thread>("thr_auto").Join(10000));
 			for (int i = 0; i < 40 && w.Get(() => log.Text) != "START"; i++)
-				System.Threading.Thread.Sleep(100);
+				Thread.Sleep(100);
 			Assert.Equal("START", w.Get(() => log.Text));
 
 			// Uplinks 1..n in order, as the log window shows them; the polls stayed out of the spy window.
@@ -46,34 +56,42 @@ public class UtilityJobsTests
 	}
 
 	[Fact]
-	public void Two_captures_of_the_window_are_listed_saved_as_BMP_in_the_DUT_folder_and_shown_when_chosen()
+	public void Two_captures_of_the_window_are_listed_saved_as_BMP_in_the_DUT_folder_shown_when_chosen_and_deleted()
 	{
 		using (var w = new MainWindow())
 		{
-			string dut = Path.Combine(w.Dir, "p1", "d1");
-			Directory.CreateDirectory(dut);
-			w.Act(() => { PrjData.DutPath = dut; w.Field<TextBox>("TB_DUT_NAME").Text = "d1"; });
 			w.Act(() => w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick());
 			w.Act(() => w.Field<Button>("BT_UTIL_CAPT_SCR").PerformClick());
+			string dut = NewDut(w);
 			var list = w.Field<ListBox>("LST_CAPT_BMP");
 			Assert.Equal(0, w.Get(() => list.Items.Count));
 			w.Act(() => w.Field<Button>("BT_SCR_CAPT").PerformClick());
-			System.Threading.Thread.Sleep(1100);
+			Thread.Sleep(1100);
 			w.Act(() => w.Field<Button>("BT_SCR_CAPT").PerformClick());
 
+			Func<string[]> onDisk = () => Directory.GetFiles(dut, "*.bmp").Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
 			string[] names = w.Get(() => list.Items.Cast<string>().ToArray());
 			Assert.Equal(2, names.Length);
-			Assert.Equal(names, Directory.GetFiles(dut).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
+			Assert.Equal(names, onDisk());
 			foreach (string n in names)
 			{
 				Assert.StartsWith("d1_", n);
 				Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(dut, n)), 0, 2));
 			}
 			// Mono's list box lays out new items when it paints; choosing one before that throws.
-			System.Threading.Thread.Sleep(500);
+			Thread.Sleep(500);
 			w.Act(() => list.SelectedIndex = 1);
 			Assert.EndsWith(names[1], w.Get(() => w.Field<Label>("TB_CAPTURED_FNAME").Text));
 			Assert.NotNull(w.Get(() => w.Field<PictureBox>("pictureBox2").Image));
+
+			// The Delete key asks, then removes the chosen capture from the folder and the list.
+			using (var boxes = new ProjectTests.MessageBoxes())
+			{
+				w.Act(() => typeof(LoRa.Form1).GetMethod("LST_CAPT_BMP_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { list, new KeyEventArgs(Keys.Delete) }));
+				Assert.Equal("Delete file?\n" + names[1], boxes.Texts.Single());
+			}
+			Assert.Equal(new[] { names[0] }, onDisk());
+			Assert.Equal(new[] { names[0] }, w.Get(() => list.Items.Cast<string>().ToArray()));
 		}
 	}
 

@@ -548,15 +548,15 @@ namespace LoRa {
 		}
 
 		/// <summary>
-		/// Runs while logging is on: takes the waiting link messages, then writes the log window
-		/// to the logging file, every half second. A failed write is ignored; the next pass writes
-		/// again.
+		/// Runs while logging is on and the window is open: takes the waiting link messages, then
+		/// writes the log window to the logging file, every half second. A failed write only ends
+		/// that pass; the next one writes again.
 		/// </summary>
 		private void Logging_Link_Msg_thrd_function()
 		{
-			while(Module1.gLinkMessageLog_Flag == 1) {
-				get_and_show_logging_msg();
+			while(Module1.gLinkMessageLog_Flag == 1 && !IsDisposed) {
 				try {
+					get_and_show_logging_msg();
 					this.Invoke(new MethodInvoker(delegate {
 						RTB_LOG.SaveFile(TB_LOGGING_FNAME.Text, RichTextBoxStreamType.PlainText);
 					}));
