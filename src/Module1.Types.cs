@@ -1,6 +1,7 @@
 /// <summary>
 /// Run state kept in Module1.gRunStat. IDLE and RUN_MODE_IDLE are one state under two names, as
-/// are RUN_LBT and LORA_TEST_LBT_RUN: the LBT run sets the one and the stop monitor reads the other.
+/// are RUN_LBT and LORA_TEST_LBT_RUN and RUN_GW_AUTO_TEST and PL_LORA_AUTO_TEST: the LBT and gateway
+/// runs set the one and the stop monitor reads the other.
 /// </summary>
 internal enum _run_mode_t
 {
@@ -15,6 +16,7 @@ internal enum _run_mode_t
 	RUN_LBT,
 	LORA_TEST_LBT_RUN = RUN_LBT,
 	RUN_GW_AUTO_TEST,
+	PL_LORA_AUTO_TEST = RUN_GW_AUTO_TEST,
 	MAC_COMMAND_SCRIPT,
 	LOGGING,
 	START_RUN_CERT_TEST,
@@ -22,7 +24,6 @@ internal enum _run_mode_t
 	START_SCRIPT_AUTO,
 	FINISH_RUN_TEST,
 	DUT_SIM_MODE,
-	PL_LORA_AUTO_TEST,
 	TASK_GEN_SUMMARY,
 	GUI_GEN_GW_REPORT,
 	GUI_DONE,

@@ -13,8 +13,11 @@ Per-job behaviour goes in the sections at the end of this file: @job("GROUP:ACTI
 how long the run lasts in seconds; @query("KEY") answers READ:KEY? instead of the stored value.
 
 Usage: rwc5020a.py [--host 127.0.0.1] [--port 5020] [--serial PATH_OF_THE_DEVICE_END_OF_A_PTY_PAIR]
+                   [--radio PORT] [--gw-radio PORT]   (gateway tests: the air link to lora_gw.py)
 """
 import argparse
+import base64
+import json
 import os
 import socket
 import struct
@@ -132,13 +135,104 @@ def serve_serial(tester, path):
 # ---- per-job behaviour of the other jobs' runs: add sections below this line ----
 
 
+# -- gateway tests: NST_TX (the tester sends packets to a gateway DUT, an RWC2020A adds a CW interferer) and NST_RX
+#    (it measures the gateway's downlinks). Packets go over the air as JSON datagrams on 127.0.0.1 to and from the
+#    gateway stand-in (lora_gw.py, which documents their form): --gw-radio is its radio port, --radio ours --
+AIR = {"sock": None, "gw": None}
+
+
+def gw_conf(t, key, default):
+    try:
+        return float(t.conf.get(key, default))
+    except ValueError:
+        return default
+
+
+def gw_burst(packet, n, gap):
+    for i in range(n):
+        if AIR["gw"]:
+            AIR["sock"].sendto(json.dumps(packet).encode(), ("127.0.0.1", AIR["gw"]))
+        time.sleep(gap)
+
+
+@job("NST:TX:RUN")
+def nst_tx_run(t, arg):
+    # REPEAT_NUM packets of NST:TX:SF at RF:TX_POW dBm (the level at the DUT) on RF:FREQ MHz, RF:FREQ_OFFSET Hz
+    # off, INTERVAL seconds apart; the RWC2020A, while its RF_OUT is ON, adds a tone CH_POW "<offset MHz> <dBc>"
+    freq = gw_conf(t, "RF:FREQ", 868.1)
+    size = int(gw_conf(t, "NST:TX:PAYLOAD_SIZE", 16))
+    try:
+        data = base64.b64encode(bytes.fromhex(t.conf.get("NST:TX:PAYLOAD", "0x" + "00" * size)[2:])).decode()
+    except ValueError:
+        data = ""
+    cw = None
+    if t.conf.get("RWC2020:RF_OUT") == "ON":
+        try:
+            cw = [float(v) for v in (t.conf.get("RWC2020:CH_POW", "0 0").split() + ["0", "0"])[:2]]
+        except ValueError:
+            pass
+    packet = {"freq": freq, "datr": "SF%dBW125" % gw_conf(t, "NST:TX:SF", 7), "codr": "4/5",
+              "pow": gw_conf(t, "RF:TX_POW", -60.0), "ppm": gw_conf(t, "RF:FREQ_OFFSET", 0.0) / freq,
+              "size": size, "data": data, "cw": cw}
+    n, gap = int(gw_conf(t, "NST:TX:REPEAT_NUM", 1)), gw_conf(t, "NST:TX:INTERVAL", 1.0)
+    threading.Thread(target=gw_burst, args=(packet, n, gap), daemon=True).start()
+    return n * gap + 0.05
+
+
+@query("NST:TX:STATUS")
+def nst_tx_status(t, arg):
+    return "BUSY" if t.running("NST:TX") else "IDLE"
+
+
+@job("NST:RX:RUN")
+def nst_rx_run(t, arg):
+    t.gw_pows = []  # output powers of the gateway's packets on RF:FREQ with NST:RX:SF, until EXEC:NST:RX:STOP
+    return 3600.0
+
+
+def gw_hear(t):
+    while True:
+        data, _ = AIR["sock"].recvfrom(65536)
+        try:
+            msg = json.loads(data.decode())
+            txpk = msg["txpk"]
+            with t.lock:
+                if (t.running("NST:RX") and t.conf.get("TESTER_MODE") == "NST_RX"
+                        and abs(float(txpk["freq"]) - gw_conf(t, "RF:FREQ", 0)) < 0.01
+                        and txpk.get("datr") == "SF%dBW125" % gw_conf(t, "NST:RX:SF", 7)):
+                    t.gw_pows.append(float(msg["pow"]))
+        except (ValueError, KeyError, TypeError):
+            pass
+
+
+def gw_pow(fn):
+    return lambda t, arg: "%.2f" % fn(t.gw_pows) if getattr(t, "gw_pows", None) else "NA"
+
+
+query("NST:RX:POW_AVG")(gw_pow(lambda p: sum(p) / len(p)))
+query("NST:RX:POW_MIN")(gw_pow(min))
+query("NST:RX:POW_MAX")(gw_pow(max))
+query("NST:RX:PKT_CNT")(lambda t, arg: str(len(getattr(t, "gw_pows", []))))
+query("RWC2020:CONNECTED")(lambda t, arg: "YES")
+
+
+def start_air(tester, radio, gw_radio):
+    AIR["sock"] = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
+    AIR["sock"].bind(("127.0.0.1", radio or 0))
+    AIR["gw"] = gw_radio
+    threading.Thread(target=gw_hear, args=(tester,), daemon=True).start()
+
+
 def main():
     ap = argparse.ArgumentParser(description="RWC5020A tester stand-in")
     ap.add_argument("--host", default="127.0.0.1")
     ap.add_argument("--port", type=int, default=5020)
     ap.add_argument("--serial", help="device end of a pty pair whose other end the program opens as COMn")
+    ap.add_argument("--radio", type=int, help="port at 127.0.0.1 it hears the gateway stand-in's packets on")
+    ap.add_argument("--gw-radio", type=int, help="radio port of the gateway stand-in (lora_gw.py)")
     args = ap.parse_args()
     tester = Tester()
+    start_air(tester, args.radio, args.gw_radio)
     if args.serial:
         threading.Thread(target=serve_serial, args=(tester, args.serial), daemon=True).start()
     serve_udp(tester, args.host, args.port)

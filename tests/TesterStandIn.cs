@@ -16,10 +16,11 @@ public sealed class TesterStandIn : IDisposable
 	public readonly int Port = FreeUdpPort();
 	readonly Process proc;
 
-	public TesterStandIn()
+	/// <param name="args">further options of the stand-in, e.g. its air link to the gateway stand-in</param>
+	public TesterStandIn(string args = "")
 	{
 		string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rwc5020a.py");
-		proc = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" --port " + Port) { UseShellExecute = false });
+		proc = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" --port " + Port + " " + args) { UseShellExecute = false });
 		using (var c = new UdpClient())
 		{
 			c.Client.ReceiveTimeout = 200;

@@ -802,6 +802,7 @@ namespace LoRa {
         private System.Windows.Forms.TextBox TB_DUT_GW_IP;
         private System.Windows.Forms.Panel PN_GW_IP_CFG;
         private System.Windows.Forms.Button BT_BIND_GW_IP;
+        private System.Windows.Forms.Button BT_GWT_TEST_CMD;
         private System.Windows.Forms.Button BT_DEL_MAC_CMD;
         private System.Windows.Forms.Button BT_CLR_MAC_CMD;
         private System.Windows.Forms.ComboBox CB_GWT_UL_PERIODIC;

@@ -530,7 +530,10 @@ namespace LoRa {
 
 		private void BT_BIND_GW_IP_Click(object sender, EventArgs e)
 		{
+			// A new binding sends downlinks only after the gateway's next PULL_DATA.
+			Module1.gGwPullPort = 0;
 			enable_gw_ip_port();
+			listen_eth_thread_start();
 			// The configuration panel is hidden only after the binding call returns.
 			PN_GW_IP_CFG.Visible = false;
 
