@@ -47,11 +47,23 @@ public class GatewayTests
 		}
 	}
 
-	/// <summary>Binds the window's gateway port as a user does in the gateway IP panel.</summary>
+	/// <summary>
+	/// Opens Performance -> GW auto test (the sub-page chosen first, as when the program last showed it).
+	/// </summary>
+	static void ShowGatewayPage(MainWindow w)
+	{
+		w.Act(() => w.Field<TabControl>("TAB_PERF_SUB").SelectedTab = w.Field<TabPage>("TAB_PERF_GW_AUTO_TEST"));
+		w.Act(() => w.Field<Button>("BT_SEL_PERF_TAB").PerformClick());
+		w.Act(() => w.Field<Button>("BT_PERF_GW_AUTO_TEST").PerformClick());
+	}
+
+	/// <summary>Binds the window's gateway port as a user does in the panel of GW IP CONFIG.</summary>
 	static void Bind(MainWindow w, int port)
 	{
+		ShowGatewayPage(w);
 		w.Act(() =>
 		{
+			w.Field<Button>("BT_GW_IP_CONFIG").PerformClick();
 			w.Field<TextBox>("TB_DUT_GW_IP").Text = "127.0.0.1";
 			w.Field<TextBox>("TB_GW_HOST_PORT").Text = port.ToString();
 			w.Field<Button>("BT_BIND_GW_IP").PerformClick();
@@ -173,6 +185,7 @@ public class GatewayTests
 			try
 			{
 				TesterStandIn.Connect(w, tester.Port);
+				ShowGatewayPage(w);
 				w.Act(() =>
 				{
 					w.Field<TextBox>("TB_DUT_GW_IP").Text = "127.0.0.1";
