@@ -179,13 +179,13 @@ public class GatewayTests
 		{
 			string dut = Path.Combine(w.Dir, "prj", "dut");
 			Directory.CreateDirectory(dut);
-			PrjData.PrjName = "prj";
-			PrjData.DutName = "dut";
-			PrjData.DutPath = dut;
+			TesterStandIn.Connect(w, tester.Port);
+			ShowGatewayPage(w);
 			try
 			{
-				TesterStandIn.Connect(w, tester.Port);
-				ShowGatewayPage(w);
+				PrjData.PrjName = "prj";
+				PrjData.DutName = "dut";
+				PrjData.DutPath = dut;
 				w.Act(() =>
 				{
 					w.Field<TextBox>("TB_DUT_GW_IP").Text = "127.0.0.1";

@@ -2573,10 +2573,7 @@ namespace LoRa
 			this.PN_GW_IP_CFG.Location = new System.Drawing.Point(432, 155);
 			this.PN_GW_IP_CFG.Size = new System.Drawing.Size(233, 89);
 			this.PN_GW_IP_CFG.Visible = false;
-			this.PN_GW_IP_CFG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_GW_IP_CFG_TITLE, this.BT_BIND_GW_IP, this.BT_GWT_TEST_CMD, this.TB_DUT_GW_IP, this.TB_GW_HOST_PORT});
-			this.BT_GWT_TEST_CMD.Location = new System.Drawing.Point(172, 4);
-			this.BT_GWT_TEST_CMD.Size = new System.Drawing.Size(57, 23);
-			this.BT_GWT_TEST_CMD.Text = "TEST DL";
+			this.PN_GW_IP_CFG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_GW_IP_CFG_TITLE, this.BT_BIND_GW_IP, this.TB_DUT_GW_IP, this.TB_GW_HOST_PORT});
 			this.BT_BIND_GW_IP.Location = new System.Drawing.Point(84, 4);
 			this.BT_BIND_GW_IP.Size = new System.Drawing.Size(84, 23);
 			this.BT_BIND_GW_IP.Text = "BIND GW IP";
@@ -2614,7 +2611,7 @@ namespace LoRa
 			this.PN_CLOSEBOX_GW_IP.Location = new System.Drawing.Point(4, 4);
 			this.PN_CLOSEBOX_GW_IP.Size = new System.Drawing.Size(60, 30);
 			this.TAB_PERF_GW_AUTO_TEST.Text = "PERF GW AUTO TEST";
-			this.TAB_PERF_GW_AUTO_TEST.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_UTIL_GW_NST_TITLE, this.BT_RESET_RXPK_CNT, this.CK_GW_CTRL, this.CK_UTIL_GW_CW_INF_TEST, this.CK_UTIL_GW_FREQ_TOL_TEST, this.CK_UTIL_GW_RSSI_TEST, this.CK_UTIL_GW_SENS_TEST, this.CK_UTIL_GW_TX_OUT_TEST, this.GR_GW_AUTO_REPORT_OPT, this.PN_GW_CW_INF_TEST, this.PN_GW_NORM_TEST});
+			this.TAB_PERF_GW_AUTO_TEST.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_UTIL_GW_NST_TITLE, this.BT_RESET_RXPK_CNT, this.BT_GWT_TEST_CMD, this.CK_GW_CTRL, this.CK_UTIL_GW_CW_INF_TEST, this.CK_UTIL_GW_FREQ_TOL_TEST, this.CK_UTIL_GW_RSSI_TEST, this.CK_UTIL_GW_SENS_TEST, this.CK_UTIL_GW_TX_OUT_TEST, this.GR_GW_AUTO_REPORT_OPT, this.PN_GW_CW_INF_TEST, this.PN_GW_NORM_TEST});
 			this.NUM_CW_INF_PL_SIZE.Location = new System.Drawing.Point(218, 4);
 			this.NUM_CW_INF_PL_SIZE.Size = new System.Drawing.Size(80, 20);
 			this.NUM_CW_INF_PL_SIZE.Maximum = 255;
@@ -2657,6 +2654,9 @@ namespace LoRa
 			this.BT_RESET_RXPK_CNT.Location = new System.Drawing.Point(4, 54);
 			this.BT_RESET_RXPK_CNT.Size = new System.Drawing.Size(112, 23);
 			this.BT_RESET_RXPK_CNT.Text = "RESET RXPK CNT";
+			this.BT_GWT_TEST_CMD.Location = new System.Drawing.Point(390, 54);
+			this.BT_GWT_TEST_CMD.Size = new System.Drawing.Size(80, 23);
+			this.BT_GWT_TEST_CMD.Text = "TEST DL";
 			this.CK_UTIL_GW_FREQ_TOL_TEST.Location = new System.Drawing.Point(4, 82);
 			this.CK_UTIL_GW_FREQ_TOL_TEST.Size = new System.Drawing.Size(171, 24);
 			this.CK_UTIL_GW_FREQ_TOL_TEST.Text = "UTIL GW FREQ TOL TEST";
