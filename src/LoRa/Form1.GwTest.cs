@@ -276,7 +276,7 @@ namespace LoRa
         {
             string now = DateTime.Now.ToString();
             string[] files = new string[kinds.Length];
-            begin_timer_Curr_item_test_time();
+            gw_ui(begin_timer_Curr_item_test_time);
             gw_ui(() => LB_GW_TEST_TIME.Text = now);
             for (int i = 0; i < kinds.Length; i++)
             {
@@ -295,7 +295,7 @@ namespace LoRa
             {
                 Module1.save_gw_autotest_elapsed(f, LB_ELAPSED_TIME_CURR_ITEM.Text);
             }
-            stop_timer_Curr_item_test_time();
+            gw_ui(stop_timer_Curr_item_test_time);
         }
 
         /// <summary>
