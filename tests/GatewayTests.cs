@@ -204,7 +204,7 @@ public class GatewayTests
 				Assert.Equal(14.0, ini.readINI("0_0_0", "TGT_POW", 0.0));
 				Assert.InRange(ini.readINI("0_0_0", "AVG_POW", 0.0), 13.4, 14.6);
 				Assert.Equal(16.0, ini.readINI("0_0_1", "TGT_POW", 0.0));
-				Assert.Equal("0", ini.readINI("0_1_0", "TESTED", ""));
+				Assert.Equal("none", ini.readINI("0_1_0", "TESTED", "none"));
 				Assert.Equal("2", ini.readINI("TEST_COND", "PKT_NUM", ""));
 				string[] table = w.Get(() => w.Field<RichTextBox>("RTB_TX_POW_TBL").Text).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 				Assert.Equal(2, table.Length);

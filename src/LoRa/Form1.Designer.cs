@@ -2843,7 +2843,7 @@ namespace LoRa
 			this.NUM_GW_AUTO_TX_POW_NUMS.Size = new System.Drawing.Size(80, 20);
 			this.NUM_GW_AUTO_TX_POW_NUMS.Maximum = 16;
 			this.NUM_GW_AUTO_TX_POW_NUMS.Minimum = 1;
-			this.RTB_TX_POW_TBL.Location = new System.Drawing.Point(0, 0);
+			this.RTB_TX_POW_TBL.Location = new System.Drawing.Point(0, 34);
 			this.RTB_TX_POW_TBL.Size = new System.Drawing.Size(300, 150);
 			this.PN_GW_AUTO_SF_SEL.Location = new System.Drawing.Point(104, 148);
 			this.PN_GW_AUTO_SF_SEL.Size = new System.Drawing.Size(60, 30);

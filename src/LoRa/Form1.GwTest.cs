@@ -270,7 +270,7 @@ namespace LoRa
 
         /// <summary>
         /// A step begins: its result files start anew with the begin time, the item timer runs and the listener
-        /// starts.
+        /// starts. Each frequency/SF line goes to the file when it is done, so the file holds the lines tested.
         /// </summary>
         private string[] gw_step_begin(params string[] kinds)
         {
@@ -397,6 +397,7 @@ namespace LoRa
             float start = (float)NUM_GW_AUTO_TX_POW_START.Value, step = (float)NUM_GW_AUTO_TX_POW_STEP.Value;
             int num = Math.Min(16, (int)NUM_GW_AUTO_TX_POW_NUMS.Value), pkt = (int)NUM_GW_TX_POW_TABLE_PKT.Value;
             string[] files = gw_step_begin("TXPOW");
+            myini.INI ini = new myini.INI(files[0]);
             init_gw_auto_tx_tbl_testing_mem();
             Module1.gGwTxpowTestingPkt = pkt;
             Module1.gGwTxpowTestingPlSize = GW_PL_SIZE;
@@ -434,11 +435,11 @@ namespace LoRa
                     query_remote_cmd("EXEC:NST:RX:STOP", tmo);
                     gw_log(1023, gw_txpow_row(gw_freq[f], s, v));
                 }
+                fixed (float* fp = gw_freq)
+                {
+                    Module1.save_gw_txpow_result_sfdata_tofile(ini, start, step, start + step * (num - 1), num, pkt, fp, f, s, (STRU_TX_POW_GS*)gw_txpow_testing);
+                }
             });
-            fixed (float* fp = gw_freq)
-            {
-                Module1.save_gw_txpow_result_tofile(new myini.INI(files[0]), start, step, start + step * (num - 1), num, pkt, fp, (STRU_TX_POW_GS*)gw_txpow_testing);
-            }
             gw_step_end(files);
             read_gw_txpow_result_tofile(files[0]);
         }
@@ -456,6 +457,7 @@ namespace LoRa
             ushort tmo = (ushort)to;
             int num = (int)NUM_GW_RSSI_NUM_PKT.Value;
             string[] files = gw_step_begin("RSSI", "PER");
+            myini.INI rssi_ini = new myini.INI(files[0]), per_ini = new myini.INI(files[1]);
             init_gw_auto_rssi_testing_mem();
             init_gw_auto_per_testing_mem();
             Module1.gGwRssiTestingPkt = Module1.gGwPERTestingPkt = num;
@@ -491,12 +493,12 @@ namespace LoRa
                         + " received, RSSI " + (n > 0 ? r[2].ToString("F1") : "-") + " SNR " + (n > 0 ? r[9].ToString("F1") : "-"));
                     gw_redraw(PN_GW_AUTO_GRAPH_AREA);
                 }
+                fixed (float* fp = gw_freq)
+                {
+                    Module1.save_gw_rssi_result_sfdata_tofile(rssi_ini, num, fp, f, s, (a.nh*)gw_rssi_testing);
+                    Module1.save_gw_per_result_sfdata_tofile(per_ini, num, fp, f, s, (a.ww*)gw_per_testing);
+                }
             });
-            fixed (float* fp = gw_freq)
-            {
-                Module1.save_gw_rssi_result_tofile(new myini.INI(files[0]), num, fp, (a.nh*)gw_rssi_testing);
-                Module1.save_gw_per_result_tofile(new myini.INI(files[1]), num, fp, (a.ww*)gw_per_testing);
-            }
             gw_step_end(files);
             read_gw_rssi_result_tofile(files[0]);
             read_gw_per_result_tofile(files[1]);
@@ -511,6 +513,7 @@ namespace LoRa
             ushort tmo = (ushort)to;
             int num = (int)NUM_GW_SENS_NUM_PKT.Value;
             string[] files = gw_step_begin("SENS");
+            myini.INI ini = new myini.INI(files[0]);
             init_gw_auto_sens_testing_mem();
             Module1.gGwSENSTestingPkt = num;
             Module1.gGwSENSTestingPlSize = GW_PL_SIZE;
@@ -528,11 +531,11 @@ namespace LoRa
                     gw_redraw(PN_SENS_VS_POW);
                     if (n == 0) break;
                 }
+                fixed (float* fp = gw_freq)
+                {
+                    Module1.save_gw_sens_result_sfdata_tofile(ini, num, fp, f, s, (a.pm*)gw_sens_testing);
+                }
             });
-            fixed (float* fp = gw_freq)
-            {
-                Module1.save_gw_sens_result_tofile(new myini.INI(files[0]), num, fp, (a.pm*)gw_sens_testing);
-            }
             gw_step_end(files);
             read_gw_sens_result_tofile(files[0]);
         }
@@ -546,6 +549,7 @@ namespace LoRa
             ushort tmo = (ushort)to;
             int num = (int)NUM_GW_FOFS_NUM_PKT.Value;
             string[] files = gw_step_begin("FOFS");
+            myini.INI ini = new myini.INI(files[0]);
             init_gw_auto_fofs_testing_mem();
             Module1.gGwFofsTestingPkt = num;
             Module1.gGwFofsTestingPlSize = GW_PL_SIZE;
@@ -562,12 +566,12 @@ namespace LoRa
                     gw_log(1101, "F" + (f + 1) + " SF" + (s + 7) + " " + (k - 40) + " ppm: PER " + (p[1] * 100).ToString("F1") + " %");
                     gw_redraw(PN_PER_VS_FOFFSET);
                 }
+                fixed (float* fp = gw_freq)
+                {
+                    Module1.save_gw_fofs_result_sfdata_tofile(ini, num, fp, f, s, (a.rk*)gw_fofs_testing);
+                }
             });
             query_remote_cmd("CONF:RF:FREQ_OFFSET 0", tmo);
-            fixed (float* fp = gw_freq)
-            {
-                Module1.save_gw_fofs_result_tofile(new myini.INI(files[0]), num, fp, (a.rk*)gw_fofs_testing);
-            }
             gw_step_end(files);
             read_gw_fofs_result_tofile(files[0]);
         }
