@@ -181,41 +181,34 @@ public class GatewayTests
 			Directory.CreateDirectory(dut);
 			TesterStandIn.Connect(w, tester.Port);
 			ShowGatewayPage(w);
-			try
+			PrjData.PrjName = "prj";
+			PrjData.DutName = "dut";
+			PrjData.DutPath = dut;
+			w.Act(() =>
 			{
-				PrjData.PrjName = "prj";
-				PrjData.DutName = "dut";
-				PrjData.DutPath = dut;
-				w.Act(() =>
-				{
-					w.Field<TextBox>("TB_DUT_GW_IP").Text = "127.0.0.1";
-					w.Field<TextBox>("TB_GW_HOST_PORT").Text = server.ToString();
-					w.Field<CheckBox>("CK_UTIL_GW_TX_OUT_TEST").Checked = true;
-					w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_START").Value = 14;
-					w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_STEP").Value = 2;
-					w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_NUMS").Value = 2;
-					w.Field<NumericUpDown>("NUM_GW_TX_POW_TABLE_PKT").Value = 2;
-					w.Field<Button>("BT_RUN_GW_AUTO_TEST").PerformClick();
-				});
-				WaitFor(() => Module1.gAtest_flag == 0 && w.Get(() => w.Field<Button>("BT_RUN_GW_AUTO_TEST").Text) == "RUN", 60000);
+				w.Field<TextBox>("TB_DUT_GW_IP").Text = "127.0.0.1";
+				w.Field<TextBox>("TB_GW_HOST_PORT").Text = server.ToString();
+				w.Field<CheckBox>("CK_UTIL_GW_TX_OUT_TEST").Checked = true;
+				w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_START").Value = 14;
+				w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_STEP").Value = 2;
+				w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_NUMS").Value = 2;
+				w.Field<NumericUpDown>("NUM_GW_TX_POW_TABLE_PKT").Value = 2;
+				w.Field<Button>("BT_RUN_GW_AUTO_TEST").PerformClick();
+			});
+			WaitFor(() => Module1.gAtest_flag == 0 && w.Get(() => w.Field<Button>("BT_RUN_GW_AUTO_TEST").Text) == "RUN", 60000);
 
-				var ini = new myini.INI(Path.Combine(dut, "dut_GW_TXPOW_RESULT.ini"));
-				Assert.Equal("1", ini.readINI("0_0_0", "TESTED", ""));
-				Assert.Equal(14.0, ini.readINI("0_0_0", "TGT_POW", 0.0));
-				Assert.InRange(ini.readINI("0_0_0", "AVG_POW", 0.0), 13.4, 14.6);
-				Assert.Equal(16.0, ini.readINI("0_0_1", "TGT_POW", 0.0));
-				Assert.Equal("none", ini.readINI("0_1_0", "TESTED", "none"));
-				Assert.Equal("2", ini.readINI("TEST_COND", "PKT_NUM", ""));
-				string[] table = w.Get(() => w.Field<RichTextBox>("RTB_TX_POW_TBL").Text).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-				Assert.Equal(2, table.Length);
-				Assert.StartsWith("868.100 MHz  SF7  TARGET 14.0  AVG 1", table[0]);
-				Assert.StartsWith("868.100 MHz  SF7  TARGET 16.0  AVG 1", table[1]);
-				Assert.StartsWith(ini.readINI("TIME_INFO", "TEST_TIME", "?"), w.Get(() => w.Field<Label>("LB_GW_TEST_TIME").Text));
-			}
-			finally
-			{
-				PrjData.PrjName = PrjData.DutName = "NONE";
-			}
+			var ini = new myini.INI(Path.Combine(dut, "dut_GW_TXPOW_RESULT.ini"));
+			Assert.Equal("1", ini.readINI("0_0_0", "TESTED", ""));
+			Assert.Equal(14.0, ini.readINI("0_0_0", "TGT_POW", 0.0));
+			Assert.InRange(ini.readINI("0_0_0", "AVG_POW", 0.0), 13.4, 14.6);
+			Assert.Equal(16.0, ini.readINI("0_0_1", "TGT_POW", 0.0));
+			Assert.Equal("none", ini.readINI("0_1_0", "TESTED", "none"));
+			Assert.Equal("2", ini.readINI("TEST_COND", "PKT_NUM", ""));
+			string[] table = w.Get(() => w.Field<RichTextBox>("RTB_TX_POW_TBL").Text).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+			Assert.Equal(2, table.Length);
+			Assert.StartsWith("868.100 MHz  SF7  TARGET 14.0  AVG 1", table[0]);
+			Assert.StartsWith("868.100 MHz  SF7  TARGET 16.0  AVG 1", table[1]);
+			Assert.StartsWith(ini.readINI("TIME_INFO", "TEST_TIME", "?"), w.Get(() => w.Field<Label>("LB_GW_TEST_TIME").Text));
 		}
 	}
 }

@@ -653,7 +653,7 @@ namespace LoRa
             string[] fr = new string[3];
             for (int i = 0; i < 3; i++)
             {
-                fr[i] = "F" + (i + 1) + " " + ini.readINI("FREQ", "FREQ" + i, "-");
+                fr[i] = ("F" + (i + 1) + " " + ini.readINI("FREQ", "FREQ" + i, "")).Trim();
             }
             string time = ini.readINI("TIME_INFO", "TEST_TIME", ""), elapsed = ini.readINI("TIME_INFO", "ELAPSED", "");
             gw_ui(() =>
