@@ -13,7 +13,7 @@ Per-job behaviour goes in the sections at the end of this file: @job("GROUP:ACTI
 how long the run lasts in seconds; @query("KEY") answers READ:KEY? instead of the stored value.
 
 Usage: rwc5020a.py [--host 127.0.0.1] [--port 5020] [--serial PATH_OF_THE_DEVICE_END_OF_A_PTY_PAIR]
-                   [--radio PORT] [--gw-radio PORT]   (gateway tests: the air link to lora_gw.py)
+                   [--radio PORT] [--gw-radio PORT] [--rwc2020]   (gateway tests: the air link to lora_gw.py)
 """
 import argparse
 import base64
@@ -135,6 +135,58 @@ def serve_serial(tester, path):
 # ---- per-job behaviour of the other jobs' runs: add sections below this line ----
 
 
+# -- performance (PER RX1/RX2 sensitivity, TX power): the DUT it measures has a sensitivity of DUT_SENS dBm and
+#    sends at DUT_MAX_POW dBm less 2 dB a TX power index (CONF:LINK:ADR_TX_POW) --
+DUT_SENS = -120.0
+DUT_MAX_POW = 14.0
+SENS_STEP_TIME = 0.1  # seconds a power step takes
+
+
+def conf_float(t, key, default):
+    try:
+        return float(t.conf.get(key, default))
+    except ValueError:
+        return default
+
+
+def sens_steps(t):
+    return max(1, int(conf_float(t, "SENS:NUM_POW", 1)))
+
+
+@job("SENS:RUN")
+def sens_run(t, arg):
+    t.sens_start = time.time()
+    return sens_steps(t) * SENS_STEP_TIME
+
+
+@query("SENS:PROGRESS")
+def sens_progress(t, arg):
+    # power steps measured since the run started
+    if not hasattr(t, "sens_start"):
+        return "0"
+    return str(min(sens_steps(t), int((time.time() - t.sens_start + 0.01) / SENS_STEP_TIME)))
+
+
+@query("SENS:LEVEL")
+def sens_level(t, arg):
+    # "level,PER" of step n (0 first): the level the tester sent and the PER the DUT showed at it
+    step = int(arg or 0)
+    if step >= int(sens_progress(t, "")):
+        return "NA"
+    level = conf_float(t, "SENS:START_POW", -100.0) - step * conf_float(t, "SENS:STEP_POW", 1.0)
+    per = 1.0 / (1.0 + 10 ** ((level - DUT_SENS) / 2.0))
+    return "%.1f,%.4f" % (level, per)
+
+
+def tx_pow(t):
+    return DUT_MAX_POW - 2.0 * conf_float(t, "LINK:ADR_TX_POW", 0)
+
+
+for key, offset in (("POW:ALL:MIN", -0.4), ("POW:ALL:MAX", 0.4), ("POW:CH_0:MIN", -0.2),
+                    ("POW:CH_0:AVG", 0.0), ("POW:CH_0:MAX", 0.2)):
+    query(key)(lambda t, arg, o=offset: "%.2f" % (tx_pow(t) + o))
+
+
 # -- gateway tests: NST_TX (the tester sends packets to a gateway DUT, an RWC2020A adds a CW interferer) and NST_RX
 #    (it measures the gateway's downlinks). Packets go over the air as JSON datagrams on 127.0.0.1 to and from the
 #    gateway stand-in (lora_gw.py, which documents their form): --gw-radio is its radio port, --radio ours --
@@ -213,10 +265,11 @@ query("NST:RX:POW_AVG")(gw_pow(lambda p: sum(p) / len(p)))
 query("NST:RX:POW_MIN")(gw_pow(min))
 query("NST:RX:POW_MAX")(gw_pow(max))
 query("NST:RX:PKT_CNT")(lambda t, arg: str(len(getattr(t, "gw_pows", []))))
-query("RWC2020:CONNECTED")(lambda t, arg: "YES")
 
 
-def start_air(tester, radio, gw_radio):
+def start_air(tester, radio, gw_radio, rwc2020):
+    if rwc2020:  # an RWC2020A is attached
+        query("RWC2020:CONNECTED")(lambda t, arg: "YES")
     AIR["sock"] = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
     AIR["sock"].bind(("127.0.0.1", radio or 0))
     AIR["gw"] = gw_radio
@@ -230,9 +283,10 @@ def main():
     ap.add_argument("--serial", help="device end of a pty pair whose other end the program opens as COMn")
     ap.add_argument("--radio", type=int, help="port at 127.0.0.1 it hears the gateway stand-in's packets on")
     ap.add_argument("--gw-radio", type=int, help="radio port of the gateway stand-in (lora_gw.py)")
+    ap.add_argument("--rwc2020", action="store_true", help="an RWC2020A (CW interferer) is attached")
     args = ap.parse_args()
     tester = Tester()
-    start_air(tester, args.radio, args.gw_radio)
+    start_air(tester, args.radio, args.gw_radio, args.rwc2020)
     if args.serial:
         threading.Thread(target=serve_serial, args=(tester, args.serial), daemon=True).start()
     serve_udp(tester, args.host, args.port)

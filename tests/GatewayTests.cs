@@ -173,7 +173,7 @@ public class GatewayTests
 	public void The_auto_test_measures_the_TX_power_table_and_reads_its_result_file_back()
 	{
 		int server = TesterStandIn.FreeUdpPort(), gwRadio = TesterStandIn.FreeUdpPort(), testerRadio = TesterStandIn.FreeUdpPort();
-		using (var tester = new TesterStandIn("--radio " + testerRadio + " --gw-radio " + gwRadio))
+		using (var tester = new TesterStandIn("--radio " + testerRadio + " --gw-radio " + gwRadio + " --rwc2020"))
 		using (new GatewayStandIn(server, gwRadio, testerRadio))
 		using (var w = new MainWindow())
 		{
