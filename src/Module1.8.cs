@@ -716,7 +716,7 @@ internal partial class Module1
         else if (myCMD.Contains("FORCE_REJOIN_REQ")) { retStr = "FORCE_REJOIN"; }
         else if (myCMD.Contains("REJOIN_SETUP_REQ")) { retStr = "REJOIN_SETUP"; }
         else if (myCMD.Contains("ADR_SETUP_REQ")) { retStr = "ADR_SETUP"; }
-        else if (myCMD.Contains("USER_DEFINED")) { retStr = "USER_DEFINED"; }
+        else if (myCMD.Contains("USER_DEFINE")) { retStr = "USER_DEFINED"; }
         return retStr;
     }
 

@@ -58,5 +58,22 @@ internal partial class Module1
         lora_conf_nst_mfg_pow_dcri = cmd("CONF:NST:MFG:POW_LOWER_CRITERIA");
         lora_conf_nst_mfg_interval = cmd("CONF:NST:MFG:INTERVAL");
         lora_conf_nst_mfg_tout = cmd("CONF:NST:MFG:TX_TIMEOUT");
+
+        // The MFG run (Form1_Mfg.cs): its start and stop are EXEC commands of the NST:MFG group,
+        // though their fields are named lora_conf_nst_mfg_run and lora_read_nst_mfg_stop.
+        lora_conf_nst_mfg_run = cmd("EXEC:NST:MFG:RUN");
+        lora_read_nst_mfg_stop = cmd("EXEC:NST:MFG:STOP");
+        lora_read_nst_mfg_status = cmd("READ:NST:MFG:STATUS?");
+        lora_read_nst_mfg_per = cmd("READ:NST:MFG:PER?");
+        lora_read_nst_mfg_pow = cmd("READ:NST:MFG:POW?");
+        lora_read_nst_mfg_cf = cmd("READ:NST:MFG:CF?");
+
+        // A MAC send (Form1_MAC.cs): message type and field, each command by place and name, their
+        // number, then the send, whose state READ:LINK:MAC_SEND_STATUS? gives.
+        lora_conf_link_mac_type = cmd("CONF:LINK:MAC_TYPE");
+        lora_conf_link_mac_field = cmd("CONF:LINK:MAC_FIELD");
+        lora_conf_link_inst_mac_cmd = cmd("CONF:LINK:INST_MAC_CMD");
+        lora_conf_link_num_of_cmd = cmd("CONF:LINK:NUM_OF_CMD");
+        lora_exec_link_mac_send = cmd("EXEC:LINK:MAC_SEND");
     }
 }

@@ -132,6 +132,61 @@ def serve_serial(tester, path):
 # ---- per-job behaviour of the other jobs' runs: add sections below this line ----
 
 
+# ---- non-signalling MFG run and MAC send (issue 9) ----
+# EXEC:NST:MFG:RUN starts a production run that tests one stand-in DUT after another until EXEC:NST:MFG:STOP.
+# A DUT's test: 1 waiting for it and 2 preparing (MFG_WAIT_S each), 3 receiving its NST:MFG:PACKET_NUM packets,
+# NST:MFG:INTERVAL s apart and cut off after NST:MFG:TIMEOUT s when that is set, then 4, its result, for
+# MFG_RESULT_S. READ:NST:MFG:STATUS? gives that state (0 with no run). The result: POW? the DUT's power, sent at
+# the configured RF:TX_POW; CF? its carrier, the configured RF:FREQ; PER? the packets lost, in %.
+MFG_WAIT_S, MFG_RESULT_S = 0.6, 1.5
+
+
+def mfg_packets(t):
+    """(packets sent, packets received, seconds of receiving) of one DUT's test."""
+    n = max(1, int(float(t.conf.get("NST:MFG:PACKET_NUM", "1"))))
+    interval = float(t.conf.get("NST:MFG:INTERVAL", "0.05"))
+    limit = float(t.conf.get("NST:MFG:TIMEOUT", "0"))
+    rx = n if limit <= 0 or interval <= 0 else min(n, int(limit / interval))
+    return n, rx, rx * interval
+
+
+@job("NST:MFG:RUN")
+def mfg_run(t, arg):
+    t.mfg_start = time.time()
+    return 24 * 3600.0
+
+
+@query("NST:MFG:STATUS")
+def mfg_status(t, arg):
+    if not t.running("NST:MFG"):
+        return "0"
+    run = mfg_packets(t)[2]
+    p = (time.time() - t.mfg_start) % (2 * MFG_WAIT_S + run + MFG_RESULT_S)
+    return "1" if p < MFG_WAIT_S else "2" if p < 2 * MFG_WAIT_S else "3" if p < 2 * MFG_WAIT_S + run else "4"
+
+
+@query("NST:MFG:POW")
+def mfg_pow(t, arg):
+    return t.conf.get("RF:TX_POW", "NA")
+
+
+@query("NST:MFG:CF")
+def mfg_cf(t, arg):
+    return t.conf.get("RF:FREQ", "NA")
+
+
+@query("NST:MFG:PER")
+def mfg_per(t, arg):
+    n, rx, _ = mfg_packets(t)
+    return "%.2f" % (100.0 * (n - rx) / n)
+
+
+@job("LINK:MAC_SEND")
+def mac_send(t, arg):
+    # READ:LINK:MAC_SEND_STATUS? is BUSY while the commands go to the DUT and its answers come back: 0.5 s each.
+    return 0.5 * max(1, int(t.conf.get("LINK:NUM_OF_CMD", "1")))
+
+
 def main():
     ap = argparse.ArgumentParser(description="RWC5020A tester stand-in")
     ap.add_argument("--host", default="127.0.0.1")

@@ -22,6 +22,8 @@ namespace LoRa
             backup_cert_titles(6, TREE_CERTI_IN_TC.Nodes[0]);
             backup_cert_titles(7, TREE_CERTI_TT_TC.Nodes[0]);
             backup_cert_titles(8, TREE_CERTI_AL_TC.Nodes[0]);
+            // The MAC command lists follow the LoRaWAN version and the MAC field chosen.
+            refresh_mac_cmd_list();
             // Wheel events are not offered by the designer: the parameter panels scroll with the
             // wheel, and the value boxes inside them ignore it.
             PN_ADV_PARM_EXT.MouseWheel += new MouseEventHandler(MY_VSCR_SIG_PROT_MouseWheel);
@@ -2386,15 +2388,17 @@ namespace LoRa
 			this.BT_SYNC_TIME.Size = new System.Drawing.Size(77, 23);
 			this.BT_SYNC_TIME.Text = "SYNC TIME";
 			this.RB_MAC_CONF.Location = new System.Drawing.Point(108, 4);
-			this.RB_MAC_CONF.Text = "MAC CONF";
+			this.RB_MAC_CONF.Text = "CONFIRMED";
+			this.RB_MAC_CONF.Checked = true;
 			this.RB_CMD_FIEDL_FO.Location = new System.Drawing.Point(327, 4);
 			this.RB_CMD_FIEDL_FO.Size = new System.Drawing.Size(108, 24);
-			this.RB_CMD_FIEDL_FO.Text = "CMD FIEDL FO";
+			this.RB_CMD_FIEDL_FO.Text = "FOPTS";
+			this.RB_CMD_FIEDL_FO.Checked = true;
 			this.RB_CMD_FIEDL_PL.Location = new System.Drawing.Point(439, 4);
 			this.RB_CMD_FIEDL_PL.Size = new System.Drawing.Size(108, 24);
-			this.RB_CMD_FIEDL_PL.Text = "CMD FIEDL PL";
+			this.RB_CMD_FIEDL_PL.Text = "PAYLOAD";
 			this.RB_MAC_UNCONF.Location = new System.Drawing.Point(216, 4);
-			this.RB_MAC_UNCONF.Text = "MAC UNCONF";
+			this.RB_MAC_UNCONF.Text = "UNCONFIRMED";
 			this.BT_CERTI_AL_SEL.Location = new System.Drawing.Point(4, 227);
 			this.BT_CERTI_AL_SEL.Size = new System.Drawing.Size(98, 23);
 			this.BT_CERTI_AL_SEL.Text = "CERTI AL SEL";
@@ -3025,6 +3029,7 @@ namespace LoRa
 			this.NUM_MAC_AND_TO.Size = new System.Drawing.Size(80, 20);
 			this.NUM_MAC_AND_TO.Maximum = 100000;
 			this.NUM_MAC_AND_TO.Minimum = -100000;
+			this.NUM_MAC_AND_TO.Value = 5;
 			this.PN_UPDATE_FCNT.Location = new System.Drawing.Point(68, 202);
 			this.PN_UPDATE_FCNT.Size = new System.Drawing.Size(142, 37);
 			this.PN_UPDATE_FCNT.Controls.AddRange(new System.Windows.Forms.Control[] {this.BT_SHOW_UPDATE_FCNT});
@@ -3957,8 +3962,6 @@ namespace LoRa
 			this.PN_MAC_COMMAND.Visible = false;
 			this.PN_MAC_COMMAND.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_LINK_MAC_TITLE, this.PN_SEND_MAC_CMD_TITLE_BAR, this.GR_FOPT_PAYLOAD, this.GR_MAC_CMD_EDIT, this.PN_MAC_SCRIPT});
 			this.CB_UTIL_EDT_MAC_CMD_1.Location = new System.Drawing.Point(4, 18);
-			this.CB_UTIL_EDT_MAC_CMD_1.Items.AddRange(new object[] {"LINK_ADR_REQ", "DUTY_CYCLE_REQ", "RX_PARAM_SETUP_REQ", "DEV_STATUS_REQ", "NEW_CHANNEL_REQ", "RX_TIMING_SETUP_REQ", "TX_PARAM_SETUP_REQ", "DL_CHANNEL_REQ"});
-			this.CB_UTIL_EDT_MAC_CMD_1.SelectedIndex = 0;
 			this.CB_UTIL_GWT_MAC_CMD_1.Location = new System.Drawing.Point(129, 18);
 			this.CB_UTIL_GWT_MAC_CMD_1.Items.AddRange(new object[] {"LINK_CHECK_REQ", "DEVICE_TIME", "RESET_IND", "DEVICE_MODE"});
 			this.CB_UTIL_GWT_MAC_CMD_1.SelectedIndex = 0;
@@ -4067,7 +4070,7 @@ namespace LoRa
 			this.MAC_1_DUTY_CYCLE.Minimum = -100000;
 			this.testConfigToolStripMenuItem.Text = "Test Config";
 			this.BT_MAC_SEND.Location = new System.Drawing.Point(108, 4);
-			this.BT_MAC_SEND.Text = "MAC SEND";
+			this.BT_MAC_SEND.Text = "SEND";
 			this.MAC_1_TXSET_CB_DL_TIME.Location = new System.Drawing.Point(129, 18);
 			this.MAC_1_TXSET_CB_DL_TIME.Items.AddRange(new object[] {"0", "1"});
 			this.MAC_1_TXSET_CB_DL_TIME.SelectedIndex = 0;
@@ -5496,6 +5499,7 @@ namespace LoRa
 			this.TAB_UTIL_MFG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_UTIL_MFG_TITLE, this.BT_CLEAR_MFG_RESULT, this.BT_SAVE_MFG_DATA, this.DGRID_MFG, this.RTB_MFG});
 			this.DGRID_MFG.Location = new System.Drawing.Point(4, 45);
 			this.DGRID_MFG.Size = new System.Drawing.Size(480, 200);
+			this.DGRID_MFG.AllowUserToAddRows = false;
 			this.DGRID_MFG_SEQ.HeaderText = "SEQ";
 			this.DGRID_MFG_TIME.HeaderText = "TIME";
 			this.DGRID_MFG_UDAT.HeaderText = "DATA";
@@ -6379,6 +6383,9 @@ namespace LoRa
 			this.BT_UTIL_MFG_CFG.Click += new System.EventHandler(this.BT_UTIL_MFG_CFG_Click);
 			this.timer_sec.Tick += new System.EventHandler(this.timer_sec_Tick);
 			this.BT_SAVE_MFG_DATA.Click += new System.EventHandler(this.BT_SAVE_MFG_DATA_Click);
+			this.BT_RUN_MFG.Click += new System.EventHandler(this.BT_RUN_MFG_Click);
+			this.timer_mfg_logging.Tick += new System.EventHandler(this.timer_mfg_logging_Tick);
+			this.BT_MAC_SEND.Click += new System.EventHandler(this.BT_MAC_SEND_Click);
 			this.BT_CLEAR_MFG_RESULT.Click += new System.EventHandler(this.BT_CLEAR_MFG_RESULT_Click);
 			this.PN_MFG_FLOW_IMG_TRANSP.Paint += new System.Windows.Forms.PaintEventHandler(this.PN_MFG_FLOW_IMG_TRANSP_Paint);
 			this.RB_GREEN.CheckedChanged += new System.EventHandler(this.RB_GREEN_CheckedChanged);

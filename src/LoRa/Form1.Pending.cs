@@ -110,9 +110,6 @@ namespace LoRa
         void init_cw_inf_freq_spec() => throw new NotImplementedException("issue 8");
         void open_cw_freq_spec() => throw new NotImplementedException("issue 8");
         void save_cw_freq_spec() => throw new NotImplementedException("issue 8");
-        void lora_mac_script_auto(int to) => throw new NotImplementedException("issue 9");
-        void gui_disable_buttons_4_run_script() => throw new NotImplementedException("issue 9");
-        void refresh_mac_cmd_list() => throw new NotImplementedException("issue 9");
         int load_dut_ctrl_file(string fname) => throw new NotImplementedException("issue 10");
         void send_dut_ctrl_cmd(string cmd) => throw new NotImplementedException("issue 10");
         void Ctrl_DUT_Cmds_thrd_function() => throw new NotImplementedException("issue 10");

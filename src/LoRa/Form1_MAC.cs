@@ -600,6 +600,183 @@ namespace LoRa {
 
 			}
 		}
+
+		// End-device MAC commands as get_edt_mac_cmd_params_tree and find_script_mac name them:
+		// those of LoRaWAN 1.0.x, those 1.1 added, and the test-mode ones, which travel in the
+		// payload and so are offered only with the PAYLOAD field.
+		static readonly string[] EDT_MAC_CMDS_1_0 = { "LINK_ADR_REQ", "DUTY_CYCLE", "RX_PARAM_SETUP", "DEVICE_STATUS",
+			"NEW_CHANNEL", "RX_TIMING_SETUP", "TX_PARAM_SETUP", "DL_CHANNEL", "PING_SLOT_CH_REQ", "BEACON_FREQ" };
+		static readonly string[] EDT_MAC_CMDS_1_1 = { "FORCE_REJOIN_REQ", "REJOIN_SETUP_REQ", "ADR_SETUP_REQ" };
+		static readonly string[] EDT_MAC_CMDS_TM = { "ACTIVATE_TM", "DEACTIVATE_TM", "CONFIRMED_TM", "UNCONFIRMED_TM",
+			"ECHO_REQUEST_TM", "TRIGGER_JOIN_REQ_TM", "ENABLE_CW_MODE_TM" };
+
+		/// <summary>
+		/// Fills the three end-device MAC command lists for the LoRaWAN version and the MAC field
+		/// chosen. Each list keeps its command when the new list holds it, else shows the first.
+		/// </summary>
+		void refresh_mac_cmd_list()
+		{
+			foreach(ComboBox cb in new ComboBox[] { CB_UTIL_EDT_MAC_CMD_1, CB_UTIL_EDT_MAC_CMD_2, CB_UTIL_EDT_MAC_CMD_3 }) {
+				string sel = cb.Text;
+				cb.Items.Clear();
+				cb.Items.AddRange(EDT_MAC_CMDS_1_0);
+				if(CB_LORAWAN_VER.Text.Contains("1.1")) {
+					cb.Items.AddRange(EDT_MAC_CMDS_1_1);
+				}
+				if(RB_CMD_FIEDL_PL.Checked) {
+					cb.Items.AddRange(EDT_MAC_CMDS_TM);
+				}
+				cb.SelectedIndex = Math.Max(0, cb.Items.IndexOf(sel));
+			}
+		}
+
+		/// <summary>
+		/// What enable_buttons_after_script gives back: the run button becomes STOP (which also
+		/// lets BT_SKIP_SCRIPT_RUN skip), and the log panel, the script editor, logging and the
+		/// single MAC send are locked while the script runs.
+		/// </summary>
+		void gui_disable_buttons_4_run_script()
+		{
+			BT_RUN_MAC_SCRIPT.Text = "STOP";
+			system_change_bt_img_to(BT_RUN_MAC_SCRIPT, 106);
+			PN_LINK_MSG.Enabled = false;
+			PN_MAC_SCRIPT_EDIT.Enabled = false;
+			BT_START_LOGGING.Enabled = false;
+			BT_MAC_SEND.Enabled = false;
+		}
+
+		/// <summary>
+		/// Runs TREE_MAC_CMD_SCRIPT item by item on the script thread. An item, as
+		/// BT_ADD_MAC_CMD_Click builds it, holds a summary line "type|field|answer timeout (s)", up
+		/// to three MAC commands with their parameter lines, MAC_PAYLOAD with the FOpts payload
+		/// lines, and "SLEEP n" (seconds). Its commands go out as one MAC send; timer_mac_cmd_stat
+		/// then follows the send status until the tester is IDLE, for at most the answer timeout,
+		/// and the SLEEP follows. BT_SKIP_SCRIPT_RUN ends the item under way, STOP the run. Each
+		/// query waits up to `to` ms. At the end the stop monitor gets the script's own reset.
+		/// </summary>
+		unsafe void lora_mac_script_auto(int to)
+		{
+			ushort tout = (ushort)to;
+			TreeNode item = null;
+			string summary;
+			int num_cmd, ans_to, sleep_s, t;
+
+			Module1.gSkipScripRunFlag = 0;
+			for(int k = 0; k < TREE_MAC_CMD_SCRIPT.Nodes.Count && Module1.gAtest_flag != 0; k++) {
+				try {
+					item = TREE_MAC_CMD_SCRIPT.Nodes[k];
+					this.Invoke(new MethodInvoker(delegate { item.Text += " -Testing"; item.ForeColor = System.Drawing.Color.Red; }));
+
+					summary = item.Nodes[0].Text;
+					query_remote_cmd(new string(Module1.lora_conf_link_mac_type) + " " + Module1.get_info_from_cmd_params(0, summary), tout);
+					query_remote_cmd(new string(Module1.lora_conf_link_mac_field) + " " + Module1.get_info_from_cmd_params(1, summary), tout);
+					int.TryParse(Module1.get_info_from_cmd_params(2, summary), out ans_to);
+
+					num_cmd = 0;
+					sleep_s = 0;
+					for(int i = 1; i < item.Nodes.Count; i++) {
+						string line = item.Nodes[i].Text;
+						if(line.StartsWith("SLEEP")) {
+							int.TryParse(Module1.split_prm_from_script(line), out sleep_s);
+						} else if(line.Equals("MAC_PAYLOAD")) {
+							send_mac_cmd_params(item.Nodes[i].Nodes, tout);
+						} else {
+							send_mac_cmd(++num_cmd, line, item.Nodes[i].Nodes, tout);
+						}
+					}
+					exec_mac_send(num_cmd, tout);
+
+					this.Invoke(new MethodInvoker(timer_mac_cmd_stat.Start));
+					for(t = 0; t < ans_to * 10 && timer_mac_cmd_stat.Enabled && Module1.gAtest_flag != 0 && Module1.gSkipScripRunFlag == 0; t++) {
+						Module1.Sleep(100);
+					}
+					this.Invoke(new MethodInvoker(timer_mac_cmd_stat.Stop));
+					for(t = 0; t < sleep_s * 10 && Module1.gAtest_flag != 0 && Module1.gSkipScripRunFlag == 0; t++) {
+						Module1.Sleep(100);
+					}
+					Module1.gSkipScripRunFlag = 0;
+
+					this.Invoke(new MethodInvoker(delegate { item.Text = item.Text.Replace(" -Testing", ""); item.ForeColor = System.Drawing.Color.Gray; }));
+				}
+				catch (Exception) {
+				}
+			}
+			Module1.gRunStat = _run_mode_t.MAC_COMMAND_SCRIPT;
+			Module1.gProgRunningFlag = 0;
+		}
+
+		/// <summary>
+		/// Parameter lines "NAME value" (of the script tree or the parameter windows) to the
+		/// tester as CONF:LINK:NAME value.
+		/// </summary>
+		void send_mac_cmd_params(System.Collections.IEnumerable prms, ushort to)
+		{
+			if(prms != null) {
+				foreach(TreeNode p in prms) {
+					query_remote_cmd("CONF:LINK:" + p.Text, to);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The n-th MAC command of a MAC send under its tester name (find_script_mac's, the command
+		/// itself where that has none), then its parameter lines.
+		/// </summary>
+		unsafe void send_mac_cmd(int n, string mac_cmd, System.Collections.IEnumerable prms, ushort to)
+		{
+			string mac = Module1.find_script_mac(mac_cmd);
+			query_remote_cmd(new string(Module1.lora_conf_link_inst_mac_cmd) + " " + n + " " + (mac.Length > 0 ? mac : mac_cmd), to);
+			send_mac_cmd_params(prms, to);
+		}
+
+		unsafe void exec_mac_send(int num_cmd, ushort to)
+		{
+			query_remote_cmd(new string(Module1.lora_conf_link_num_of_cmd) + " " + num_cmd, to);
+			query_remote_cmd(new string(Module1.lora_exec_link_mac_send), to);
+		}
+
+		/// <summary>
+		/// Sends the MAC commands set up on screen as one MAC send, as a script item goes: the
+		/// checked command slots with their parameters (slot 1 the user-defined command when that
+		/// is checked; a gateway tester sends its one command) and, with FOPTS, the payload.
+		/// timer_mac_cmd_stat then shows the send status on this button until the tester is IDLE.
+		/// </summary>
+		private unsafe void BT_MAC_SEND_Click(object sender, EventArgs e)
+		{
+			ushort to = 30000;
+			int n = 0;
+
+			if(Module1.gRWC5020_IsConnected == 0) {
+				MessageBox.Show("Connect RWC5020A First");
+			} else {
+				query_remote_cmd(new string(Module1.lora_conf_link_mac_type) + " " + (RB_MAC_UNCONF.Checked ? RB_MAC_UNCONF.Text : RB_MAC_CONF.Text), to);
+				query_remote_cmd(new string(Module1.lora_conf_link_mac_field) + " " + (RB_CMD_FIEDL_PL.Checked ? RB_CMD_FIEDL_PL.Text : RB_CMD_FIEDL_FO.Text), to);
+				if(CB_RWC5020_MODE.SelectedItem.ToString().Contains("GATEWAY")) {
+					send_mac_cmd(++n, CB_UTIL_GWT_MAC_CMD_1.Text, null, to);
+				} else {
+					if(CK_MAC_CMD_1_SET.Checked) {
+						if(CK_USER_DEFINED_MAC.Checked) {
+							send_mac_cmd(++n, "USER_DEFINED", get_edt_user_defined_params_tree(), to);
+						} else {
+							send_mac_cmd(++n, CB_UTIL_EDT_MAC_CMD_1.Text, get_edt_mac_cmd_params_tree(0, CB_UTIL_EDT_MAC_CMD_1.Text), to);
+						}
+					}
+					if(CK_MAC_CMD_2_SET.Checked) {
+						send_mac_cmd(++n, CB_UTIL_EDT_MAC_CMD_2.Text, get_edt_mac_cmd_params_tree(1, CB_UTIL_EDT_MAC_CMD_2.Text), to);
+					}
+					if(CK_MAC_CMD_3_SET.Checked) {
+						send_mac_cmd(++n, CB_UTIL_EDT_MAC_CMD_3.Text, get_edt_mac_cmd_params_tree(2, CB_UTIL_EDT_MAC_CMD_3.Text), to);
+					}
+					if(RB_CMD_FIEDL_FO.Checked) {
+						send_mac_cmd_params(get_edt_payload_params_tree(), to);
+					}
+				}
+				exec_mac_send(n, to);
+				BT_MAC_SEND.Text = "SENDING";
+				BT_RUN_MAC_SCRIPT.Enabled = false;
+				timer_mac_cmd_stat.Start();
+			}
+		}
 	}
 
 	
