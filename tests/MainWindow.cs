@@ -50,6 +50,9 @@ public sealed class MainWindow : IDisposable
 		for (int i = 0; i < 200 && Application.OpenForms.Count > 0; i++)
 			Thread.Sleep(50);
 		Environment.CurrentDirectory = oldDir;
+		// A window laid out for some seconds leaves the gateway panels' resize flag set, which the
+		// next window's start would act on (its gateway results, issue 8): a new start has it clear.
+		Module1.gResizeGwPN = 0;
 		try { Directory.Delete(Dir, true); } catch (IOException) { }
 	}
 }

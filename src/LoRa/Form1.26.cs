@@ -35,8 +35,8 @@ namespace LoRa
                 if ((CK_MAC_CMD_1_SET.Checked) || (CK_MAC_CMD_2_SET.Checked) || (CK_MAC_CMD_3_SET.Checked))
                 {
                     // Counts child positions in the step. It is raised before each Insert, so the
-                    // first child goes in at index 1.
-                    rwc5020_mac_script_level = 0;
+                    // first child goes in at index 0.
+                    rwc5020_mac_script_level = -1;
 
                     if (CK_MAC_CMD_1_SET.Checked)
                     {
@@ -160,9 +160,8 @@ namespace LoRa
 
                     node_tree_child_cmd = new TreeNode(cmd_line_cmmt);
                     rwc5020_mac_script_level++;
-                    // TreeNodeCollection.Insert appends when the index is past the end. Starting
-                    // at 1 on an empty collection therefore still yields the order: summary,
-                    // commands 1 to 3, payload, SLEEP.
+                    // Each Insert goes at the end (Mono's TreeNodeCollection.Insert takes no index
+                    // past it), giving the order: summary, commands 1 to 3, payload, SLEEP.
                     mac_sccrip_parent_node.Nodes.Insert(rwc5020_mac_script_level, node_tree_child_cmd);
 
                     // Each child is inserted only under the same check that created it, so no null

@@ -478,10 +478,11 @@ namespace LoRa {
 				PRG_CREATING_DOC.Visible = false;
 				
 				// The auto-test flag is cleared once the script returns, and then the same stop
-				// timer used by the Stop button finishes the run.
+				// timer used by the Stop button finishes the run. It is started on the window's
+				// thread: a timer started on this one never ticks.
 				Module1.gAtest_flag = 0;
 
-				timer_stop_mon.Start();
+				this.BeginInvoke(new MethodInvoker(timer_stop_mon.Start));
 
 			} else {
 
