@@ -11,11 +11,8 @@ using Xunit;
 /// The non-signalling MFG test (Utility -> MFG) and the MAC command script (Link log page) run
 /// against the tester stand-in, through the window's own buttons.
 /// </summary>
-public class MfgMacTests : IDisposable
+public class MfgMacTests
 {
-	/// <summary>The project and DUT names a script run needs go back to none after each test.</summary>
-	public void Dispose() => PrjData.PrjName = PrjData.DutName = "NONE";
-
 	static string Query(MainWindow w, string cmd) =>
 		w.Get(() => (string)typeof(LoRa.Form1).GetMethod("query_remote_cmd", BindingFlags.NonPublic | BindingFlags.Instance)
 			.Invoke(w.Form, new object[] { cmd, (ushort)2000 }));
