@@ -5605,6 +5605,7 @@ namespace LoRa
 			this.DGRID_MFG.Location = new System.Drawing.Point(4, 45);
 			this.DGRID_MFG.Size = new System.Drawing.Size(480, 200);
 			this.DGRID_MFG.AllowUserToAddRows = false;
+			this.DGRID_MFG.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 			this.DGRID_MFG_SEQ.HeaderText = "SEQ";
 			this.DGRID_MFG_TIME.HeaderText = "TIME";
 			this.DGRID_MFG_UDAT.HeaderText = "DATA";
