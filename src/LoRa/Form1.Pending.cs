@@ -35,9 +35,6 @@ namespace LoRa
         void gui_disable_buttons_4_gen_doc() => throw new NotImplementedException("issue 6");
         void enable_buttons_after_gen_doc() => throw new NotImplementedException("issue 6");
         void update_report_list(string path) => throw new NotImplementedException("issue 6");
-        void lora_mac_script_auto(int to) => throw new NotImplementedException("issue 9");
-        void gui_disable_buttons_4_run_script() => throw new NotImplementedException("issue 9");
-        void refresh_mac_cmd_list() => throw new NotImplementedException("issue 9");
         int load_dut_ctrl_file(string fname) => throw new NotImplementedException("issue 10");
         void send_dut_ctrl_cmd(string cmd) => throw new NotImplementedException("issue 10");
         void Ctrl_DUT_Cmds_thrd_function() => throw new NotImplementedException("issue 10");
