@@ -93,5 +93,12 @@ internal partial class Module1
         lora_read_pow_all_min = cmd("READ:POW:ALL:MIN?");
         lora_read_pow_all_max = cmd("READ:POW:ALL:MAX?");
         lora_read_pow_ch_0_avg = cmd("READ:POW:CH_0:AVG?");
+
+        lora_conf_certi_item = cmd("CONF:CERTI:ITEM");
+        lora_exec_edt_cert_start = cmd("EXEC:CERTI:START");
+        lora_exec_edt_cert_stop = cmd("EXEC:CERTI:STOP");
+        lora_read_certi_status = cmd("READ:CERTI:STATUS?");
+        lora_read_certi_verdict = cmd("READ:CERTI:VERDICT?");
+        lora_read_certi_reason = cmd("READ:CERTI:REASON?");
     }
 }

@@ -883,26 +883,17 @@ namespace LoRa
 		}
 
 		/// <summary>
-		/// Moves the whole content of myRtb_a into myRtb_b through the clipboard, then empties
-		/// myRtb_a and the clipboard. The short sleep lets the copy finish before the paste. Any
-		/// failure is swallowed and leaves the target unchanged or partly filled.
+		/// Moves the whole content of myRtb_a, formatting included, to myRtb_b's caret, then
+		/// empties myRtb_a. It goes as rich text, not through the clipboard, which does not carry
+		/// rich text between the boxes under Mono. Any failure is swallowed and leaves the target
+		/// unchanged.
 		/// </summary>
 		private void copy_rtf_to_rtf(RichTextBox myRtb_a, RichTextBox myRtb_b)
 		{
 			try
 			{
-				myRtb_a.SelectAll();
-				myRtb_a.Copy();
-				Thread.Sleep(80);
-				myRtb_b.Paste();
-				try
-				{
-					myRtb_a.Clear();
-					Clipboard.Clear();
-				}
-				catch (Exception)
-				{
-				}
+				myRtb_b.SelectedRtf = myRtb_a.Rtf;
+				myRtb_a.Clear();
 			}
 			catch (Exception)
 			{

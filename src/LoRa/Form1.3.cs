@@ -201,19 +201,24 @@ namespace LoRa
             // times from an earlier run never carry over.
             Module1.gTotalElpsTime = 0;
             Module1.gCurrItemElpsTime = 0;
-            LB_ELAPSED_TIME_TOTAL.Text = "00:00:00";
-            LB_ELAPSED_TIME_CURR_ITEM.Text = "00:00:00";
+            // The window's controls are used on the window's thread: used from this thread they
+            // can lock up the display connection under Mono.
+            this.Invoke(new MethodInvoker(delegate
+            {
+                LB_ELAPSED_TIME_TOTAL.Text = "00:00:00";
+                LB_ELAPSED_TIME_CURR_ITEM.Text = "00:00:00";
+            }));
 
             if (CB_LAN.Checked == CONNECTED_BY_LAN)
             {
-                richTextBox1.Clear();
+                this.Invoke(new MethodInvoker(richTextBox1.Clear));
                 // The started flag and run state are set before parameters are synced and the
                 // suite is called. They are cleared only after the suite returns.
                 Module1.gAtest_flag = 1;/* test started */
                 Module1.gRunStat = _run_mode_t.START_RUN_CERT_TEST;
                 // PC-side parameters are pushed to the instrument before any suite runs, so the
                 // suite uses the values shown on screen.
-                sync_param_btw_pc_2_rwc5020();
+                this.Invoke(new MethodInvoker(sync_param_btw_pc_2_rwc5020));
                 // Only the tab that is selected picks a suite. If no listed tab is selected, no
                 // suite runs, but the finish message and cleanup below still happen.
                 if (TAB_CERTI_SUB.SelectedTab == TAB_CERTI_EU)
@@ -255,7 +260,8 @@ namespace LoRa
                     Serial_listener.WriteLine("CERT TEST finished");
                 }
                 Module1.gAtest_flag = 0;/* test done */
-                timer_stop_mon.Start();
+                // A window timer ticks only on the window's thread, so it is started there.
+                this.BeginInvoke(new MethodInvoker(timer_stop_mon.Start));
             }
             else
             {

@@ -1141,12 +1141,16 @@ namespace LoRa
         /// </summary>
         void StartGenReport()
         {
-            gui_disable_buttons_4_gen_doc();
-            PRG_CREATING_DOC.Value = 0;
+            // Runs on thr_gen; the window's controls are used on the window's thread.
+            this.Invoke(new MethodInvoker(delegate
+            {
+                gui_disable_buttons_4_gen_doc();
+                PRG_CREATING_DOC.Value = 0;
 
-            RTB_SUMMARY.Clear();
+                RTB_SUMMARY.Clear();
 
-            just_take_time("Creating report document...");
+                just_take_time("Creating report document...");
+            }));
 
             Module1.gRunStat = _run_mode_t.TASK_GEN_SUMMARY;
             Module1.gProgRunningFlag = 1;
@@ -1155,9 +1159,10 @@ namespace LoRa
 
             Module1.gProgRunningFlag = 0;
             Module1.gGenReport = 0;
-            timer_stop_mon.Start();
+            // A window timer ticks only on the window's thread, so it is started there.
+            this.BeginInvoke(new MethodInvoker(timer_stop_mon.Start));
 
-            enable_buttons_after_gen_doc();
+            this.Invoke(new MethodInvoker(enable_buttons_after_gen_doc));
         }
         #endregion
 

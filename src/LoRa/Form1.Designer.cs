@@ -6205,6 +6205,7 @@ namespace LoRa
 			this.BT_SAVE_LOG_AS_FILE.Click += new System.EventHandler(this.BT_SAVE_LOG_AS_FILE_Click);
 			this.BT_RUN_EU_CERTI_TEST.Click += new System.EventHandler(this.BT_RUN_EU_CERTI_TEST_Click);
 			this.timer_mon.Tick += new System.EventHandler(this.timer_mon_Tick);
+			this.BT_CREATE_REPORT.Click += new System.EventHandler(this.BT_CREATE_REPORT_Click);
 			this.BT_CREATE_REPORT.MouseMove += new System.Windows.Forms.MouseEventHandler(this.BT_CREATE_REPORT_MouseMove);
 			this.BT_CREATE_REPORT.MouseLeave += new System.EventHandler(this.BT_CREATE_REPORT_MouseLeave);
 			this.BT_UTIL_RMT_STEP_SEND.Click += new System.EventHandler(this.BT_UTIL_RMT_STEP_SEND_Click);

@@ -8,33 +8,6 @@ namespace LoRa
 {
     public partial class Form1
     {
-        void prepare_and_run_cert_test(int mode, Button bt) => throw new NotImplementedException("issue 6");
-        void lora_certi_eu_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        void lora_certi_us_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        void lora_certi_as_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        void lora_certi_sk_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        void lora_certi_kr_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        void lora_certi_in_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        void lora_certi_tt_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        void lora_certi_al_test_auto_win(int to) => throw new NotImplementedException("issue 6");
-        int countup_eu_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int countup_us_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int countup_as_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int countup_kr_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int countup_in_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int countup_sk_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int countup_tt_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int countup_al_sel_num_certi_test() => throw new NotImplementedException("issue 6");
-        int get_cert_num_sub_items(_Certi_t Cert_idx, int r_cnt) => throw new NotImplementedException("issue 6");
-        int get_cert_tested_item_result(_Certi_t Cert_idx, int index) => throw new NotImplementedException("issue 6");
-        void cert_save_sk_test_params(int index) => throw new NotImplementedException("issue 6");
-        void setup_sk_certi_test_params(int index) => throw new NotImplementedException("issue 6");
-        void init_cert_test_condition() => throw new NotImplementedException("issue 6");
-        void disp_test_result() => throw new NotImplementedException("issue 6");
-        void gen_certi_result_doc(_Certi_t Cert_idx) => throw new NotImplementedException("issue 6");
-        void gui_disable_buttons_4_gen_doc() => throw new NotImplementedException("issue 6");
-        void enable_buttons_after_gen_doc() => throw new NotImplementedException("issue 6");
-        void update_report_list(string path) => throw new NotImplementedException("issue 6");
         int load_dut_ctrl_file(string fname) => throw new NotImplementedException("issue 10");
         void send_dut_ctrl_cmd(string cmd) => throw new NotImplementedException("issue 10");
         void Ctrl_DUT_Cmds_thrd_function() => throw new NotImplementedException("issue 10");

@@ -513,7 +513,8 @@ namespace LoRa {
 				if(res.Length == 0 || res.Contains("NA") == true) {
 					break;
 				}
-				show_link_msg_while_certi(res);
+				// Shown on the window's thread, which owns the text boxes.
+				this.Invoke(new MethodInvoker(() => show_link_msg_while_certi(res)));
 				Module1.Sleep(200);
 			}
 		}

@@ -93,8 +93,9 @@ namespace LoRa
         /// <summary>
         /// Loads the DUT named in PrjData: its tester mode and region first, so that the region's
         /// data-rate and channel lists exist before the stored indexes are applied, then its
-        /// parameter files. gOpeningDutInfoFlag is held at 1 meanwhile, so the mode and region
-        /// handlers neither ask nor save.
+        /// parameter files, then its performance parameters and certification results.
+        /// gOpeningDutInfoFlag is held at 1 meanwhile, so the mode and region handlers neither ask
+        /// nor save.
         /// </summary>
         private void open_ini_dut()
         {
@@ -121,6 +122,7 @@ namespace LoRa
             open_prot_params_ini(PrjData.DutParmIniName);
             open_mfg_params_ini(PrjData.mfgParmIniName);
             open_perf_params_ini(dut_ini);
+            open_cert_test_results(dut_ini);
             Module1.gOpeningDutInfoFlag = opening;
             update_only_ch_list();
         }
