@@ -331,6 +331,61 @@ def mac_send(t, arg):
     return 0.5 * max(1, int(t.conf.get("LINK:NUM_OF_CMD", "1")))
 
 
+# -- link messages: queue_link_msg(t, group, delay, fields) puts a message (its fields joined by tabs, the form the
+#    program's show_link_msg_while_certi takes: colour code, the columns, the raw data last) into the tester's
+#    link-message queue, which READ:LINK:LINK_MSG? hands out oldest first once `delay` seconds have passed (NA when
+#    none is due). The messages of a run that was stopped (EXEC:<group>:STOP) are dropped. --
+
+
+def queue_link_msg(t, group, delay, fields):
+    if not hasattr(t, "link_msgs"):
+        t.link_msgs = []
+    t.link_msgs.append((time.time() + delay, group, "\t".join(fields)))
+
+
+@query("LINK:LINK_MSG")
+def read_link_msg(t, arg):
+    now = time.time()
+    t.link_msgs = [m for m in getattr(t, "link_msgs", []) if t.runs.get(m[1], 0) >= m[0]]
+    due = [m for m in t.link_msgs if m[0] <= now]
+    if not due:
+        return "NA"
+    t.link_msgs.remove(due[0])
+    return due[0][2]
+
+
+# -- certification items: CONF:CERTI:ITEM <name> chooses the item, EXEC:CERTI:START runs it for --certi-time seconds
+#    (READ:CERTI:STATUS? BUSY meanwhile; an uplink and a downlink link message a second), EXEC:CERTI:STOP ends it
+#    early. Once it has run to its end READ:CERTI:VERDICT? answers PASS, or FAIL for the items named in
+#    --certi-fail, and READ:CERTI:REASON? why (NONE for a PASS); before that, or after a stop, both answer NONE --
+CERTI = {"fail": set(), "time": 2.0}
+
+
+@job("CERTI:START")
+def certi_start(t, arg):
+    t.certi = item = t.conf.get("CERTI:ITEM", "")
+    for k in range(int(CERTI["time"])):
+        fcnt = "%03d" % k
+        queue_link_msg(t, "CERTI", k + 0.2, ["B", "U", "0", "5", "SF7", "BW125", "14", "0.061", "000", fcnt, "N", "N",
+                                            "N", "N", "N", "224", "CNF", "400", item, str(k + 1), "80 01 00 00 00 00 " + fcnt])
+        queue_link_msg(t, "CERTI", k + 0.7, ["K", "D", "0", "5", "SF7", "BW125", "14", "0.061", "1", fcnt, "N", "Y",
+                                            "N", "N", "N", "224", "CNF", "400", "ACK", str(k + 1), "A0 01 00 00 00 20 " + fcnt])
+    return CERTI["time"]
+
+
+@query("CERTI:VERDICT")
+def certi_verdict(t, arg):
+    item = getattr(t, "certi", "")
+    if not item or "CERTI" not in t.runs or t.running("CERTI"):
+        return "NONE"
+    return "FAIL" if item in CERTI["fail"] else "PASS"
+
+
+@query("CERTI:REASON")
+def certi_reason(t, arg):
+    return "THE DUT DID NOT ANSWER (--certi-fail)" if certi_verdict(t, arg) == "FAIL" else "NONE"
+
+
 def main():
     ap = argparse.ArgumentParser(description="RWC5020A tester stand-in")
     ap.add_argument("--host", default="127.0.0.1")
@@ -339,7 +394,10 @@ def main():
     ap.add_argument("--radio", type=int, help="port at 127.0.0.1 it hears the gateway stand-in's packets on")
     ap.add_argument("--gw-radio", type=int, help="radio port of the gateway stand-in (lora_gw.py)")
     ap.add_argument("--rwc2020", action="store_true", help="an RWC2020A (CW interferer) is attached")
+    ap.add_argument("--certi-fail", default="", help="certification items (comma-separated) whose verdict is FAIL")
+    ap.add_argument("--certi-time", type=float, default=2.0, help="seconds a certification item runs")
     args = ap.parse_args()
+    CERTI.update(fail=set(args.certi_fail.split(",")) - {""}, time=args.certi_time)
     tester = Tester()
     start_air(tester, args.radio, args.gw_radio, args.rwc2020)
     if args.serial:
