@@ -31,7 +31,9 @@ public sealed class MainWindow : IDisposable
 		for (int i = 0; i < 1200 && Form == null; i++)
 		{
 			Thread.Sleep(50);
-			if (Application.OpenForms.Count > 0)
+			// Taken once its window exists on the window's thread: before that, Invoke would run
+			// the code on the calling thread and make the controls it touches there.
+			if (Application.OpenForms.Count > 0 && Application.OpenForms[0].InvokeRequired)
 				Form = Application.OpenForms[0] as LoRa.Form1;
 		}
 		if (Form == null)
@@ -44,6 +46,10 @@ public sealed class MainWindow : IDisposable
 	/// </summary>
 	static void NewStartState()
 	{
+		// An earlier window's resize thread (do_resize) looks at gStop_resizing every 500 ms; it
+		// is given that time to end before the flag goes back to its start value.
+		if (Module1.gStop_resizing == 1)
+			Thread.Sleep(600);
 		foreach (Type t in new[] { typeof(Module1), typeof(PrjData), typeof(SharedData) })
 		{
 			foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))

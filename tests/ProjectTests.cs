@@ -178,7 +178,7 @@ public class ProjectTests
 		}
 	}
 
-	static string NewDir()
+	internal static string NewDir()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "lora-prj-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
@@ -236,7 +236,7 @@ public class ProjectTests
 		Assert.Equal(rx2_dr, w.Get(() => w.Field<ComboBox>("CB_PROT_RX2_DR").Text));
 	}
 
-	static void Run(MainWindow w, Action a)
+	internal static void Run(MainWindow w, Action a)
 	{
 		try { w.Act(a); }
 		catch (Exception e) when (Inner(e) is NotImplementedException n && n.Message != "issue 5") { }
@@ -249,7 +249,7 @@ public class ProjectTests
 		return e;
 	}
 
-	static object Call(MainWindow w, string method, params object[] args)
+	internal static object Call(MainWindow w, string method, params object[] args)
 	{
 		try { return typeof(LoRa.Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, args); }
 		catch (TargetInvocationException e) { throw e.InnerException; }
