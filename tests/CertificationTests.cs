@@ -71,12 +71,11 @@ public class CertificationTests
 			w.Act(() => w.Form.Close());
 		}, dir =>
 		{
-			// The program again: the project from the recent list, then its DUT (the DUT list
-			// handler gets to open_ini_dut after init_duts_all_test_result_status, issue 7).
+			// The program again, and the project from the recent list, which opens its DUT (the
+			// opening stops after that at update_bmp_list, issue 11).
 			using (var w = new MainWindow(dir))
 			{
 				ProjectTests.Run(w, () => w.Field<ToolStripMenuItem>("projectListToolStripMenuItem1").DropDownItems[0].PerformClick());
-				w.Act(() => ProjectTests.Call(w, "open_ini_dut"));
 				Assert.Equal(Color.Blue, w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02_01").ForeColor));
 				Assert.Equal(Color.Red, w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02_02").ForeColor));
 				Assert.Equal(Color.Red, w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02").ForeColor));
@@ -162,7 +161,7 @@ public class CertificationTests
 		}
 	}
 
-	static void Page(MainWindow w, string button) => ProjectTests.Run(w, () => w.Field<Button>(button).PerformClick());
+	static void Page(MainWindow w, string button) => w.Act(() => w.Field<Button>(button).PerformClick());
 
 	static TreeNode Node(MainWindow w, string tree, string name) => w.Field<TreeView>(tree).Nodes.Find(name, true)[0];
 

@@ -152,9 +152,6 @@ namespace LoRa
                         // The item's text is gathered in RTB_TMP as it is shown, to be kept below.
                         RTB_TMP.Clear();
                         richTextBox1.Clear();
-                    }));
-                    this.Invoke(new MethodInvoker(delegate
-                    {
                         lora_certi_face_title(serial);
                         set_mytext_head(9f);
                         SetText(1015, "\t[ " + item_name + " ]\n\n");
