@@ -367,6 +367,8 @@ namespace LoRa
                 fixed (int* r = TRESULT, t = TTIME)
                 fixed (sbyte** n = ITEM)
                 {
+                    // Every certification is read: an item the DUT file does not hold reads as
+                    // NOT TESTED.
                     get_cert_test_result_from_ini(dut_ini, Cert_idx, "YES", r, n, t, TRESULT.Length);
                 }
             }
