@@ -331,31 +331,74 @@ def mac_send(t, arg):
     return 0.5 * max(1, int(t.conf.get("LINK:NUM_OF_CMD", "1")))
 
 
-# -- link messages while a link run is active (EXEC:LINK:RUN until EXEC:LINK:STOP) --
-LINK_PERIOD = 1.0  # seconds between the uplinks of a link run
+# -- link messages: queue_link_msg(t, group, delay, fields) puts a message (its fields joined by tabs, the form the
+#    program's show_link_msg_while_certi takes: colour code, the columns, the raw data last) into the tester's
+#    link-message queue, which READ:LINK:LINK_MSG? hands out oldest first once `delay` seconds have passed (NA when
+#    none is due). The messages of a run that was stopped (EXEC:<group>:STOP) are dropped. --
 
 
-def link_msg(n):
-    """Uplink n as the link log reads it: colour code, 18 columns, raw frame; tab-separated."""
-    cols = ["%.1f" % (n * LINK_PERIOD), str(n % 8), "SF7", "BW125kHz", "14dBm", "0.062", "%03d" % n, "050", "08",
-            "N", "N", "N", "255", "01", "12", "NONE", "UNCNF", "0x01"]
-    return "\t".join(["B"] + cols + ["40%08X" % n])
+def queue_link_msg(t, group, delay, fields):
+    if not hasattr(t, "link_msgs"):
+        t.link_msgs = []
+    t.link_msgs.append((time.time() + delay, group, "\t".join(fields)))
+
+
+@query("LINK:LINK_MSG")
+def read_link_msg(t, arg):
+    now = time.time()
+    t.link_msgs = [m for m in getattr(t, "link_msgs", []) if t.runs.get(m[1], 0) >= m[0]]
+    due = [m for m in t.link_msgs if m[0] <= now]
+    if not due:
+        return "NA"
+    t.link_msgs.remove(due[0])
+    return due[0][2]
+
+
+# -- certification items: CONF:CERTI:ITEM <name> chooses the item, EXEC:CERTI:START runs it for --certi-time seconds
+#    (READ:CERTI:STATUS? BUSY meanwhile; an uplink and a downlink link message a second), EXEC:CERTI:STOP ends it
+#    early. Once it has run to its end READ:CERTI:VERDICT? answers PASS, or FAIL for the items named in
+#    --certi-fail, and READ:CERTI:REASON? why (NONE for a PASS); before that, or after a stop, both answer NONE --
+CERTI = {"fail": set(), "time": 2.0}
+
+
+@job("CERTI:START")
+def certi_start(t, arg):
+    t.certi = item = t.conf.get("CERTI:ITEM", "")
+    for k in range(int(CERTI["time"])):
+        fcnt = "%03d" % k
+        queue_link_msg(t, "CERTI", k + 0.2, ["B", "U", "0", "5", "SF7", "BW125", "14", "0.061", "000", fcnt, "N", "N",
+                                            "N", "N", "N", "224", "CNF", "400", item, str(k + 1), "80 01 00 00 00 00 " + fcnt])
+        queue_link_msg(t, "CERTI", k + 0.7, ["K", "D", "0", "5", "SF7", "BW125", "14", "0.061", "1", fcnt, "N", "Y",
+                                            "N", "N", "N", "224", "CNF", "400", "ACK", str(k + 1), "A0 01 00 00 00 20 " + fcnt])
+    return CERTI["time"]
+
+
+@query("CERTI:VERDICT")
+def certi_verdict(t, arg):
+    item = getattr(t, "certi", "")
+    if not item or "CERTI" not in t.runs or t.running("CERTI"):
+        return "NONE"
+    return "FAIL" if item in CERTI["fail"] else "PASS"
+
+
+@query("CERTI:REASON")
+def certi_reason(t, arg):
+    return "THE DUT DID NOT ANSWER (--certi-fail)" if certi_verdict(t, arg) == "FAIL" else "NONE"
+
+
+# -- link runs: EXEC:LINK:RUN runs the link for LINK_RUN_TIME seconds (EXEC:LINK:STOP ends it early); meanwhile the
+#    DUT's uplinks, one a LINK_PERIOD, go into the link-message queue. A new run replaces the messages of the last --
+LINK_PERIOD, LINK_RUN_TIME = 1.0, 3600.0
 
 
 @job("LINK:RUN")
 def link_run(t, arg):
-    t.link_start, t.link_sent = time.time(), 0
-    return 24 * 3600.0
-
-
-@query("LINK:LINK_MSG")
-def link_msgs(t, arg):
-    # The uplinks due since the run began are queued; each read takes the oldest, NA when none wait.
-    queue = t.__dict__.setdefault("link_queue", [])
-    while t.running("LINK") and t.link_sent < int((time.time() - t.link_start) / LINK_PERIOD):
-        t.link_sent += 1
-        queue.append(link_msg(t.link_sent))
-    return queue.pop(0) if queue else "NA"
+    t.link_msgs = [m for m in getattr(t, "link_msgs", []) if m[1] != "LINK"]
+    for n in range(1, int(LINK_RUN_TIME / LINK_PERIOD)):
+        queue_link_msg(t, "LINK", n * LINK_PERIOD, ["B", "%.1f" % (n * LINK_PERIOD), str(n % 8), "SF7", "BW125kHz",
+                                                    "14dBm", "0.062", "%03d" % n, "050", "08", "N", "N", "N", "255",
+                                                    "01", "12", "NONE", "UNCNF", "0x01", "40%08X" % n])
+    return LINK_RUN_TIME
 
 
 def main():
@@ -366,7 +409,10 @@ def main():
     ap.add_argument("--radio", type=int, help="port at 127.0.0.1 it hears the gateway stand-in's packets on")
     ap.add_argument("--gw-radio", type=int, help="radio port of the gateway stand-in (lora_gw.py)")
     ap.add_argument("--rwc2020", action="store_true", help="an RWC2020A (CW interferer) is attached")
+    ap.add_argument("--certi-fail", default="", help="certification items (comma-separated) whose verdict is FAIL")
+    ap.add_argument("--certi-time", type=float, default=2.0, help="seconds a certification item runs")
     args = ap.parse_args()
+    CERTI.update(fail=set(args.certi_fail.split(",")) - {""}, time=args.certi_time)
     tester = Tester()
     start_air(tester, args.radio, args.gw_radio, args.rwc2020)
     if args.serial:
