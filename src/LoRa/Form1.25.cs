@@ -549,7 +549,7 @@ namespace LoRa
                 PRG_CREATING_DOC.Visible = false;
                 Module1.gAtest_flag = 0;
                 // The monitor timer is restarted only after the test finishes.
-                this.timer_stop_mon.Start();
+                this.BeginInvoke(new MethodInvoker(timer_stop_mon.Start));
             }
         }
 

@@ -1076,7 +1076,7 @@ namespace LoRa
                 {
                     system_change_bt_img_to(BT_RUN_GW_AUTO_TEST, 0x69);
 
-                    timer_stop_mon.Start();
+                    this.BeginInvoke(new MethodInvoker(timer_stop_mon.Start));
 
                     BT_RESET_RXPK_CNT.Visible = false;
                 }

@@ -287,7 +287,7 @@ namespace LoRa
                 lora_perf_per_test_auto_win(30000);
                 PRG_CREATING_DOC.Visible = false;
                 Module1.gAtest_flag = 0;/* test done */
-                timer_stop_mon.Start();
+                this.BeginInvoke(new MethodInvoker(timer_stop_mon.Start));
             }
             else
             {

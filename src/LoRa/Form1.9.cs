@@ -234,7 +234,7 @@ namespace LoRa
 
             Module1.gRunStat = _run_mode_t.GUI_DONE;
             // The stop monitor timer is started on every exit path.
-            timer_stop_mon.Start();
+            this.BeginInvoke(new MethodInvoker(timer_stop_mon.Start));
 
             enable_buttons_after_rmt();
         }
