@@ -9,6 +9,8 @@ namespace AxAcroPDFLib
 	{
 		string file;
 
+		public AxHost.State OcxState { get; set; }
+
 		public string src
 		{
 			get { return file; }

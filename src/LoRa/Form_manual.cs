@@ -154,6 +154,7 @@ namespace LoRa
       this.axAcroPDF1.Enabled = true;
       this.axAcroPDF1.Location = new System.Drawing.Point(0, 0);
       this.axAcroPDF1.Name = "axAcroPDF1";
+      this.axAcroPDF1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axAcroPDF1.OcxState")));
       this.axAcroPDF1.Size = new System.Drawing.Size(672, 802);
       this.axAcroPDF1.TabIndex = 9;
       // 
