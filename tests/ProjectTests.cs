@@ -43,12 +43,9 @@ public class ProjectTests
 				Run(w, () => recent.DropDownItems[0].PerformClick());
 				Assert.Equal(new[] { "d1", "d2" }, w.Get(() => w.Field<ComboBox>("CB_DUT_LIST").Items.Cast<string>().OrderBy(s => s).ToArray()));
 				Assert.Equal("d2", w.Get(() => w.Field<ComboBox>("CB_DUT_LIST").Text));
-				// The DUT list handler loads the DUT after init_duts_all_test_result_status (issue 6).
-				w.Act(() => Call(w, "open_ini_dut"));
 				AssertParams(w, "US_915", 20, "00000000000000D2", "DR10_SF10BW500");
 
 				SelectDut(w, "d1");
-				w.Act(() => Call(w, "open_ini_dut"));
 				AssertParams(w, "AS_923", 14, "00000000000000D1", "DR2_SF10BW125");
 			}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -66,6 +67,13 @@ public class TesterLinkTests
 			w.Act(() => { line.Text = "READ:RF:FREQ?"; send.PerformClick(); });
 			w.Act(() => { line.Text = "CONF:RF:FREQ"; send.PerformClick(); });
 			Assert.Equal("CONF:RF:FREQ 868.1\tOK\nREAD:RF:FREQ?\t868.1\n", w.Get(() => w.Field<RichTextBox>("RTB_RSP_FROM_DUT").Text));
+
+			// Send all: the script is checked, then sent line by line on its thread.
+			var all = w.Field<Button>("BT_UTIL_RMT_SEND_CMDS");
+			w.Act(() => { w.Field<RichTextBox>("RTB_SEND_CMD").Text = "CONF:RF:FREQ 915.2\nREAD:RF:FREQ?\n*IDN?"; all.PerformClick(); });
+			for (int i = 0; i < 100 && w.Get(() => all.Text) != "       RUN"; i++)
+				Thread.Sleep(100);
+			Assert.EndsWith("\nCONF:RF:FREQ 915.2\tOK\nREAD:RF:FREQ?\t915.2\n*IDN?\tRWC5020A,STAND-IN,SN00000001,1.00\n", w.Get(() => w.Field<RichTextBox>("RTB_RSP_FROM_DUT").Text));
 		}
 	}
 }

@@ -3422,7 +3422,7 @@ namespace LoRa
 			this.NUM_UTIL_RMT_GET_LINE.Location = new System.Drawing.Point(396, 4);
 			this.NUM_UTIL_RMT_GET_LINE.Size = new System.Drawing.Size(80, 20);
 			this.NUM_UTIL_RMT_GET_LINE.Maximum = 100000;
-			this.NUM_UTIL_RMT_GET_LINE.Minimum = -100000;
+			this.NUM_UTIL_RMT_GET_LINE.Minimum = 1;
 			this.RTB_UTIL_RMT_CMD_LINES.Location = new System.Drawing.Point(4, 158);
 			this.RTB_UTIL_RMT_CMD_LINES.Size = new System.Drawing.Size(300, 150);
 			this.BT_UTIL_RMT_OPEN_FILE.Location = new System.Drawing.Point(322, 4);
@@ -3666,7 +3666,7 @@ namespace LoRa
 			this.NUM_DUT_CTRL_CMD.Location = new System.Drawing.Point(176, 31);
 			this.NUM_DUT_CTRL_CMD.Size = new System.Drawing.Size(80, 20);
 			this.NUM_DUT_CTRL_CMD.Maximum = 100000;
-			this.NUM_DUT_CTRL_CMD.Minimum = -100000;
+			this.NUM_DUT_CTRL_CMD.Minimum = 1;
 			this.panel42.Location = new System.Drawing.Point(308, 158);
 			this.panel42.Size = new System.Drawing.Size(60, 30);
 			this.RTB_DUT_CMD_LINE.Location = new System.Drawing.Point(4, 4);
