@@ -12,6 +12,11 @@ namespace LoRa
             // The settings file gives the window size (1366 x 768 when it holds none), the saved
             // tabs and options; the fixed layout pass then needs that size.
             open_ini_util("rwc5020.ini");
+            // The connection panel's octet boxes show the tester's address kept in the settings.
+            string[] ipa = TB_IPADR.Text.Split('.');
+            NumericUpDown[] octets = { NUM_IPA_1, NUM_IPA_2, NUM_IPA_3, NUM_IPA_4 };
+            for (int i = 0; i < octets.Length && i < ipa.Length; i++)
+                octets[i].Value = decimal.Parse(ipa[i]);
             set_init_form_size_and_pos();
             // Each certification tree's item flags in Module1 start from what the tree shows.
             backup_cert_titles(1, TREE_CERTI_EU_TC.Nodes[0]);
