@@ -5109,13 +5109,13 @@ namespace LoRa
 			this.PN_PERF_TEST_CONFIG.Size = new System.Drawing.Size(737, 427);
 			this.PN_PERF_TEST_CONFIG.Visible = false;
 			this.PN_PERF_TEST_CONFIG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_CONFIG_TITLE, this.panel20});
-			this.CK_MAC_CMD_2_SET.Location = new System.Drawing.Point(254, 18);
+			this.CK_MAC_CMD_2_SET.Location = new System.Drawing.Point(55, 58);
 			this.CK_MAC_CMD_2_SET.Size = new System.Drawing.Size(115, 24);
 			this.CK_MAC_CMD_2_SET.Text = "MAC CMD 2 SET";
-			this.CK_MAC_CMD_3_SET.Location = new System.Drawing.Point(254, 18);
+			this.CK_MAC_CMD_3_SET.Location = new System.Drawing.Point(55, 58);
 			this.CK_MAC_CMD_3_SET.Size = new System.Drawing.Size(115, 24);
 			this.CK_MAC_CMD_3_SET.Text = "MAC CMD 3 SET";
-			this.CK_MAC_CMD_1_SET.Location = new System.Drawing.Point(254, 18);
+			this.CK_MAC_CMD_1_SET.Location = new System.Drawing.Point(55, 58);
 			this.CK_MAC_CMD_1_SET.Size = new System.Drawing.Size(115, 24);
 			this.CK_MAC_CMD_1_SET.Text = "MAC CMD 1 SET";
 			this.PN_PERF_ED_RX2_FREQ.Location = new System.Drawing.Point(4, 103);
