@@ -18,6 +18,7 @@ Usage: rwc5020a.py [--host 127.0.0.1] [--port 5020] [--serial PATH_OF_THE_DEVICE
 import argparse
 import base64
 import json
+import math
 import os
 import socket
 import struct
@@ -384,6 +385,17 @@ def certi_verdict(t, arg):
 @query("CERTI:REASON")
 def certi_reason(t, arg):
     return "THE DUT DID NOT ANSWER (--certi-fail)" if certi_verdict(t, arg) == "FAIL" else "NONE"
+
+
+# -- RF certification: the DUT in the chamber sends DUT_RF_POW dBm from every direction, 3 m from the antenna; the
+#    tester receives it less the free-space loss at the configured frequency and the path loss --
+DUT_RF_POW = 14.0
+
+
+@query("RF:RX_POW")
+def rf_rx_pow(t, arg):
+    fspl = 20 * math.log10(3.0) + 20 * math.log10(conf_float(t, "RF:FREQ", 868.1)) - 27.55
+    return "%.2f" % (DUT_RF_POW - fspl - conf_float(t, "RF:PATH_LOSS", 0))
 
 
 def main():

@@ -4,6 +4,7 @@
 # in the program's folder; the program runs with libptyioctl.so so that Mono's SerialPort opens that pty.
 # The gateway stand-in (lora_gw.py) forwards to the program's gateway port 1700 (the default of TB_GW_HOST_PORT);
 # the two stand-ins send each other their radio packets on 127.0.0.1 ports 5030 (tester) and 5031 (gateway).
+# The DUT, positioner and remote-controller stand-ins (devices.py) have COM6, COM7 and COM8.
 # The stand-ins end with the program. Build first (dotnet build).
 set -eu
 root="$(cd "$(dirname "$0")/.." && pwd)"
@@ -19,5 +20,17 @@ python3 "$root/stubs/rwc5020a.py" --port "${port:-5020}" --serial rwc5020a.pty -
 tester_pid=$!
 python3 "$root/stubs/lora_gw.py" --server 1700 --radio 5031 --tester 5030 &
 gw_pid=$!
-trap 'kill $tester_pid $gw_pid $socat_pid 2>/dev/null' EXIT
+# The serial devices (devices.py): the DUT on COM6 (answering dut_cmds.txt), the positioner on COM7, and COM8 for the
+# remote controller, which the user runs: python3 stubs/devices.py remote src/bin/Debug/net48/remote.pty "SET_IP 127.0.0.1"
+pids=
+for dev in 6:dut 7:positioner 8:remote; do
+	socat pty,raw,echo=0,link=COM${dev%%:*} pty,raw,echo=0,link=${dev#*:}.pty &
+	pids="$pids $!"
+done
+for i in $(seq 50); do [ -e dut.pty ] && [ -e positioner.pty ] && break; sleep 0.1; done
+python3 "$root/stubs/devices.py" dut dut.pty "$root/stubs/dut_cmds.txt" &
+pids="$pids $!"
+python3 "$root/stubs/devices.py" positioner positioner.pty &
+pids="$pids $!"
+trap 'kill $tester_pid $gw_pid $socat_pid $pids 2>/dev/null' EXIT
 LD_PRELOAD="$bin/libptyioctl.so" MONO_IOMAP=all mono LoRa.exe

@@ -8,16 +8,6 @@ namespace LoRa
 {
     public partial class Form1
     {
-        int load_dut_ctrl_file(string fname) => throw new NotImplementedException("issue 10");
-        void send_dut_ctrl_cmd(string cmd) => throw new NotImplementedException("issue 10");
-        void Ctrl_DUT_Cmds_thrd_function() => throw new NotImplementedException("issue 10");
-        void send_seiral_dut_cmd(SerialPort port, string cmd, string arg, int wait) => throw new NotImplementedException("issue 10");
-        void read_rf_data_result_tofile(int idx, string fname) => throw new NotImplementedException("issue 10");
-        void set_rf_cert_graph(Button bt, Panel pn) => throw new NotImplementedException("issue 10");
-        void my3dRfCert(Graphics g, Panel pn, int num_theta, int num_phi) => throw new NotImplementedException("issue 10");
-        void draw_sphere3() => throw new NotImplementedException("issue 10");
-        void dummy_draw_3d() => throw new NotImplementedException("issue 10");
-        void draw_ex_3d_pattern() => throw new NotImplementedException("issue 10");
         void BT_START_LOGGING_Click(object sender, EventArgs e) => throw new NotImplementedException("issue 11");
         void BT_SCR_CAPT_Click(object sender, EventArgs e) => throw new NotImplementedException("issue 11");
         void update_bmp_list(string path) => throw new NotImplementedException("issue 11");
@@ -26,10 +16,5 @@ namespace LoRa
     public partial class Form_manual
     {
         void get_manual_filenames() => throw new NotImplementedException("issue 11");
-    }
-
-    public class Form_dut_ctrl : Form
-    {
-        public Form_dut_ctrl() => throw new NotImplementedException("issue 10");
     }
 }
