@@ -300,6 +300,7 @@ namespace LoRa
             if (bt.Text.Equals("-"))
             {
                 pn.Bounds = new Rectangle(4, 32, w, h);
+                pn.BringToFront();
             }
             else
             {
@@ -312,6 +313,23 @@ namespace LoRa
                 glControl1.Bounds = new Rectangle(4, 30, pn.Width - 8, pn.Height - 34);
             }
             pn.Invalidate();
+        }
+
+        /// <summary>The views follow the graph area, which set_report_windows_disp sizes after the window.</summary>
+        private void PN_RF_CERT_GRAPH_Resize(object sender, EventArgs e)
+        {
+            set_rf_cert_graph(BT_ENLARGE_3D, PN_3D_RADIATION);
+            set_rf_cert_graph(BT_ENLARGE_XY, PN_XY_PLANE);
+            set_rf_cert_graph(BT_ENLARGE_YZ, PN_YZ_PLANE);
+            set_rf_cert_graph(BT_ENLARGE_XZ, PN_XZ_PLANE);
+        }
+
+        /// <summary>An enlarge button ("+"/"-") shows its view over the whole graph area or back in its quarter.</summary>
+        private void BT_ENLARGE_RF_CERT_Click(object sender, EventArgs e)
+        {
+            Button bt = (Button)sender;
+            change_bt_text_p_m(bt);
+            set_rf_cert_graph(bt, (Panel)bt.Parent);
         }
 
         /// <summary>

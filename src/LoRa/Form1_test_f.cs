@@ -416,10 +416,6 @@ namespace LoRa
 				{
 					richTextBox1.Visible = false;
 					PN_RF_CERT.Visible = true;
-					set_rf_cert_graph(BT_ENLARGE_3D, PN_3D_RADIATION);
-					set_rf_cert_graph(BT_ENLARGE_XY, PN_XY_PLANE);
-					set_rf_cert_graph(BT_ENLARGE_YZ, PN_YZ_PLANE);
-					set_rf_cert_graph(BT_ENLARGE_XZ, PN_XZ_PLANE);
 					if (CB_CHAMBER_RS232_COMP.Enabled == true)
 						LB_CHMB_CTRL_PORT_INFO.Text = "";
 					else
