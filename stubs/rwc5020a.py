@@ -398,6 +398,21 @@ def rf_rx_pow(t, arg):
     return "%.2f" % (DUT_RF_POW - fspl - conf_float(t, "RF:PATH_LOSS", 0))
 
 
+# -- link runs: EXEC:LINK:RUN runs the link for LINK_RUN_TIME seconds (EXEC:LINK:STOP ends it early); meanwhile the
+#    DUT's uplinks, one a LINK_PERIOD, go into the link-message queue. A new run replaces the messages of the last --
+LINK_PERIOD, LINK_RUN_TIME = 1.0, 3600.0
+
+
+@job("LINK:RUN")
+def link_run(t, arg):
+    t.link_msgs = [m for m in getattr(t, "link_msgs", []) if m[1] != "LINK"]
+    for n in range(1, int(LINK_RUN_TIME / LINK_PERIOD)):
+        queue_link_msg(t, "LINK", n * LINK_PERIOD, ["B", "%.1f" % (n * LINK_PERIOD), str(n % 8), "SF7", "BW125kHz",
+                                                    "14dBm", "0.062", "%03d" % n, "050", "08", "N", "N", "N", "255",
+                                                    "01", "12", "NONE", "UNCNF", "0x01", "40%08X" % n])
+    return LINK_RUN_TIME
+
+
 def main():
     ap = argparse.ArgumentParser(description="RWC5020A tester stand-in")
     ap.add_argument("--host", default="127.0.0.1")
