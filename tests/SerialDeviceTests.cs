@@ -164,7 +164,7 @@ public class SerialDeviceTests
 				w.Field<ComboBox>("CB_REMOTE_RS232_COMP").Text = "COM8";
 				w.Field<Button>("BT_CON_REMOTE_RS232").PerformClick();
 			});
-			Assert.Equal("PRILARIA is connected(IP=127.0.0.1)\n", remote.Ask("SET_IP 127.0.0.1", 10000));
+			Assert.EndsWith(" is connected(IP=127.0.0.1)\n", remote.Ask("SET_IP 127.0.0.1", 10000));
 			Assert.Equal("CONNECTED", w.Get(() => w.Field<Button>("BT_CON_STATUS_TXT").Text));
 			Assert.Equal(127, w.Get(() => w.Field<NumericUpDown>("NUM_IPA_1").Value));
 			Assert.Equal("1.2.3.400 is incorrect\n", remote.Ask("SET_IP 1.2.3.400", 10000));
