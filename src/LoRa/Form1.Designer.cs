@@ -2480,6 +2480,7 @@ namespace LoRa
 			this.GRB_AL_CERTI_PARAMS.Size = new System.Drawing.Size(502, 118);
 			this.GRB_AL_CERTI_PARAMS.Text = "AL CERTI PARAMS";
 			this.BT_CON_STATUS_TXT.Location = new System.Drawing.Point(4, 4);
+			this.BT_CON_STATUS_TXT.Size = new System.Drawing.Size(84, 23);
 			this.BT_CON_STATUS_TXT.Text = "CONNECT";
 			this.TB_WAIT_MSG.Location = new System.Drawing.Point(4, 4);
 			this.checkUpgradeToolStripMenuItem.Text = "Check Upgrade";
@@ -3541,7 +3542,7 @@ namespace LoRa
 			this.BT_LAN_SETUP_DONE.Location = new System.Drawing.Point(4, 47);
 			this.BT_LAN_SETUP_DONE.Size = new System.Drawing.Size(112, 22);
 			this.BT_LAN_SETUP_DONE.Text = "LAN SETUP DONE";
-			this.LB_CON_STAT_TEXT.Location = new System.Drawing.Point(83, 4);
+			this.LB_CON_STAT_TEXT.Location = new System.Drawing.Point(90, 4);
 			this.LB_CON_STAT_TEXT.Text = "CON STAT TEXT";
 			this.PN_CONFIG.Location = new System.Drawing.Point(145, 26);
 			this.PN_CONFIG.Size = new System.Drawing.Size(212, 350);
