@@ -33,4 +33,7 @@ pids="$pids $!"
 python3 "$root/stubs/devices.py" positioner positioner.pty &
 pids="$pids $!"
 trap 'kill $tester_pid $gw_pid $socat_pid $pids 2>/dev/null' EXIT
+# Mono's file dialogs open in the desktop folder and refuse to work when it does not exist (as on a machine with no
+# desktop); they open in the program's folder instead.
+[ -d "${XDG_DESKTOP_DIR:-$HOME/Desktop}" ] || export XDG_DESKTOP_DIR="$bin"
 LD_PRELOAD="$bin/libptyioctl.so" MONO_IOMAP=all mono LoRa.exe
