@@ -3211,7 +3211,7 @@ namespace LoRa
 			this.GR_GW_AUTO_REPORT_OPT.Text = "GW AUTO REPORT OPT";
 			this.GR_GW_AUTO_REPORT_OPT.Controls.AddRange(new System.Windows.Forms.Control[] {this.RB_GW_AUTO_WRT_FREQ, this.RB_GW_AUTO_WRT_FSF, this.RB_GW_AUTO_WRT_SF});
 			this.openDemoProjectToolStripMenuItem.Text = "Open Demo Project";
-			this.GR_MAC_CMD_EDIT.Location = new System.Drawing.Point(4, 157);
+			this.GR_MAC_CMD_EDIT.Location = new System.Drawing.Point(4, 82);
 			this.GR_MAC_CMD_EDIT.Size = new System.Drawing.Size(625, 1473);
 			this.GR_MAC_CMD_EDIT.Text = "MAC CMD EDIT";
 			this.GR_MAC_CMD_EDIT.Controls.AddRange(new System.Windows.Forms.Control[] {this.GRB_MAC_CMD_1, this.GRB_MAC_CMD_2, this.GRB_MAC_CMD_3});
@@ -4134,7 +4134,8 @@ namespace LoRa
 			this.PN_MAC_COMMAND.Location = new System.Drawing.Point(683, 120);
 			this.PN_MAC_COMMAND.Size = new System.Drawing.Size(645, 457);
 			this.PN_MAC_COMMAND.Visible = false;
-			this.PN_MAC_COMMAND.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_LINK_MAC_TITLE, this.PN_SEND_MAC_CMD_TITLE_BAR, this.GR_FOPT_PAYLOAD, this.GR_MAC_CMD_EDIT, this.PN_MAC_SCRIPT});
+			this.PN_MAC_COMMAND.AutoScroll = true;
+			this.PN_MAC_COMMAND.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_MAC_SCRIPT, this.PN_LINK_MAC_TITLE, this.PN_SEND_MAC_CMD_TITLE_BAR, this.GR_FOPT_PAYLOAD, this.GR_MAC_CMD_EDIT});
 			this.CB_UTIL_EDT_MAC_CMD_1.Location = new System.Drawing.Point(4, 18);
 			this.CB_UTIL_GWT_MAC_CMD_1.Location = new System.Drawing.Point(129, 18);
 			this.CB_UTIL_GWT_MAC_CMD_1.Items.AddRange(new object[] {"LINK_CHECK_REQ", "DEVICE_TIME", "RESET_IND", "DEVICE_MODE"});
