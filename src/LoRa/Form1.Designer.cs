@@ -3422,8 +3422,8 @@ namespace LoRa
 			this.GB_PRJ_PATH.Size = new System.Drawing.Size(680, 46);
 			this.GB_PRJ_PATH.Text = "GB PRJ PATH";
 			this.GB_PRJ_PATH.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_NEW_DUT_MAKE, this.PN_PRJ_PATHBOX});
-			this.RTB_SPY.Location = new System.Drawing.Point(308, 32);
-			this.RTB_SPY.Size = new System.Drawing.Size(300, 150);
+			this.RTB_SPY.Location = new System.Drawing.Point(107, 2);
+			this.RTB_SPY.Size = new System.Drawing.Size(300, 86);
 			this.CK_SHOW_SPY.Location = new System.Drawing.Point(320, 4);
 			this.CK_SHOW_SPY.Text = "SHOW SPY";
 			this.CK_SHOW_SPY.Checked = true;
@@ -3504,7 +3504,8 @@ namespace LoRa
 			this.BT_UTIL_RMT_SEND_CMDS.Location = new System.Drawing.Point(141, 31);
 			this.BT_UTIL_RMT_SEND_CMDS.Size = new System.Drawing.Size(140, 23);
 			this.BT_UTIL_RMT_SEND_CMDS.Text = "UTIL RMT SEND CMDS";
-			this.CB_SHOW_SPY.Location = new System.Drawing.Point(273, 4);
+			this.CB_SHOW_SPY.Location = new System.Drawing.Point(0, 68);
+			this.CB_SHOW_SPY.Size = new System.Drawing.Size(105, 20);
 			this.CB_SHOW_SPY.Text = "SHOW SPY";
 			this.BT_UTIL_RMT_SEND_LINE.Location = new System.Drawing.Point(4, 4);
 			this.BT_UTIL_RMT_SEND_LINE.Size = new System.Drawing.Size(140, 23);
@@ -3517,10 +3518,11 @@ namespace LoRa
 			this.BT_OPEN_REPORT.Location = new System.Drawing.Point(113, 4);
 			this.BT_OPEN_REPORT.Size = new System.Drawing.Size(91, 23);
 			this.BT_OPEN_REPORT.Text = "OPEN REPORT";
-			this.BT_CLEAR_MSG.Location = new System.Drawing.Point(4, 4);
-			this.BT_CLEAR_MSG.Size = new System.Drawing.Size(77, 23);
+			this.BT_CLEAR_MSG.Location = new System.Drawing.Point(0, 2);
+			this.BT_CLEAR_MSG.Size = new System.Drawing.Size(105, 22);
 			this.BT_CLEAR_MSG.Text = "CLEAR MSG";
-			this.BT_CLR_SPY.Location = new System.Drawing.Point(85, 4);
+			this.BT_CLR_SPY.Location = new System.Drawing.Point(0, 24);
+			this.BT_CLR_SPY.Size = new System.Drawing.Size(105, 22);
 			this.BT_CLR_SPY.Text = "CLR SPY";
 			this.PB_RUN_STAT.Location = new System.Drawing.Point(4, 4);
 			this.PB_RUN_STAT.Size = new System.Drawing.Size(40, 22);
@@ -4039,8 +4041,8 @@ namespace LoRa
 			this.groupBox2.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_PERF_PER_RX, this.PN_PERF_TX_POWER});
 			this.panel15.Location = new System.Drawing.Point(308, 158);
 			this.panel15.Size = new System.Drawing.Size(60, 30);
-			this.RTB_RSP_FROM_DUT.Location = new System.Drawing.Point(4, 32);
-			this.RTB_RSP_FROM_DUT.Size = new System.Drawing.Size(300, 150);
+			this.RTB_RSP_FROM_DUT.Location = new System.Drawing.Point(407, 2);
+			this.RTB_RSP_FROM_DUT.Size = new System.Drawing.Size(300, 86);
 			this.DGRID_DUT_CMD.Location = new System.Drawing.Point(4, 31);
 			this.DGRID_DUT_CMD.Size = new System.Drawing.Size(480, 200);
 			this.CMD_NAME.HeaderText = "COMMAND";
@@ -4081,8 +4083,8 @@ namespace LoRa
 			this.timer_skt_certi.Enabled = true;
 			this.LB_PERF_DUT_VENDOR_NAME.Location = new System.Drawing.Point(4, 45);
 			this.LB_PERF_DUT_VENDOR_NAME.Text = "PERF DUT VENDOR NAME";
-			this.BT_SAVE_SPY_TEXT.Location = new System.Drawing.Point(164, 4);
-			this.BT_SAVE_SPY_TEXT.Size = new System.Drawing.Size(105, 23);
+			this.BT_SAVE_SPY_TEXT.Location = new System.Drawing.Point(0, 46);
+			this.BT_SAVE_SPY_TEXT.Size = new System.Drawing.Size(105, 22);
 			this.BT_SAVE_SPY_TEXT.Text = "SAVE SPY TEXT";
 			this.panel65.Location = new System.Drawing.Point(508, 84);
 			this.panel65.Size = new System.Drawing.Size(16, 335);
