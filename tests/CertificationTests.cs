@@ -71,11 +71,10 @@ public class CertificationTests
 			w.Act(() => w.Form.Close());
 		}, dir =>
 		{
-			// The program again, and the project from the recent list, which opens its DUT (the
-			// opening stops after that at update_bmp_list, issue 11).
+			// The program again, and the project from the recent list, which opens its DUT.
 			using (var w = new MainWindow(dir))
 			{
-				ProjectTests.Run(w, () => w.Field<ToolStripMenuItem>("projectListToolStripMenuItem1").DropDownItems[0].PerformClick());
+				w.Act(() => w.Field<ToolStripMenuItem>("projectListToolStripMenuItem1").DropDownItems[0].PerformClick());
 				Assert.Equal(Color.Blue, w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02_01").ForeColor));
 				Assert.Equal(Color.Red, w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02_02").ForeColor));
 				Assert.Equal(Color.Red, w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02").ForeColor));

@@ -13,13 +13,9 @@ using Xunit;
 /// </summary>
 public class MfgMacTests
 {
-	static string Query(MainWindow w, string cmd) =>
-		w.Get(() => (string)typeof(LoRa.Form1).GetMethod("query_remote_cmd", BindingFlags.NonPublic | BindingFlags.Instance)
-			.Invoke(w.Form, new object[] { cmd, (ushort)2000 }));
-
 	/// <summary>A handler of the window, as its control's event calls it.</summary>
 	static void Click(MainWindow w, string handler) =>
-		w.Act(() => typeof(LoRa.Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { null, EventArgs.Empty }));
+		w.Act(() => ProjectTests.Call(w, handler, null, EventArgs.Empty));
 
 	static void WaitFor(Func<bool> done, int seconds)
 	{
@@ -61,7 +57,7 @@ public class MfgMacTests
 		w.Act(() => run.PerformClick());
 		Assert.Contains("RUN", w.Get(() => run.Text));
 		Assert.False(w.Get(() => w.Field<System.Windows.Forms.Timer>("timer_mfg_logging").Enabled));
-		Assert.Equal("0", Query(w, "READ:NST:MFG:STATUS?"));
+		Assert.Equal("0", TesterLinkTests.Query(w, "READ:NST:MFG:STATUS?"));
 		return w.Get(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToArray()).ToArray());
 	}
 
@@ -80,8 +76,8 @@ public class MfgMacTests
 			foreach (string[] r in rows)
 				Assert.Equal(new[] { "868.1", "5", "3/3", "PASS" }, r.Skip(2));
 			// The parameters reached the tester in its MFG mode.
-			Assert.Equal("NST_MFG", Query(w, "READ:TESTER_MODE?"));
-			Assert.Equal("3", Query(w, "READ:NST:MFG:PACKET_NUM?"));
+			Assert.Equal("NST_MFG", TesterLinkTests.Query(w, "READ:TESTER_MODE?"));
+			Assert.Equal("3", TesterLinkTests.Query(w, "READ:NST:MFG:PACKET_NUM?"));
 
 			string file = Path.Combine(w.Dir, "mfg.rtf");
 			using (new Dialogs(file))
@@ -121,16 +117,13 @@ public class MfgMacTests
 		PrjData.PrjName = "P";
 		PrjData.DutName = "D";
 		var tree = w.Field<TreeView>("TREE_MAC_CMD_SCRIPT");
-		// The page's set-up, which shows the MAC panel, stops at set_main_button_color (issue 6),
-		// so its buttons' handlers are called as their clicks call them.
-		try { w.Act(() => w.Field<Button>("BT_SEL_LINK_LOG_TAB").PerformClick()); }
-		catch (Exception e) when (e.GetBaseException().Message == "issue 6") { }
+		w.Act(() => w.Field<Button>("BT_SEL_LINK_LOG_TAB").PerformClick());
 		w.Act(() =>
 		{
 			w.Field<CheckBox>("CK_MAC_CMD_1_SET").Checked = true;
 			w.Field<NumericUpDown>("MAC_1_DUTY_CYCLE").Value = 7;
 			w.Field<TextBox>("TB_USER_PAYLOAD").Text = "0102";
-			// Logging (issue 11) counts as running, so the run does not start it.
+			// Logging counts as running, so the run does not start it.
 			w.Field<Button>("BT_START_LOGGING").Text = "STOP";
 		});
 		foreach (string cmd in new[] { "LINK_ADR_REQ", "DEVICE_STATUS", "DUTY_CYCLE" })
@@ -161,10 +154,10 @@ public class MfgMacTests
 			WaitFor(() => w.Get(() => run.Text) == "RUN", 60);
 
 			// The first item's parameters and the last item's command and parameter reached the tester.
-			Assert.Equal(w.Get(() => w.Field<NumericUpDown>("MAC_1_LINKADR_NUM_TXPOW").Text), Query(w, "READ:LINK:ADR_TX_POW?"));
-			Assert.Equal("1 DUTY_CYCLE", Query(w, "READ:LINK:INST_MAC_CMD?"));
-			Assert.Equal("7", Query(w, "READ:LINK:DUTY_CYCLE?"));
-			Assert.Equal("IDLE", Query(w, "READ:LINK:MAC_SEND_STATUS?"));
+			Assert.Equal(w.Get(() => w.Field<NumericUpDown>("MAC_1_LINKADR_NUM_TXPOW").Text), TesterLinkTests.Query(w, "READ:LINK:ADR_TX_POW?"));
+			Assert.Equal("1 DUTY_CYCLE", TesterLinkTests.Query(w, "READ:LINK:INST_MAC_CMD?"));
+			Assert.Equal("7", TesterLinkTests.Query(w, "READ:LINK:DUTY_CYCLE?"));
+			Assert.Equal("IDLE", TesterLinkTests.Query(w, "READ:LINK:MAC_SEND_STATUS?"));
 			Assert.True(w.Get(() => w.Field<Button>("BT_MAC_SEND").Enabled));
 			Assert.DoesNotContain(w.Get(() => tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()), t => t.Contains("Testing"));
 		}
@@ -183,10 +176,10 @@ public class MfgMacTests
 			Click(w, "BT_MAC_SEND_Click");
 			Assert.Equal("SENDING", w.Get(() => send.Text));
 			Assert.False(w.Get(() => w.Field<Button>("BT_RUN_MAC_SCRIPT").Enabled));
-			Assert.Equal("2", Query(w, "READ:LINK:NUM_OF_CMD?"));
-			Assert.Equal("2 LINK_ADR", Query(w, "READ:LINK:INST_MAC_CMD?"));
-			Assert.Equal("7", Query(w, "READ:LINK:DUTY_CYCLE?"));
-			Assert.Equal("0102", Query(w, "READ:LINK:PAYLOAD?"));
+			Assert.Equal("2", TesterLinkTests.Query(w, "READ:LINK:NUM_OF_CMD?"));
+			Assert.Equal("2 LINK_ADR", TesterLinkTests.Query(w, "READ:LINK:INST_MAC_CMD?"));
+			Assert.Equal("7", TesterLinkTests.Query(w, "READ:LINK:DUTY_CYCLE?"));
+			Assert.Equal("0102", TesterLinkTests.Query(w, "READ:LINK:PAYLOAD?"));
 			WaitFor(() => w.Get(() => send.Text) == "SEND", 10);
 			Assert.True(w.Get(() => w.Field<Button>("BT_RUN_MAC_SCRIPT").Enabled));
 		}
@@ -205,7 +198,7 @@ public class MfgMacTests
 			Click(w, "BT_RUN_MAC_SCRIPT_Click");
 			Assert.Equal("Waiting...", w.Get(() => run.Text));
 			WaitFor(() => w.Get(() => run.Text) == "RUN", 30);
-			Assert.NotEqual("1 DUTY_CYCLE", Query(w, "READ:LINK:INST_MAC_CMD?"));
+			Assert.NotEqual("1 DUTY_CYCLE", TesterLinkTests.Query(w, "READ:LINK:INST_MAC_CMD?"));
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -40,18 +39,18 @@ public class PerfTests
 
 			// The DUT file keeps each window's parameters.
 			string dut = Path.Combine(w.Dir, "p1", "d1.ini");
-			w.Act(() => Call(w, "save_ini_dut", dut));
+			w.Act(() => ProjectTests.Call(w, "save_ini_dut", dut));
 			Assert.Equal("4", new myini.INI(dut).readINI("PERF_PARAMS", "RX2_POW_STEP", ""));
 			Assert.Equal("2", new myini.INI(dut).readINI("PERF_PARAMS", "RX1_POW_STEP", ""));
 			Assert.Equal("-125", new myini.INI(dut).readINI("PERF_PARAMS", "CRITERIA_DR1", ""));
 
-			w.Act(() => Call(w, "LB_PERF_RX1_DR0_Click", null, EventArgs.Empty));
+			w.Act(() => ProjectTests.Call(w, "LB_PERF_RX1_DR0_Click", null, EventArgs.Empty));
 			string text = w.Get(() => w.Field<RichTextBox>("richTextBox1").Text);
 			Assert.Contains("-118.0\t\t9.09", text);
 			Assert.Contains("SENSITIVITY\t: -118.0 dBm", text);
 			Assert.Contains("PASS", text);
 
-			w.Act(() => Call(w, "gen_perf_doc"));
+			w.Act(() => ProjectTests.Call(w, "gen_perf_doc"));
 			string report = Path.Combine(w.Dir, "p1", "d1", "d1_ED_PERFORMANCE_TEST_RESULT");
 			Assert.True(File.Exists(report + ".doc"));
 			string pdf = File.ReadAllText(report + ".pdf");
@@ -67,7 +66,7 @@ public class PerfTests
 		{
 			w.Act(() =>
 			{
-				Call(w, "LB_PER_TX_POW_IDX_0_TITLE_Click", null, EventArgs.Empty);
+				ProjectTests.Call(w, "LB_PER_TX_POW_IDX_0_TITLE_Click", null, EventArgs.Empty);
 				Num(w, "NUM_PERF_SENS_POW_CRI_POW_MIN_0").Value = 12;
 				Num(w, "NUM_PERF_SENS_POW_CRI_POW_MAX_0").Value = 16;
 				Num(w, "NUM_PERF_SENS_POW_CRI_POW_MIN_1").Value = 13;
@@ -127,7 +126,7 @@ public class PerfTests
 	{
 		w.Act(() =>
 		{
-			Call(w, title_click, null, EventArgs.Empty);
+			ProjectTests.Call(w, title_click, null, EventArgs.Empty);
 			Num(w, "NUM_PERF_SENS_POW_STEP").Value = step;
 			Num(w, "NUM_PERF_SENS_STEP_NUMBER").Value = steps;
 			Num(w, "NUM_PERF_SENS_TARGET_PER").Value = 0.1m;
@@ -153,10 +152,4 @@ public class PerfTests
 	static NumericUpDown Num(MainWindow w, string name) => w.Field<NumericUpDown>(name);
 
 	static T Result<T>(MainWindow w, string field) => w.Get(() => w.Field<T>(field));
-
-	static object Call(MainWindow w, string method, params object[] args)
-	{
-		try { return typeof(LoRa.Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, args); }
-		catch (TargetInvocationException e) { throw e.InnerException; }
-	}
 }

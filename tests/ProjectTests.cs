@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// Projects, DUTs and their parameters, through the main window's own handlers. A handler that
-/// reaches a member another open issue still owns (Form1.Pending.cs) stops there with
-/// NotImplementedException; Run lets that pass, the steps before it have run.
+/// Projects, DUTs and their parameters, through the main window's own handlers.
 /// </summary>
 public class ProjectTests
 {
@@ -40,7 +38,7 @@ public class ProjectTests
 			{
 				var recent = w.Field<ToolStripMenuItem>("projectListToolStripMenuItem1");
 				Assert.Equal(Path.Combine(dir, "p1.prj"), w.Get(() => recent.DropDownItems[0].Text));
-				Run(w, () => recent.DropDownItems[0].PerformClick());
+				w.Act(() => recent.DropDownItems[0].PerformClick());
 				Assert.Equal(new[] { "d1", "d2" }, w.Get(() => w.Field<ComboBox>("CB_DUT_LIST").Items.Cast<string>().OrderBy(s => s).ToArray()));
 				Assert.Equal("d2", w.Get(() => w.Field<ComboBox>("CB_DUT_LIST").Text));
 				AssertParams(w, "US_915", 20, "00000000000000D2", "DR10_SF10BW500");
@@ -144,7 +142,7 @@ public class ProjectTests
 			File.WriteAllLines(Path.Combine(demo, "lora_demo_v0.prj"), new[] { "[PRJ_INFO]", "PRJ_NAME=lora_demo_v0", "PRJ_PATH=.\\DEMO\\lora_demo_v0", "DUT_NAME=NONE" });
 			string before = File.ReadAllText(Path.Combine(demo, "lora_demo_v0.prj"));
 
-			Run(w, () => Call(w, "openDemoProjectToolStripMenuItem_Click", null, EventArgs.Empty));
+			w.Act(() => Call(w, "openDemoProjectToolStripMenuItem_Click", null, EventArgs.Empty));
 			Assert.Equal("lora_demo_v0", w.Get(() => w.Field<TextBox>("TB_PRJ_NAME").Text));
 
 			w.Act(() => w.Field<Button>("BT_NEW_DUT").PerformClick());
@@ -185,12 +183,12 @@ public class ProjectTests
 	internal static void NewProject(MainWindow w, string file)
 	{
 		var dlg = w.Field<SaveFileDialog>("savePrj");
-		Run(w, () => { dlg.FileName = file; Call(w, "create_new_project", dlg); });
+		w.Act(() => { dlg.FileName = file; Call(w, "create_new_project", dlg); });
 	}
 
 	internal static void NewDut(MainWindow w, string name)
 	{
-		Run(w, () =>
+		w.Act(() =>
 		{
 			w.Field<Button>("BT_NEW_DUT").PerformClick();
 			w.Field<TextBox>("TB_NEW_DUT_NAME").Text = name;
@@ -199,18 +197,10 @@ public class ProjectTests
 	}
 
 	static void SelectDut(MainWindow w, string name) =>
-		Run(w, () => w.Field<ComboBox>("CB_DUT_LIST").SelectedItem = name);
+		w.Act(() => w.Field<ComboBox>("CB_DUT_LIST").SelectedItem = name);
 
-	/// <summary>
-	/// The region box, then the parameter window's BASIC/ADVANCED button, which sets up the
-	/// region's data rates again (the region handler reaches that after sel_perf_test_item_display,
-	/// issue 7).
-	/// </summary>
-	static void SelectRegion(MainWindow w, int region)
-	{
-		Run(w, () => w.Field<ComboBox>("CB_LORA_REGION").SelectedIndex = region);
-		Run(w, () => Call(w, "BT_PARM_STYLE_Click", null, EventArgs.Empty));
-	}
+	static void SelectRegion(MainWindow w, int region) =>
+		w.Act(() => w.Field<ComboBox>("CB_LORA_REGION").SelectedIndex = region);
 
 	/// <summary>Region, TX power, DevEUI and RX2 data rate, saved as the parameter window saves them.</summary>
 	static void SetParams(MainWindow w, int region, int txpow, string dev_eui, int rx2_dr)
@@ -231,19 +221,6 @@ public class ProjectTests
 		Assert.Equal(txpow, w.Get(() => w.Field<NumericUpDown>("NUM_RF_TX_POW").Value));
 		Assert.Equal(dev_eui, w.Get(() => w.Field<TextBox>("TB_KEY_VALUE_DEV_EUI").Text));
 		Assert.Equal(rx2_dr, w.Get(() => w.Field<ComboBox>("CB_PROT_RX2_DR").Text));
-	}
-
-	internal static void Run(MainWindow w, Action a)
-	{
-		try { w.Act(a); }
-		catch (Exception e) when (Inner(e) is NotImplementedException n && n.Message != "issue 5") { }
-	}
-
-	static Exception Inner(Exception e)
-	{
-		while (e.InnerException != null)
-			e = e.InnerException;
-		return e;
 	}
 
 	internal static object Call(MainWindow w, string method, params object[] args)

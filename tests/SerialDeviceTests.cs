@@ -61,7 +61,7 @@ public class SerialDeviceTests
 			w.Act(() =>
 			{
 				for (int i = 0; i < 3; i++)
-					Call(w, "DGRID_DUT_CMD_CellContentDoubleClick", grid, new DataGridViewCellEventArgs(1, i));
+					ProjectTests.Call(w, "DGRID_DUT_CMD_CellContentDoubleClick", grid, new DataGridViewCellEventArgs(1, i));
 				w.Field<Button>("BT_DUT_CTRL_RUN_SEND").PerformClick();
 			});
 			Wait(() => Module1.gRunStat == _run_mode_t.IDLE, 20000);      // the stop monitor has reset the page
@@ -173,9 +173,6 @@ public class SerialDeviceTests
 			Assert.Contains("SET_IP 127.0.0.1\n", w.Get(() => w.Field<RichTextBox>("RTB_RMT_CMD_LIST").Text));
 		}
 	}
-
-	static object Call(MainWindow w, string method, params object[] args) =>
-		typeof(LoRa.Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, args);
 
 	static void Wait(Func<bool> done, int ms)
 	{

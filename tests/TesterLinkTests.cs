@@ -7,7 +7,7 @@ using Xunit;
 
 public class TesterLinkTests
 {
-	static string Query(MainWindow w, string cmd) =>
+	internal static string Query(MainWindow w, string cmd) =>
 		w.Get(() => (string)typeof(LoRa.Form1).GetMethod("query_remote_cmd", BindingFlags.NonPublic | BindingFlags.Instance)
 			.Invoke(w.Form, new object[] { cmd, (ushort)2000 }));
 
