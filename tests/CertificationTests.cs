@@ -46,7 +46,7 @@ public class CertificationTests
 			Assert.Contains("CERTI_EU_02_01", table);
 			Assert.Equal(4, table.Split(new[] { "PASS" }, StringSplitOptions.None).Length - 1);
 			Click(w, "TREE_CERTI_EU_TC", "CERTI_EU_02");
-			Wait(() => Module1.gDisp_thread_flag == 0);
+			MainWindow.WaitFor(() => Module1.gDisp_thread_flag == 0, 60000);
 			shown = w.Get(() => w.Field<RichTextBox>("richTextBox1").Text);
 			Assert.Contains("[VERDICT]\n\t\tPASS", shown);
 			Assert.Contains("CERTI_EU_02_02\t: NOT TESTED", shown);
@@ -93,12 +93,12 @@ public class CertificationTests
 			Check(w, "TREE_CERTI_EU_TC", "CERTI_EU_01_01", "CERTI_EU_02_01", "CERTI_EU_02_02");
 			var bt = w.Field<Button>("BT_RUN_EU_CERTI_TEST");
 			w.Act(() => bt.PerformClick());
-			Wait(() => w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_01_01").Text).EndsWith(" -Testing"));
+			MainWindow.WaitFor(() => w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_01_01").Text).EndsWith(" -Testing"), 60000);
 			w.Act(() => w.Field<Button>("BT_SKIP_CUR_ITEM_EU").PerformClick());
-			Wait(() => w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02_01").Text).EndsWith(" -Testing"));
+			MainWindow.WaitFor(() => w.Get(() => Node(w, "TREE_CERTI_EU_TC", "CERTI_EU_02_01").Text).EndsWith(" -Testing"), 60000);
 			Assert.Equal("Testing:2/3", w.Get(() => w.Field<Label>("LB_EU_CERTI_SEL_NUM").Text));
 			w.Act(() => bt.PerformClick());
-			Wait(() => w.Get(() => bt.Text) == "START TEST");
+			MainWindow.WaitFor(() => w.Get(() => bt.Text) == "START TEST", 60000);
 
 			Assert.InRange(clock.ElapsedMilliseconds, 0, 25000);
 			Assert.Contains("[VERDICT]\n\t\tSTOPPED", w.Get(() => w.Field<RichTextBox>("richTextBox1").Text));
@@ -118,7 +118,7 @@ public class CertificationTests
 			RunPage(w, "BT_RUN_EU_CERTI_TEST");
 			w.Act(() => w.Field<Button>("BT_CREATE_REPORT").PerformClick());
 			string name = Path.Combine(dir, "p1", "d1", "d1_CERTIFICATION_EU_TEST_RESULT");
-			Wait(() => Module1.gGenReport == 0 && w.Get(() => w.Field<Button>("BT_CREATE_REPORT").Enabled));
+			MainWindow.WaitFor(() => Module1.gGenReport == 0 && w.Get(() => w.Field<Button>("BT_CREATE_REPORT").Enabled), 60000);
 
 			string doc = File.ReadAllText(name + ".doc");
 			Assert.Contains("LORA CERTIFICATION TEST SUMMARY", doc);
@@ -176,16 +176,7 @@ public class CertificationTests
 		var bt = w.Field<Button>(button);
 		w.Act(() => bt.PerformClick());
 		Assert.Equal("STOP TEST", w.Get(() => bt.Text));
-		Wait(() => w.Get(() => bt.Text) == "START TEST");
+		MainWindow.WaitFor(() => w.Get(() => bt.Text) == "START TEST", 60000);
 	}
 
-	static void Wait(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 60000, "not done within 60 s");
-			Thread.Sleep(100);
-		}
-	}
 }

@@ -36,17 +36,6 @@ public class GatewayTests
 		}
 	}
 
-	static void WaitFor(Func<bool> done, int ms)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			if (clock.ElapsedMilliseconds > ms)
-				throw new TimeoutException();
-			Thread.Sleep(50);
-		}
-	}
-
 	/// <summary>
 	/// Opens Performance -> GW auto test (the sub-page chosen first, as when the program last showed it).
 	/// </summary>
@@ -97,7 +86,7 @@ public class GatewayTests
 			Bind(w, server);
 			TellTester(tester.Port, "CONF:TESTER_MODE NST_TX", "CONF:RF:FREQ 868.300", "CONF:NST:TX:SF 9", "CONF:RF:TX_POW -60",
 				"CONF:NST:TX:REPEAT_NUM 3", "CONF:NST:TX:INTERVAL 0.05", "EXEC:NST:TX:RUN");
-			WaitFor(() => Log(w).Contains("RXNB 3"), 10000);
+			MainWindow.WaitFor(() => Log(w).Contains("RXNB 3"), 10000);
 
 			string[] rxpk = Log(w).Split('\n').Where(l => l.StartsWith("RXPK")).ToArray();
 			Assert.Equal(3, rxpk.Length);
@@ -118,7 +107,7 @@ public class GatewayTests
 		using (var w = new MainWindow())
 		{
 			Bind(w, server);
-			WaitFor(() => Module1.gGwPullPort != 0, 10000);
+			MainWindow.WaitFor(() => Module1.gGwPullPort != 0, 10000);
 			w.Act(() =>
 			{
 				w.Field<NumericUpDown>("NUM_GW_SENS_FREQ_0").Value = 868.5m;
@@ -130,7 +119,7 @@ public class GatewayTests
 
 			Assert.True(JToken.DeepEquals(JObject.Parse("{\"imme\":true,\"freq\":868.5,\"powe\":20,\"rfch\":0,\"modu\":\"LORA\","
 				+ "\"datr\":\"SF7BW125\",\"codr\":\"4/5\",\"ipol\":true,\"size\":16,\"data\":\"VEVTVF9QQUNLRVRfMTIzNA==\",\"ncrc\":true}"), sent["txpk"]), sent.ToString());
-			WaitFor(() => Log(w).Contains("TX_ACK {\"txpk_ack\": {\"error\": \"NONE\"}}"), 5000);
+			MainWindow.WaitFor(() => Log(w).Contains("TX_ACK {\"txpk_ack\": {\"error\": \"NONE\"}}"), 5000);
 		}
 	}
 
@@ -164,7 +153,7 @@ public class GatewayTests
 			Assert.Equal(new byte[] { 2, 0x10, 0x03, 1 }, gw.Receive(ref from));
 			Assert.Equal(new byte[] { 2, 0x10, 0x04, 1 }, gw.Receive(ref from));
 			Assert.Equal(new byte[] { 2, 0x12, 0x34, 1 }, gw.Receive(ref from));
-			WaitFor(() => Log(w).Contains("RXPK"), 5000);
+			MainWindow.WaitFor(() => Log(w).Contains("RXPK"), 5000);
 			Assert.Equal("RXPK 868.100 MHz SF7BW125 4/5 RSSI -70 SNR 9.5 SIZE 2 STAT 1 TMST 1\n", Log(w));
 		}
 	}
@@ -195,7 +184,7 @@ public class GatewayTests
 				w.Field<NumericUpDown>("NUM_GW_TX_POW_TABLE_PKT").Value = 2;
 				w.Field<Button>("BT_RUN_GW_AUTO_TEST").PerformClick();
 			});
-			WaitFor(() => Module1.gAtest_flag == 0 && w.Get(() => w.Field<Button>("BT_RUN_GW_AUTO_TEST").Text) == "RUN", 60000);
+			MainWindow.WaitFor(() => Module1.gAtest_flag == 0 && w.Get(() => w.Field<Button>("BT_RUN_GW_AUTO_TEST").Text) == "RUN", 60000);
 
 			var ini = new myini.INI(Path.Combine(dut, "dut_GW_TXPOW_RESULT.ini"));
 			Assert.Equal("1", ini.readINI("0_0_0", "TESTED", ""));

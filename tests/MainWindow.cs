@@ -63,6 +63,18 @@ public sealed class MainWindow : IDisposable
 
 	public T Get<T>(Func<T> f) => (T)Form.Invoke(f);
 
+	/// <summary>Waits until done holds; a test fails when it does not within ms.</summary>
+	public static void WaitFor(Func<bool> done, int ms)
+	{
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		while (!done())
+		{
+			if (clock.ElapsedMilliseconds > ms)
+				throw new TimeoutException("not done within " + ms + " ms");
+			Thread.Sleep(50);
+		}
+	}
+
 	/// <summary>A private member of Form1 (controls are private fields).</summary>
 	public T Field<T>(string name) =>
 		(T)typeof(LoRa.Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Form);

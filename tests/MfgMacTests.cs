@@ -17,17 +17,6 @@ public class MfgMacTests
 	static void Click(MainWindow w, string handler) =>
 		w.Act(() => ProjectTests.Call(w, handler, null, EventArgs.Empty));
 
-	static void WaitFor(Func<bool> done, int seconds)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			if (clock.Elapsed.TotalSeconds > seconds)
-				throw new TimeoutException("not done within " + seconds + " s");
-			Thread.Sleep(100);
-		}
-	}
-
 	/// <summary>The MFG page with the tester's frequency and power and the pass criteria set.</summary>
 	static void SetUpMfg(MainWindow w, decimal pow, decimal pow_ucri, decimal interval, decimal timeout)
 	{
@@ -53,7 +42,7 @@ public class MfgMacTests
 		var grid = w.Field<DataGridView>("DGRID_MFG");
 		w.Act(() => run.PerformClick());
 		Assert.Contains("STOP", w.Get(() => run.Text));
-		WaitFor(() => w.Get(() => grid.Rows.Count) >= rows, 30);
+		MainWindow.WaitFor(() => w.Get(() => grid.Rows.Count) >= rows, 30000);
 		w.Act(() => run.PerformClick());
 		Assert.Contains("RUN", w.Get(() => run.Text));
 		Assert.False(w.Get(() => w.Field<System.Windows.Forms.Timer>("timer_mfg_logging").Enabled));
@@ -151,7 +140,7 @@ public class MfgMacTests
 			Click(w, "BT_RUN_MAC_SCRIPT_Click");
 			Assert.Equal("STOP", w.Get(() => run.Text));
 			Assert.False(w.Get(() => w.Field<Button>("BT_MAC_SEND").Enabled));
-			WaitFor(() => w.Get(() => run.Text) == "RUN", 60);
+			MainWindow.WaitFor(() => w.Get(() => run.Text) == "RUN", 60000);
 
 			// The first item's parameters and the last item's command and parameter reached the tester.
 			Assert.Equal(w.Get(() => w.Field<NumericUpDown>("MAC_1_LINKADR_NUM_TXPOW").Text), TesterLinkTests.Query(w, "READ:LINK:ADR_TX_POW?"));
@@ -180,7 +169,7 @@ public class MfgMacTests
 			Assert.Equal("2 LINK_ADR", TesterLinkTests.Query(w, "READ:LINK:INST_MAC_CMD?"));
 			Assert.Equal("7", TesterLinkTests.Query(w, "READ:LINK:DUTY_CYCLE?"));
 			Assert.Equal("0102", TesterLinkTests.Query(w, "READ:LINK:PAYLOAD?"));
-			WaitFor(() => w.Get(() => send.Text) == "SEND", 10);
+			MainWindow.WaitFor(() => w.Get(() => send.Text) == "SEND", 10000);
 			Assert.True(w.Get(() => w.Field<Button>("BT_RUN_MAC_SCRIPT").Enabled));
 		}
 	}
@@ -197,7 +186,7 @@ public class MfgMacTests
 			Click(w, "BT_RUN_MAC_SCRIPT_Click");
 			Click(w, "BT_RUN_MAC_SCRIPT_Click");
 			Assert.Equal("Waiting...", w.Get(() => run.Text));
-			WaitFor(() => w.Get(() => run.Text) == "RUN", 30);
+			MainWindow.WaitFor(() => w.Get(() => run.Text) == "RUN", 30000);
 			Assert.NotEqual("1 DUTY_CYCLE", TesterLinkTests.Query(w, "READ:LINK:INST_MAC_CMD?"));
 		}
 	}

@@ -53,7 +53,7 @@ public class SerialDeviceTests
 				typeof(LoRa.Form_dut_ctrl).GetMethod("TB_DUT_SHELL_CMD_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(shell, new object[] { shell.Controls[1], new KeyEventArgs(Keys.Enter) });
 			});
-			Wait(() => w.Get(() => shell.Controls[0].Text).Contains("1.0.3"), 5000);
+			MainWindow.WaitFor(() => w.Get(() => shell.Controls[0].Text).Contains("1.0.3"), 5000);
 			w.Act(() => shell.Close());
 
 			ProjectTests.NewProject(w, Path.Combine(dir, "p1.prj"));
@@ -64,7 +64,7 @@ public class SerialDeviceTests
 					ProjectTests.Call(w, "DGRID_DUT_CMD_CellContentDoubleClick", grid, new DataGridViewCellEventArgs(1, i));
 				w.Field<Button>("BT_DUT_CTRL_RUN_SEND").PerformClick();
 			});
-			Wait(() => Module1.gRunStat == _run_mode_t.IDLE, 20000);      // the stop monitor has reset the page
+			MainWindow.WaitFor(() => Module1.gRunStat == _run_mode_t.IDLE, 20000);      // the stop monitor has reset the page
 			Assert.Equal(new object[] { "1.0.3", "US915", "JOINED" }, w.Get(() => new[] { 0, 1, 2 }.Select(i => grid.Rows[i].Cells[2].Value).ToArray()));
 			Assert.Equal(new[] { Color.LightGreen, Color.Red, Color.LightGreen }, w.Get(() => new[] { 0, 1, 2 }.Select(i => grid.Rows[i].DefaultCellStyle.BackColor).ToArray()));
 			Assert.Contains("AT+BAND?\tUS915\n", w.Get(() => w.Field<RichTextBox>("RTB_RSP_FROM_DUT").Text));
@@ -120,7 +120,7 @@ public class SerialDeviceTests
 				w.Field<NumericUpDown>("NUM_CERT_RF_MOT0_UNIT_CLK").Value = 10;
 				w.Field<Button>("BT_RUN_RF_CERT").PerformClick();
 			});
-			Wait(() => Module1.gRunStat == _run_mode_t.IDLE, 20000);      // the stop monitor has reset the page
+			MainWindow.WaitFor(() => Module1.gRunStat == _run_mode_t.IDLE, 20000);      // the stop monitor has reset the page
 
 			// 3 x 5 positions at 868.1 MHz: the stand-in DUT sends 14 dBm from 3 m.
 			string[] result = File.ReadAllLines(Path.Combine(w.Dir, "p1", "d1", "d1_CERT_RF_RESULT.dat")).Skip(1).ToArray();
@@ -174,12 +174,6 @@ public class SerialDeviceTests
 		}
 	}
 
-	static void Wait(Func<bool> done, int ms)
-	{
-		for (int i = 0; i < ms / 50 && !done(); i++)
-			Thread.Sleep(50);
-		Assert.True(done(), "not done within " + ms + " ms");
-	}
 }
 
 /// <summary>

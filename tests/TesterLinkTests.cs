@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -71,8 +70,7 @@ public class TesterLinkTests
 			// Send all: the script is checked, then sent line by line on its thread.
 			var all = w.Field<Button>("BT_UTIL_RMT_SEND_CMDS");
 			w.Act(() => { w.Field<RichTextBox>("RTB_SEND_CMD").Text = "CONF:RF:FREQ 915.2\nREAD:RF:FREQ?\n*IDN?"; all.PerformClick(); });
-			for (int i = 0; i < 100 && w.Get(() => all.Text) != "       RUN"; i++)
-				Thread.Sleep(100);
+			MainWindow.WaitFor(() => w.Get(() => all.Text) == "       RUN", 10000);
 			Assert.EndsWith("\nCONF:RF:FREQ 915.2\tOK\nREAD:RF:FREQ?\t915.2\n*IDN?\tRWC5020A,STAND-IN,SN00000001,1.00\n", w.Get(() => w.Field<RichTextBox>("RTB_RSP_FROM_DUT").Text));
 		}
 	}
