@@ -13,7 +13,7 @@ using Xunit;
 public class ProjectTests
 {
 	[Fact]
-	public void Two_DUTs_keep_their_region_and_parameters_across_a_restart_and_the_INI_files_hold_them()
+	public void Two_DUTs_keep_their_region_and_parameters_across_a_restart_and_a_delete_and_the_INI_files_hold_them()
 	{
 		string dir = NewDir();
 		try
@@ -23,11 +23,9 @@ public class ProjectTests
 			{
 				NewProject(w, Path.Combine(dir, "p1.prj"));
 				NewDut(w, "d1");
-				NewDut(w, "d2");
-
-				SelectDut(w, "d1");
 				SetParams(w, 6, 14, "00000000000000D1", 2);      // AS_923, RX2 DR2
-				SelectDut(w, "d2");                             // saves d1
+				NewDut(w, "d2");                                // saves d1 first
+				Assert.Equal("6", new myini.INI(Path.Combine(dir, "p1", "d1.ini")).readINI("DUT_INFO", "REGION", ""));
 				SetParams(w, 2, 20, "00000000000000D2", 10);     // US_915, RX2 DR10
 
 				// Closing asks, then saves the project (with its current DUT) and rwc5020.ini.
@@ -45,17 +43,26 @@ public class ProjectTests
 
 				SelectDut(w, "d1");
 				AssertParams(w, "AS_923", 14, "00000000000000D1", "DR2_SF10BW125");
+				Assert.Equal("14", new myini.INI(Path.Combine(dir, "p1", "d1", "d1.ini")).readINI("PROT_PARAMS", "RF_TX_POW", ""));
+
+				// Deleting the DUT shown opens the other one, its name and its parameters.
+				using (var boxes = new MessageBoxes())
+				{
+					w.Act(() => w.Field<ToolStripMenuItem>("delCurrentDUTToolStripMenuItem1").PerformClick());
+					Assert.Contains("Would you delete the DUT file? d1", boxes.Texts);
+					Assert.Equal("d2", w.Get(() => w.Field<TextBox>("TB_DUT_NAME").Text));
+					AssertParams(w, "US_915", 20, "00000000000000D2", "DR10_SF10BW500");
+					w.Act(() => w.Form.Close());
+				}
 			}
 
 			var prj = new myini.INI(Path.Combine(dir, "p1.prj"));
 			Assert.Equal("d2", prj.readINI("PRJ_INFO", "DUT_NAME", ""));
-			var d1 = new myini.INI(Path.Combine(dir, "p1", "d1.ini"));
+			Assert.Equal("d2", new myini.INI(Path.Combine(dir, "rwc5020.ini")).readINI("PRJ_INFO", "LAST_DUT_NAME", ""));
+			Assert.False(File.Exists(Path.Combine(dir, "p1", "d1.ini")));
 			var d2 = new myini.INI(Path.Combine(dir, "p1", "d2.ini"));
-			Assert.Equal("6", d1.readINI("DUT_INFO", "REGION", ""));
 			Assert.Equal("2", d2.readINI("DUT_INFO", "REGION", ""));
-			var p1 = new myini.INI(Path.Combine(dir, "p1", "d1", "d1.ini"));
 			var p2 = new myini.INI(Path.Combine(dir, "p1", "d2", "d2.ini"));
-			Assert.Equal("14", p1.readINI("PROT_PARAMS", "RF_TX_POW", ""));
 			Assert.Equal("00000000000000D2", p2.readINI("PROT_PARAMS", "KEY_VALUE_DEV_EUI", ""));
 			Assert.Equal("10", p2.readINI("PROT_PARAMS", "PROT_RX2_DR", ""));
 			Assert.True(File.Exists(Path.Combine(dir, "p1", "d2", "mfgParam.ini")));

@@ -493,6 +493,8 @@ namespace LoRa
                         {
                             set_dut_ini_name();
                             TMP_old_dutname = PrjData.DutName;
+                            // What the user set for it is kept before the window switches DUTs.
+                            save_ini_dut(PrjData.DutIniName);
                         }
                         catch (Exception e)
                         {

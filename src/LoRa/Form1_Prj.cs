@@ -91,7 +91,8 @@ namespace LoRa
         }
 
         /// <summary>
-        /// Loads the DUT named in PrjData: its tester mode and region first, so that the region's
+        /// Loads the DUT named in PrjData.DutName, whose name it shows and from which it takes
+        /// every file name: its tester mode and region first, so that the region's
         /// data-rate and channel lists exist before the stored indexes are applied, then its
         /// parameter files, then its performance parameters and certification results.
         /// gOpeningDutInfoFlag is held at 1 meanwhile, so the mode and region handlers neither ask
@@ -105,6 +106,8 @@ namespace LoRa
             {
                 return;
             }
+            TB_DUT_NAME.Text = PrjData.DutName;
+            set_dut_ini_name();
             INI dut_ini = new INI(PrjData.DutIniName);
             Module1.gOpeningDutInfoFlag = 1;
             try
