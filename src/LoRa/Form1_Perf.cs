@@ -961,49 +961,60 @@ namespace LoRa
         /// The performance report of the page shown: a cover page, then for PER and TX power the
         /// summary table, the graphs (per.bmp, pow.bmp, pow2.bmp) and each tested item's result,
         /// for LBT the two LBT result files; written as the DUT's ..._PERFORMANCE_TEST_RESULT (or
-        /// _LBT_TEST_RESULT) .doc and .pdf through Create_pdf_doc.
+        /// _LBT_TEST_RESULT) .doc and .pdf through Create_pdf_doc, then listed. Runs on the report
+        /// thread (thr_gen); the window's controls are used on the window's thread.
         /// </summary>
         private void gen_perf_doc()
         {
             string fname = PrjData.DutPath + "\\" + PrjData.DutName;
 
-            RTB_SUMMARY.Clear();
-            create_summary_info_face(_Certi_t.CERTI_PERF);
-            if (TAB_PERF_SUB.SelectedTab == TAB_PERF_LBT_TEST)
+            this.Invoke(new MethodInvoker(delegate
             {
-                fname += "_LBT_TEST_RESULT";
-                read_file_copy_rtb(PrjData.DutPath + "\\" + PrjData.DutName + "_EDT_LBT_CHANN_MODE_TEST_RESULT.rtf", RTB_SUMMARY);
-                read_file_copy_rtb(PrjData.DutPath + "\\" + PrjData.DutName + "_EDT_LBT_BURST_MODE_TEST_RESULT.rtf", RTB_SUMMARY);
-            }
-            else if (TAB_PERF_SUB.SelectedTab == TAB_PERF_PER)
-            {
-                fname += CB_RWC5020_MODE.Text.Contains("GATEWAY") ? "_GW_PERFORMANCE_TEST_RESULT" : "_ED_PERFORMANCE_TEST_RESULT";
-                create_perf_summary_table(RTB_SUMMARY);
-                Module1.save_pnimg_to_file(PN_DRAW_PER, "per.bmp");
-                Module1.save_pnimg_to_file(PN_DRAW_TPOW, "pow.bmp");
-                Module1.save_pnimg_to_file(PN_DRAW_TPOW_CH, "pow2.bmp");
-                add_chart_data(26, 2001);
-                add_chart_data(27, 2001);
-                add_chart_data(28, 2001);
-                RTB_SUMMARY.AppendText("\f");
-                for (int i = Module1.IDX_STT_OF_RX1; i < Module1.IDX_END_OF_POW; i++)
+                RTB_SUMMARY.Clear();
+                create_summary_info_face(_Certi_t.CERTI_PERF);
+                if (TAB_PERF_SUB.SelectedTab == TAB_PERF_LBT_TEST)
                 {
-                    if (perf_verdict[i] == 0)
-                        continue;
-                    Module1.make_title_box(RTB_TMP, perf_item_title(i));
-                    copy_rtf_to_rtf(RTB_TMP, RTB_SUMMARY);
-                    RTB_SUMMARY.AppendText(perf_result_text(i));
+                    fname += "_LBT_TEST_RESULT";
+                    read_file_copy_rtb(PrjData.DutPath + "\\" + PrjData.DutName + "_EDT_LBT_CHANN_MODE_TEST_RESULT.rtf", RTB_SUMMARY);
+                    read_file_copy_rtb(PrjData.DutPath + "\\" + PrjData.DutName + "_EDT_LBT_BURST_MODE_TEST_RESULT.rtf", RTB_SUMMARY);
                 }
-                Module1.set_pass_fail_text_change(RTB_SUMMARY);
-            }
-            else
-            {
+                else if (TAB_PERF_SUB.SelectedTab == TAB_PERF_PER)
+                {
+                    fname += CB_RWC5020_MODE.Text.Contains("GATEWAY") ? "_GW_PERFORMANCE_TEST_RESULT" : "_ED_PERFORMANCE_TEST_RESULT";
+                    create_perf_summary_table(RTB_SUMMARY);
+                    Module1.save_pnimg_to_file(PN_DRAW_PER, "per.bmp");
+                    Module1.save_pnimg_to_file(PN_DRAW_TPOW, "pow.bmp");
+                    Module1.save_pnimg_to_file(PN_DRAW_TPOW_CH, "pow2.bmp");
+                    add_chart_data(26, 2001);
+                    add_chart_data(27, 2001);
+                    add_chart_data(28, 2001);
+                    RTB_SUMMARY.AppendText("\f");
+                    for (int i = Module1.IDX_STT_OF_RX1; i < Module1.IDX_END_OF_POW; i++)
+                    {
+                        if (perf_verdict[i] == 0)
+                            continue;
+                        Module1.make_title_box(RTB_TMP, perf_item_title(i));
+                        copy_rtf_to_rtf(RTB_TMP, RTB_SUMMARY);
+                        RTB_SUMMARY.AppendText(perf_result_text(i));
+                    }
+                    Module1.set_pass_fail_text_change(RTB_SUMMARY);
+                }
+                else
+                {
+                    fname = null;
+                    return;
+                }
+                PRG_CREATING_DOC.Value = 50;
+                RTB_SUMMARY.SaveFile(fname + ".rtf", RichTextBoxStreamType.RichText);
+            }));
+            if (fname == null)
                 return;
-            }
-            PRG_CREATING_DOC.Value = 50;
-            RTB_SUMMARY.SaveFile(fname + ".rtf", RichTextBoxStreamType.RichText);
             Module1.Create_pdf_doc(fname, 2);
-            PRG_CREATING_DOC.Value = 100;
+            this.Invoke(new MethodInvoker(delegate
+            {
+                PRG_CREATING_DOC.Value = 100;
+                update_report_list(PrjData.DutPath);
+            }));
         }
     }
 }
