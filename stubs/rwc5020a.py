@@ -413,6 +413,71 @@ def link_run(t, arg):
     return LINK_RUN_TIME
 
 
+# -- LBT: EXEC:LBT:RUN runs the LBT test of LBT:MODE while the RWC2020A's RF_OUT is ON (else the channels stay free).
+#    CHANNEL: for LBT:DURATION minutes (a minute lasts --lbt-minute s) the RWC2020A occupies each channel LBT:CH_00..07
+#    at LBT:REF_POW dBm plus its relative power in dB (OFF: free); the tester counts it busy at REF_POW or more.
+#    BURST: LBT:ITERATION times the RWC2020A sends LBT:NORMAL_POW dBm for LBT:NORMAL_TIME s, then LBT:BURST_POW dBm
+#    for LBT:BURST_TIME s on the DUT's channel; the tester counts the channel busy under the stronger of the two.
+#    Its DUT tries an uplink every DUT_LBT_PERIOD s of the test on the channels in turn and keeps off a channel where
+#    it hears DUT_LBT_THRESHOLD dBm or more (--lbt-ignore-busy: it sends anyway). Once the run has ended
+#    READ:LBT:RESULT? gives the uplinks sent on free and on busy channels and READ:LBT:VERDICT? PASS when none went on
+#    a busy one, else FAIL; before that, or after a stop, both answer NONE --
+LBT = {"minute": 60.0, "ignore_busy": False}
+DUT_LBT_THRESHOLD, DUT_LBT_PERIOD = -80.0, 0.5
+
+
+def lbt_burst(t):
+    """(normal power, normal time, burst power, burst time) of a burst-mode run"""
+    return (conf_float(t, "LBT:NORMAL_POW", 0), max(0.0, conf_float(t, "LBT:NORMAL_TIME", 0)),
+            conf_float(t, "LBT:BURST_POW", 0), max(0.0, conf_float(t, "LBT:BURST_TIME", 0)))
+
+
+def lbt_level(t, s, ch):
+    """(level in dBm, None when free; busy) that the RWC2020A gives channel ch at second s of the test"""
+    if t.conf.get("RWC2020:RF_OUT") != "ON":
+        return None, False
+    if t.conf.get("LBT:MODE") == "BURST":
+        normal, n_time, burst, b_time = lbt_burst(t)
+        p = normal if s % (n_time + b_time) < n_time else burst
+        return p, p > min(normal, burst)
+    ref = conf_float(t, "LBT:REF_POW", 0)
+    try:
+        p = ref + float(t.conf.get("LBT:CH_%02d" % ch, "OFF"))
+    except ValueError:
+        return None, False
+    return p, p >= ref
+
+
+@job("LBT:RUN")
+def lbt_run(t, arg):
+    if t.conf.get("LBT:MODE") == "BURST":
+        normal, n_time, burst, b_time = lbt_burst(t)
+        length = run = max(0, int(conf_float(t, "LBT:ITERATION", 0))) * (n_time + b_time)
+    else:
+        length = max(0.0, conf_float(t, "LBT:DURATION", 0)) * 60
+        run = length * LBT["minute"] / 60
+    t.lbt_sent = [0, 0]  # uplinks on free, on busy channels
+    for k in range(int(length / DUT_LBT_PERIOD)):
+        level, busy = lbt_level(t, k * DUT_LBT_PERIOD, k % 8)
+        if level is None or level < DUT_LBT_THRESHOLD or LBT["ignore_busy"]:
+            t.lbt_sent[busy] += 1
+    return run
+
+
+def lbt_done(t):
+    return hasattr(t, "lbt_sent") and "LBT" in t.runs and not t.running("LBT")
+
+
+@query("LBT:RESULT")
+def lbt_result(t, arg):
+    return "TX ON FREE CH %d / TX ON BUSY CH %d" % tuple(t.lbt_sent) if lbt_done(t) else "NONE"
+
+
+@query("LBT:VERDICT")
+def lbt_verdict(t, arg):
+    return ("FAIL" if t.lbt_sent[1] else "PASS") if lbt_done(t) else "NONE"
+
+
 def main():
     ap = argparse.ArgumentParser(description="RWC5020A tester stand-in")
     ap.add_argument("--host", default="127.0.0.1")
@@ -423,8 +488,11 @@ def main():
     ap.add_argument("--rwc2020", action="store_true", help="an RWC2020A (CW interferer) is attached")
     ap.add_argument("--certi-fail", default="", help="certification items (comma-separated) whose verdict is FAIL")
     ap.add_argument("--certi-time", type=float, default=2.0, help="seconds a certification item runs")
+    ap.add_argument("--lbt-minute", type=float, default=60.0, help="seconds a minute of an LBT channel-mode run lasts")
+    ap.add_argument("--lbt-ignore-busy", action="store_true", help="its DUT sends on busy channels too (LBT FAIL)")
     args = ap.parse_args()
     CERTI.update(fail=set(args.certi_fail.split(",")) - {""}, time=args.certi_time)
+    LBT.update(minute=args.lbt_minute, ignore_busy=args.lbt_ignore_busy)
     tester = Tester()
     start_air(tester, args.radio, args.gw_radio, args.rwc2020)
     if args.serial:

@@ -5,6 +5,7 @@
 # The gateway stand-in (lora_gw.py) forwards to the program's gateway port 1700 (the default of TB_GW_HOST_PORT);
 # the two stand-ins send each other their radio packets on 127.0.0.1 ports 5030 (tester) and 5031 (gateway).
 # The DUT, positioner and remote-controller stand-ins (devices.py) have COM6, COM7 and COM8.
+# RWC5020A_OPTS gives the tester stand-in further options (e.g. "--rwc2020 --lbt-minute 5").
 # The stand-ins end with the program. Build first (dotnet build).
 set -eu
 root="$(cd "$(dirname "$0")/.." && pwd)"
@@ -16,7 +17,7 @@ port="$(sed -n 's/^RWC_PORT=//p' rwc5020.ini 2>/dev/null | head -n 1)"
 socat pty,raw,echo=0,link=COM5 pty,raw,echo=0,link=rwc5020a.pty &
 socat_pid=$!
 for i in $(seq 50); do [ -e rwc5020a.pty ] && break; sleep 0.1; done
-python3 "$root/stubs/rwc5020a.py" --port "${port:-5020}" --serial rwc5020a.pty --radio 5030 --gw-radio 5031 &
+python3 "$root/stubs/rwc5020a.py" --port "${port:-5020}" --serial rwc5020a.pty --radio 5030 --gw-radio 5031 ${RWC5020A_OPTS:-} &
 tester_pid=$!
 python3 "$root/stubs/lora_gw.py" --server 1700 --radio 5031 --tester 5030 &
 gw_pid=$!

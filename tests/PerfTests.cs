@@ -2,19 +2,20 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The performance page run against the tester stand-in, whose DUT has a sensitivity of -120 dBm
-/// and sends 14 dBm less 2 dB a TX power index: a project and DUT are made, the page's items and
-/// parameters set and its run button pressed.
+/// The performance page run against the tester stand-in, whose DUT has a sensitivity of -120 dBm,
+/// sends 14 dBm less 2 dB a TX power index and listens before it talks (-80 dBm): a project and DUT
+/// are made, the page's items and parameters set and its run button pressed.
 /// </summary>
 public class PerfTests
 {
 	[Fact]
-	public void PER_run_of_an_RX1_and_an_RX2_data_rate_gives_rising_PER_curves_verdicts_result_text_and_the_report()
+	public void PER_run_of_an_RX1_and_an_RX2_data_rate_and_a_TX_power_gives_rising_PER_curves_verdicts_result_text_and_the_report()
 	{
 		OnPerfPage(w =>
 		{
@@ -50,12 +51,23 @@ public class PerfTests
 			Assert.Contains("SENSITIVITY\t: -118.0 dBm", text);
 			Assert.Contains("PASS", text);
 
-			w.Act(() => ProjectTests.Call(w, "gen_perf_doc"));
-			string report = Path.Combine(w.Dir, "p1", "d1", "d1_ED_PERFORMANCE_TEST_RESULT");
-			Assert.True(File.Exists(report + ".doc"));
-			string pdf = File.ReadAllText(report + ".pdf");
+			// Then a TX power run; the report holds both runs' results.
+			w.Act(() =>
+			{
+				w.Field<CheckBox>("CK_PERF_RX1_DR0").Checked = w.Field<CheckBox>("CK_PERF_RX2_DR1").Checked = false;
+				w.Field<CheckBox>("CK_PERF_TXP_IDX_0").Checked = true;
+			});
+			Run(w);
+			// CREATE REPORT writes the report on its own thread, which uses the window's controls
+			// through the window's thread (from its own it hung the window), and lists it.
+			w.Act(() => w.Field<Button>("BT_CREATE_REPORT").PerformClick());
+			MainWindow.WaitFor(() => Module1.gGenReport == 0 && w.Get(() => w.Field<ListBox>("LST_REPORT").Items.Count) == 2, 30000);
+			Assert.Equal(new[] { "d1_ED_PERFORMANCE_TEST_RESULT.doc", "d1_ED_PERFORMANCE_TEST_RESULT.pdf" },
+				w.Get(() => w.Field<ListBox>("LST_REPORT").Items.Cast<string>().OrderBy(f => f).ToArray()));
+			string pdf = File.ReadAllText(Path.Combine(w.Dir, "p1", "d1", "d1_ED_PERFORMANCE_TEST_RESULT.pdf"));
 			Assert.Contains("SENSITIVITY & POWER TEST RESULT", pdf);
 			Assert.Contains("SENSITIVITY\t: -118.0 dBm".Replace("\t", "    "), pdf);
+			Assert.Contains("TX POWER    : MIN 13.60 / AVG 14.00 / MAX 14.40 dBm", pdf);
 		});
 	}
 
@@ -100,12 +112,38 @@ public class PerfTests
 		});
 	}
 
-	/// <summary>
-	/// Runs body on a window connected to the tester, with project p1 and DUT d1, on the PER page.
-	/// </summary>
-	static void OnPerfPage(Action<MainWindow> body)
+	[Fact]
+	public void LBT_run_in_channel_mode_with_the_RWC2020A_keeps_the_DUT_off_the_busy_channels_and_passes()
 	{
-		using (var tester = new TesterStandIn())
+		OnPerfPage(w =>
+		{
+			w.Act(() =>
+			{
+				w.Field<Button>("BT_PERF_LBT_TEST").PerformClick();
+				w.Field<NumericUpDown>("NUM_LBT_TEST_1_DUR").Value = 1;
+				w.Field<NumericUpDown>("NUM_LBT_TEST_1_POW").Value = -80;
+				// CH00 +3 dB over the reference: busy; CH01 -3 dB: free; CH02 OFF; the others +5 dB.
+				w.Field<ComboBox>("CB_LBT_TEST_1_CH00").SelectedItem = "+3";
+				w.Field<ComboBox>("CB_LBT_TEST_1_CH01").SelectedItem = "-3";
+				w.Field<ComboBox>("CB_LBT_TEST_1_CH02").SelectedItem = "OFF";
+			});
+			Run(w, "BT_RUN_LBT", 40000);
+
+			// A minute of 120 uplink tries, 15 a channel: the DUT sent on CH01 and CH02 alone.
+			string text = w.Get(() => w.Field<RichTextBox>("richTextBox1").Text);
+			Assert.Contains("RESULT\t\t\t: TX ON FREE CH 30 / TX ON BUSY CH 0\n\t\tVERDICT\t\t\t: PASS", text);
+			Assert.Equal(Color.Blue, w.Get(() => w.Field<Label>("LB_LBT_CH_MODE_TITLE").ForeColor));
+			Assert.True(File.Exists(Path.Combine(w.Dir, "p1", "d1", "d1_EDT_LBT_CHANN_MODE_TEST_RESULT.rtf")));
+		}, "--rwc2020 --lbt-minute 1");
+	}
+
+	/// <summary>
+	/// Runs body on a window connected to the tester (started with tester_args), with project p1
+	/// and DUT d1, on the PER page.
+	/// </summary>
+	static void OnPerfPage(Action<MainWindow> body, string tester_args = "")
+	{
+		using (var tester = new TesterStandIn(tester_args))
 		using (var w = new MainWindow())
 		{
 			TesterStandIn.Connect(w, tester.Port);
