@@ -335,13 +335,26 @@ def mac_send(t, arg):
 # -- link messages: queue_link_msg(t, group, delay, fields) puts a message (its fields joined by tabs, the form the
 #    program's show_link_msg_while_certi takes: colour code, the columns, the raw data last) into the tester's
 #    link-message queue, which READ:LINK:LINK_MSG? hands out oldest first once `delay` seconds have passed (NA when
-#    none is due). The messages of a run that was stopped (EXEC:<group>:STOP) are dropped. --
+#    none is due). The messages of a run that was stopped (EXEC:<group>:STOP) are dropped. Uplinks go at the data
+#    rate a LinkADRReq set (LINK:ADR_DR), else at PROTOCOL:UPLINK_DR, with the DUT's power (tx_pow); downlinks at
+#    PROTOCOL:RX2_DR (RX2) with the tester's RF:TX_POW. --
 
 
 def queue_link_msg(t, group, delay, fields):
     if not hasattr(t, "link_msgs"):
         t.link_msgs = []
     t.link_msgs.append((time.time() + delay, group, "\t".join(fields)))
+
+
+def link_rate(value):
+    # a data rate as the program configures it, e.g. DR3_SF9BW125: DR number, SF and bandwidth ("3", "SF9", "BW125")
+    dr, _, rate = value.partition("_")
+    sf, bw, khz = rate.partition("BW")
+    return dr[2:], sf, bw + khz
+
+
+def uplink_rate(t):
+    return link_rate(t.conf.get("LINK:ADR_DR") or t.conf.get("PROTOCOL:UPLINK_DR") or "DR5_SF7BW125")
 
 
 @query("LINK:LINK_MSG")
@@ -358,19 +371,23 @@ def read_link_msg(t, arg):
 # -- certification items: CONF:CERTI:ITEM <name> chooses the item, EXEC:CERTI:START runs it for --certi-time seconds
 #    (READ:CERTI:STATUS? BUSY meanwhile; an uplink and a downlink link message a second), EXEC:CERTI:STOP ends it
 #    early. Once it has run to its end READ:CERTI:VERDICT? answers PASS, or FAIL for the items named in
-#    --certi-fail, and READ:CERTI:REASON? why (NONE for a PASS); before that, or after a stop, both answer NONE --
+#    --certi-fail, and READ:CERTI:REASON? why (NONE for a PASS); before that, or after a stop, both answer NONE.
+#    The certification page prints a message's row (all but the raw data) with no line end of its own, so these
+#    messages end their row with one, after the count --
 CERTI = {"fail": set(), "time": 2.0}
 
 
 @job("CERTI:START")
 def certi_start(t, arg):
     t.certi = item = t.conf.get("CERTI:ITEM", "")
+    up = uplink_rate(t) + ("%g" % tx_pow(t),)
+    down = link_rate(t.conf.get("PROTOCOL:RX2_DR", "DR0_SF12BW125")) + ("%g" % conf_float(t, "RF:TX_POW", 14),)
     for k in range(int(CERTI["time"])):
         fcnt = "%03d" % k
-        queue_link_msg(t, "CERTI", k + 0.2, ["B", "U", "0", "5", "SF7", "BW125", "14", "0.061", "000", fcnt, "N", "N",
-                                            "N", "N", "N", "224", "CNF", "400", item, str(k + 1), "80 01 00 00 00 00 " + fcnt])
-        queue_link_msg(t, "CERTI", k + 0.7, ["K", "D", "0", "5", "SF7", "BW125", "14", "0.061", "1", fcnt, "N", "Y",
-                                            "N", "N", "N", "224", "CNF", "400", "ACK", str(k + 1), "A0 01 00 00 00 20 " + fcnt])
+        queue_link_msg(t, "CERTI", k + 0.2, ["B", "U", "0", *up, "0.061", "000", fcnt, "N", "N", "N", "N", "N",
+                                            "224", "CNF", "400", item, "%d\n" % (k + 1), "80 01 00 00 00 00 " + fcnt])
+        queue_link_msg(t, "CERTI", k + 0.7, ["K", "D", "0", *down, "0.061", "2", fcnt, "N", "Y", "N", "N", "N",
+                                            "224", "CNF", "400", "ACK", "%d\n" % (k + 1), "A0 01 00 00 00 20 " + fcnt])
     return CERTI["time"]
 
 
@@ -406,9 +423,11 @@ LINK_PERIOD, LINK_RUN_TIME = 1.0, 3600.0
 @job("LINK:RUN")
 def link_run(t, arg):
     t.link_msgs = [m for m in getattr(t, "link_msgs", []) if m[1] != "LINK"]
+    _, sf, bw = uplink_rate(t)
+    pow_dbm = "%gdBm" % tx_pow(t)
     for n in range(1, int(LINK_RUN_TIME / LINK_PERIOD)):
-        queue_link_msg(t, "LINK", n * LINK_PERIOD, ["B", "%.1f" % (n * LINK_PERIOD), str(n % 8), "SF7", "BW125kHz",
-                                                    "14dBm", "0.062", "%03d" % n, "050", "08", "N", "N", "N", "255",
+        queue_link_msg(t, "LINK", n * LINK_PERIOD, ["B", "%.1f" % (n * LINK_PERIOD), str(n % 8), sf, bw + "kHz",
+                                                    pow_dbm, "0.062", "%03d" % n, "050", "08", "N", "N", "N", "255",
                                                     "01", "12", "NONE", "UNCNF", "0x01", "40%08X" % n])
     return LINK_RUN_TIME
 

@@ -17,13 +17,14 @@ public class MfgMacTests
 	static void Click(MainWindow w, string handler) =>
 		w.Act(() => ProjectTests.Call(w, handler, null, EventArgs.Empty));
 
-	/// <summary>The MFG page with the tester's frequency and power and the pass criteria set.</summary>
+	/// <summary>The MFG page with the tester's frequency and power and the pass criteria set in its configuration and synced.</summary>
 	static void SetUpMfg(MainWindow w, decimal pow, decimal pow_ucri, decimal interval, decimal timeout)
 	{
 		w.Act(() =>
 		{
 			w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick();
 			w.Field<Button>("BT_UTIL_MFG").PerformClick();
+			w.Field<Button>("BT_UTIL_MFG_CFG").PerformClick();
 			w.Field<NumericUpDown>("NUM_MFG_FREQ").Value = 868.1m;
 			w.Field<NumericUpDown>("NUM_MFG_TX_POW").Value = pow;
 			w.Field<NumericUpDown>("NUM_MFG_PACKETS_NUM").Value = 3;
@@ -32,6 +33,7 @@ public class MfgMacTests
 			w.Field<NumericUpDown>("NUM_MFG_PER_CRI").Value = 1;
 			w.Field<NumericUpDown>("NUM_MFG_POW_DCRI").Value = -10;
 			w.Field<NumericUpDown>("NUM_MFG_POW_UCRI").Value = pow_ucri;
+			w.Field<Button>("BT_SYNC_TO_RWC5020A").PerformClick();
 		});
 	}
 
@@ -57,7 +59,16 @@ public class MfgMacTests
 		using (var w = new MainWindow())
 		{
 			TesterStandIn.Connect(w, tester.Port);
+			using (new ProjectTests.MessageBoxes())
+			{
+				ProjectTests.NewProject(w, Path.Combine(w.Dir, "p1.prj"));
+				ProjectTests.NewDut(w, "d1");
+			}
 			SetUpMfg(w, 5, 14, 0.1m, 0);
+			// UTIL MFG set its page up for the non-signalling test, so SYNC kept the values in the DUT's MFG file.
+			Assert.Equal("NON-SIGNAL TEST", w.Get(() => w.Field<ComboBox>("CB_RWC5020_MODE").Text));
+			var mfg = new myini.INI(Path.Combine(w.Dir, "p1", "d1", "mfgParam.ini"));
+			Assert.Equal(new[] { 868.1, 5 }, new[] { mfg.readINI("MFG_PARAMS", "FREQ", 0.0), mfg.readINI("MFG_PARAMS", "TX_POW", 0.0) });
 			string[][] rows = RunMfg(w, 2);
 
 			for (int i = 1; i < rows.Length; i++)
@@ -80,6 +91,10 @@ public class MfgMacTests
 			using (new Dialogs(null))
 				w.Act(() => w.Field<Button>("BT_CLEAR_MFG_RESULT").PerformClick());
 			Assert.Equal("1", RunMfg(w, 1)[0][0]);
+
+			// The configuration opens again with the synced values.
+			w.Act(() => { w.Field<NumericUpDown>("NUM_MFG_FREQ").Value = 900; w.Field<Button>("BT_UTIL_MFG_CFG").PerformClick(); });
+			Assert.Equal(868.1m, w.Get(() => w.Field<NumericUpDown>("NUM_MFG_FREQ").Value));
 		}
 	}
 
@@ -149,6 +164,15 @@ public class MfgMacTests
 			Assert.Equal("IDLE", TesterLinkTests.Query(w, "READ:LINK:MAC_SEND_STATUS?"));
 			Assert.True(w.Get(() => w.Field<Button>("BT_MAC_SEND").Enabled));
 			Assert.DoesNotContain(w.Get(() => tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()), t => t.Contains("Testing"));
+
+			// Logging, running through the script as MakeScript has it, stops and starts again (into a file of the user's).
+			var log = w.Field<Button>("BT_START_LOGGING");
+			w.Act(() => { w.Field<TextBox>("TB_LOGGING_FNAME").Text = Path.Combine(w.Dir, "log.txt"); log.PerformClick(); });
+			MainWindow.WaitFor(() => w.Get(() => log.Text) == "START", 5000);
+			w.Act(() => log.PerformClick());
+			Assert.Equal("STOP", w.Get(() => log.Text));
+			w.Act(() => log.PerformClick());
+			MainWindow.WaitFor(() => w.Get(() => log.Text) == "START", 5000);
 		}
 	}
 

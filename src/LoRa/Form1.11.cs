@@ -368,6 +368,11 @@ namespace LoRa
             }
         }
 
+        private void TAB_UTIL_SUB_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            set_util_sub_tab(TAB_UTIL_SUB.SelectedTab);
+        }
+
         private void BT_UTIL_VERIFY_DUT_CMD_Click(object sender, EventArgs e)
         {
             verify_cmd_and_show_result(RTB_DUT_CMD_WIN);

@@ -6299,6 +6299,7 @@ namespace LoRa
 			this.TAB_UTIL.MouseClick += new System.Windows.Forms.MouseEventHandler(this.TAB_UTIL_MouseClick);
 			this.pictureBox2.Click += new System.EventHandler(this.pictureBox2_Click);
 			this.TAB_CERTI_SUB.SelectedIndexChanged += new System.EventHandler(this.TAB_CERTI_SUB_SelectedIndexChanged);
+			this.TAB_UTIL_SUB.SelectedIndexChanged += new System.EventHandler(this.TAB_UTIL_SUB_SelectedIndexChanged);
 			this.RTB_LOG.MouseClick += new System.Windows.Forms.MouseEventHandler(this.RTB_LOG_MouseClick);
 			this.BT_CLR_MON_2.Click += new System.EventHandler(this.BT_CLR_MON_2_Click);
 			this.homePageToolStripMenuItem.Click += new System.EventHandler(this.homePageToolStripMenuItem_Click);

@@ -545,6 +545,8 @@ namespace LoRa {
 			} else {
 				Module1.gLinkMessageLog_Flag = 0;
 				Module1.gAtest_flag = 0;
+				// A MAC script run has set its own state since; the stop monitor resets this button for LOGGING.
+				Module1.gRunStat = _run_mode_t.LOGGING;
 				timer_stop_mon.Start();
 			}
 		}
