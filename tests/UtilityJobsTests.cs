@@ -39,19 +39,23 @@ public class UtilityJobsTests
 			string fname = w.Get(() => w.Field<TextBox>("TB_LOGGING_FNAME").Text);
 			Assert.StartsWith(dut + "\\d1_", fname);
 			Thread.Sleep(3000);
+			// The polls of the logging run stay out of the spy window (the run's last poll may
+			// still come after STOP, when the spy window takes them again).
+			string spy = w.Get(() => w.Field<RichTextBox>("RTB_SPY").Text);
 			w.Act(() => log.PerformClick());
 			Assert.True(w.Field<Thread>("thr_auto").Join(10000));
 			for (int i = 0; i < 40 && w.Get(() => log.Text) != "START"; i++)
 				Thread.Sleep(100);
 			Assert.Equal("START", w.Get(() => log.Text));
 
-			// Uplinks 1..n in order, as the log window shows them; the polls stayed out of the spy window.
+			// Uplinks 1..n in order, as the log window shows them.
 			string[] lines = File.ReadAllLines(fname);
 			Assert.InRange(lines.Length, 6, 12);
 			for (int n = 1; n <= lines.Length; n++)
 				Assert.Contains(string.Format(" {0:000} ", n), lines[n - 1]);
 			Assert.Equal(w.Get(() => w.Field<RichTextBox>("RTB_LOG").Lines.Where(l => l.Length > 0).ToArray()), lines);
-			Assert.DoesNotContain("LINK_MSG", w.Get(() => w.Field<RichTextBox>("RTB_SPY").Text));
+			Assert.Contains("EXEC:LINK:RUN", spy);
+			Assert.DoesNotContain("LINK_MSG", spy);
 		}
 	}
 
