@@ -159,25 +159,29 @@ public class GatewayTests
 	}
 
 	[Fact]
-	public void The_auto_test_measures_the_TX_power_table_and_reads_its_result_file_back()
+	public void The_auto_test_measures_the_TX_power_table_reads_its_result_files_back_and_draws_its_graph()
 	{
 		int server = TesterStandIn.FreeUdpPort(), gwRadio = TesterStandIn.FreeUdpPort(), testerRadio = TesterStandIn.FreeUdpPort();
 		using (var tester = new TesterStandIn("--radio " + testerRadio + " --gw-radio " + gwRadio + " --rwc2020"))
 		using (new GatewayStandIn(server, gwRadio, testerRadio))
 		using (var w = new MainWindow())
+		using (new ProjectTests.MessageBoxes())
 		{
+			// The DUT is made before the page is first shown, as a new user does: the graph views the run shows
+			// have no window of their own yet.
+			ProjectTests.NewProject(w, Path.Combine(w.Dir, "prj.prj"));
+			ProjectTests.NewDut(w, "dut");
 			string dut = Path.Combine(w.Dir, "prj", "dut");
-			Directory.CreateDirectory(dut);
 			TesterStandIn.Connect(w, tester.Port);
 			ShowGatewayPage(w);
-			PrjData.PrjName = "prj";
-			PrjData.DutName = "dut";
-			PrjData.DutPath = dut;
 			w.Act(() =>
 			{
 				w.Field<TextBox>("TB_DUT_GW_IP").Text = "127.0.0.1";
 				w.Field<TextBox>("TB_GW_HOST_PORT").Text = server.ToString();
 				w.Field<CheckBox>("CK_UTIL_GW_TX_OUT_TEST").Checked = true;
+				w.Field<CheckBox>("CK_UTIL_GW_SENS_TEST").Checked = true;
+				w.Field<NumericUpDown>("NUM_GW_SENS_NUM_PKT").Value = 1;
+				w.Field<NumericUpDown>("NUM_GW_TX_INTV").Value = 0.05m;
 				w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_START").Value = 14;
 				w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_STEP").Value = 2;
 				w.Field<NumericUpDown>("NUM_GW_AUTO_TX_POW_NUMS").Value = 2;
@@ -197,7 +201,14 @@ public class GatewayTests
 			Assert.Equal(2, table.Length);
 			Assert.StartsWith("868.100 MHz  SF7  TARGET 14.0  AVG 1", table[0]);
 			Assert.StartsWith("868.100 MHz  SF7  TARGET 16.0  AVG 1", table[1]);
-			Assert.StartsWith(ini.readINI("TIME_INFO", "TEST_TIME", "?"), w.Get(() => w.Field<Label>("LB_GW_TEST_TIME").Text));
+			var sens = new myini.INI(Path.Combine(dut, "dut_GW_SENS_RESULT.ini"));
+			Assert.Equal("1", sens.readINI("0_0_40", "TESTED", ""));
+			Assert.StartsWith(sens.readINI("TIME_INFO", "TEST_TIME", "?"), w.Get(() => w.Field<Label>("LB_GW_TEST_TIME").Text));
+			// The sensitivity view, shown by the run, paints on the window's thread.
+			var graph = w.Field<Panel>("PN_SENS_VS_POW");
+			int painted = 0;
+			w.Act(() => { graph.Paint += (s, e) => painted++; graph.Invalidate(); });
+			MainWindow.WaitFor(() => painted > 0, 5000);
 		}
 	}
 }

@@ -985,7 +985,7 @@ namespace LoRa
                         disable_rwc2020a();
 
                         //Param: test_Index is : one of the gw_test.
-                        set_perf_gw_auto_params(0);
+                        gw_ui(() => set_perf_gw_auto_params(0));
 
                         // " - Testing" is appended while a step runs and removed afterwards by
                         // text replacement. A label that already contains that text would lose it
@@ -1002,7 +1002,7 @@ namespace LoRa
                     if (j17 == 1 && CK_UTIL_GW_RSSI_TEST.Checked)
                     {
                         disable_rwc2020a();
-                        set_perf_gw_auto_params(1);
+                        gw_ui(() => set_perf_gw_auto_params(1));
                         LB_GW_AUTO_RSSI.Text = LB_GW_AUTO_RSSI.Text + " - Testing";
                         lora_perf_gw_per_rssi_test(30000);
                         LB_GW_AUTO_RSSI.Text = LB_GW_AUTO_RSSI.Text.Replace(" - Testing", "");
@@ -1013,7 +1013,7 @@ namespace LoRa
                     if (j17 == 2 && CK_UTIL_GW_SENS_TEST.Checked)
                     {
                         disable_rwc2020a();
-                        set_perf_gw_auto_params(2);
+                        gw_ui(() => set_perf_gw_auto_params(2));
                         LB_GW_AUTO_SENS.Text = LB_GW_AUTO_SENS.Text + " - Testing";
                         lora_perf_gw_sens_test(30000);
                         LB_GW_AUTO_SENS.Text = LB_GW_AUTO_SENS.Text.Replace(" - Testing", "");
@@ -1024,7 +1024,7 @@ namespace LoRa
                     {
                         disable_rwc2020a();
 
-                        set_perf_gw_auto_params(3);
+                        gw_ui(() => set_perf_gw_auto_params(3));
 
                         LB_GW_AUTO_FOFS.Text = LB_GW_AUTO_FOFS.Text + " - Testing";
 
@@ -1037,7 +1037,7 @@ namespace LoRa
                     if (j17 == 4 && CK_UTIL_GW_CW_INF_TEST.Checked)
                     {
                         enable_rwc2020a();
-                        set_perf_gw_auto_params(4);
+                        gw_ui(() => set_perf_gw_auto_params(4));
 
                         LB_GW_AUTO_CW_INF.Text = LB_GW_AUTO_CW_INF.Text + " - Testing";
                         lora_perf_gw_cw_inf_test(30000);
