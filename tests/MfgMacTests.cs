@@ -241,7 +241,7 @@ public class MfgMacTests
 	/// form) with the given file, as a user goes to its folder, types its name and presses Open or
 	/// Save, and a message box (the file dialog's own ones included) with Yes.
 	/// </summary>
-	sealed class Dialogs : IDisposable
+	internal sealed class Dialogs : IDisposable
 	{
 		readonly Thread thread;
 		volatile bool stop;

@@ -60,7 +60,7 @@ public class UtilityJobsTests
 	}
 
 	[Fact]
-	public void Two_captures_of_the_window_are_listed_saved_as_BMP_in_the_DUT_folder_shown_when_chosen_and_deleted()
+	public void Two_captures_of_the_window_are_listed_saved_as_BMP_in_the_DUT_folder_shown_when_chosen_and_deleted_and_a_named_one_leaves_out_its_dialog()
 	{
 		using (var w = new MainWindow())
 		{
@@ -69,6 +69,8 @@ public class UtilityJobsTests
 			string dut = NewDut(w);
 			var list = w.Field<ListBox>("LST_CAPT_BMP");
 			Assert.Equal(0, w.Get(() => list.Items.Count));
+			// The start image has come and gone, so that all captures see the same window.
+			MainWindow.WaitFor(() => w.Get(() => !w.Field<System.Windows.Forms.Timer>("timerFadeIn").Enabled && !w.Field<Panel>("PN_FACE_IMG").Visible), 10000);
 			w.Act(() => w.Field<Button>("BT_SCR_CAPT").PerformClick());
 			Thread.Sleep(1100);
 			w.Act(() => w.Field<Button>("BT_SCR_CAPT").PerformClick());
@@ -86,7 +88,11 @@ public class UtilityJobsTests
 			Thread.Sleep(500);
 			w.Act(() => list.SelectedIndex = 1);
 			Assert.EndsWith(names[1], w.Get(() => w.Field<Label>("TB_CAPTURED_FNAME").Text));
-			Assert.NotNull(w.Get(() => w.Field<PictureBox>("pictureBox2").Image));
+			// The viewer takes the page below the list and scales the whole capture into it.
+			var view = w.Field<PictureBox>("pictureBox2");
+			Assert.NotNull(w.Get(() => view.Image));
+			Assert.Equal(PictureBoxSizeMode.Zoom, w.Get(() => view.SizeMode));
+			Assert.True(w.Get(() => view.Top >= list.Bottom && view.Bottom <= view.Parent.ClientSize.Height && view.Height > 300));
 
 			// The Delete key asks, then removes the chosen capture from the folder and the list.
 			using (var boxes = new ProjectTests.MessageBoxes())
@@ -96,6 +102,24 @@ public class UtilityJobsTests
 			}
 			Assert.Equal(new[] { names[0] }, onDisk());
 			Assert.Equal(new[] { names[0] }, w.Get(() => list.Items.Cast<string>().ToArray()));
+
+			// A named capture is taken once its save dialog has gone: outside the capture page,
+			// whose list and viewer changed, it equals the first capture.
+			w.Act(() => w.Field<CheckBox>("CB_WITHOUT_NAME").Checked = false);
+			using (new MfgMacTests.Dialogs(Path.Combine(dut, "named.bmp")))
+				w.Act(() => w.Field<Button>("BT_SCR_CAPT").PerformClick());
+			var page = w.Field<TabPage>("TAB_UTIL_CAPT_SCR");
+			var pageArea = w.Get(() => { var r = page.RectangleToScreen(page.ClientRectangle); r.Offset(-w.Form.Left, -w.Form.Top); return r; });
+			using (var a = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(Path.Combine(dut, "named.bmp")))))
+			using (var b = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(Path.Combine(dut, names[0])))))
+			{
+				int differ = 0;
+				for (int x = 0; x < a.Width; x += 3)
+					for (int y = 0; y < a.Height; y += 3)
+						if (!pageArea.Contains(x, y) && a.GetPixel(x, y) != b.GetPixel(x, y))
+							differ++;
+				Assert.Equal(0, differ);
+			}
 		}
 	}
 
@@ -124,6 +148,9 @@ public class UtilityJobsTests
 			Assert.Equal(new[] { "a_user.pdf", "b_setup.PDF" }, w.Get(() => titles.Items.Cast<string>().ToArray()));
 			Assert.Equal("1/2", w.Get(() => page.Text));
 			Assert.EndsWith("a_user.pdf", w.Get(() => viewer.Text));
+			// The page buttons and the list lie inside the window, below the viewer.
+			var buttons = FormField<Panel>(man, "PN_PAGE_BUTTON");
+			Assert.True(w.Get(() => buttons.Top > viewer.Bottom && buttons.Bottom <= man.ClientSize.Height && buttons.Right <= man.ClientSize.Width));
 			w.Act(() => FormField<Button>(man, "BT_RIGHT").PerformClick());
 			Assert.Equal("2/2", w.Get(() => page.Text));
 			Assert.EndsWith("b_setup.PDF", w.Get(() => viewer.Text));

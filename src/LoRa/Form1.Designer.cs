@@ -3355,8 +3355,9 @@ namespace LoRa
 			this.TAB_LORA_CERTI.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_CERTI_REGION, this.PN_CERTI_REGION_SHAOW, this.TAB_CERTI_SUB});
 			this.richTextBox1.Location = new System.Drawing.Point(8, 4);
 			this.richTextBox1.Size = new System.Drawing.Size(645, 452);
-			this.pictureBox2.Location = new System.Drawing.Point(4, 128);
-			this.pictureBox2.Size = new System.Drawing.Size(40, 22);
+			this.pictureBox2.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.pictureBox2.Size = new System.Drawing.Size(530, 392);
+			this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
 			this.PN_MAIN_MENU.Location = new System.Drawing.Point(5, 71);
 			this.PN_MAIN_MENU.Size = new System.Drawing.Size(675, 24);
 			this.PN_MAIN_MENU.Controls.AddRange(new System.Windows.Forms.Control[] {this.BT_SEL_CERTI_TAB, this.BT_SEL_PERF_TAB, this.BT_SEL_UTIL_TAB, this.BT_SEL_LINK_LOG_TAB});

@@ -161,6 +161,10 @@ namespace LoRa
 				if (SaveFileDialog_ScrCapt.ShowDialog() != DialogResult.OK)
 					return;
 				fname = SaveFileDialog_ScrCapt.FileName;
+				// The dialog's closing is handled and the window painted again where the dialog
+				// was before the screen is copied.
+				System.Windows.Forms.Application.DoEvents();
+				Refresh();
 			}
 			try
 			{

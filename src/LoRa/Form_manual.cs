@@ -25,6 +25,9 @@ namespace LoRa
       // Required for Windows Form Designer support
       //
       InitializeComponent();
+      // The font scaling of InitializeComponent scales the viewer and panel after the handler has
+      // placed them, so they are placed again for the size the window ends with.
+      Form_manual_SizeChanged(this, EventArgs.Empty);
       get_manual_filenames();
 
       if (SharedData.MAX_MAN_PAGES > 0)
