@@ -131,10 +131,7 @@ namespace LoRa
                 if (sel[k])
                 {
                     first = k;
-                    rf_cert_pow[k] = new double[Module1.gNumRfTheta, Module1.gNumRfPhi];
-                    for (int i = 0; i < Module1.gNumRfTheta; i++)
-                        for (int j = 0; j < Module1.gNumRfPhi; j++)
-                            rf_cert_pow[k][i, j] = double.NaN;
+                    rf_cert_pow[k] = new_rf_cert_grid();
                 }
             }
             rf_cert_show_idx = Math.Max(first, 0);
@@ -238,16 +235,23 @@ namespace LoRa
             double th_step = thetas[1] - thetas[0], ph_step = phis[1] - phis[0];
             Module1.gNumRfTheta = (int)Math.Round(180 / th_step) + 1;
             Module1.gNumRfPhi = (int)Math.Round(360 / ph_step) + 1;
-            rf_cert_pow[idx] = new double[Module1.gNumRfTheta, Module1.gNumRfPhi];
-            for (int i = 0; i < Module1.gNumRfTheta; i++)
-                for (int j = 0; j < Module1.gNumRfPhi; j++)
-                    rf_cert_pow[idx][i, j] = double.NaN;
+            rf_cert_pow[idx] = new_rf_cert_grid();
             foreach (double[] p in points)
             {
                 rf_cert_pow[idx][(int)Math.Round(p[0] / th_step), (int)Math.Round(p[1] / ph_step)] = p[2];
             }
             rf_cert_show_idx = idx;
             invalidate_rf_cert_views();
+        }
+
+        /// <summary>A grid of gNumRfTheta x gNumRfPhi with nothing measured yet (NaN).</summary>
+        double[,] new_rf_cert_grid()
+        {
+            double[,] p = new double[Module1.gNumRfTheta, Module1.gNumRfPhi];
+            for (int i = 0; i < Module1.gNumRfTheta; i++)
+                for (int j = 0; j < Module1.gNumRfPhi; j++)
+                    p[i, j] = double.NaN;
+            return p;
         }
 
         void invalidate_rf_cert_views()
