@@ -1,7 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 /// <summary>
 /// The main window started the way the program starts it (Module1.Main: the STA thread that runs
@@ -78,6 +81,43 @@ public sealed class MainWindow : IDisposable
 	/// <summary>A private member of Form1 (controls are private fields).</summary>
 	public T Field<T>(string name) =>
 		(T)typeof(LoRa.Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Form);
+
+	/// <summary>
+	/// Fails unless each named control shows where a user can reach it in the window's present
+	/// state: visible, not cut off by a parent that does not scroll, not under a sibling in front.
+	/// </summary>
+	public void AssertReachable(params string[] names)
+	{
+		foreach (string name in names)
+			Assert.Null(Get(() => Unreachable(Field<Control>(name))) is string why ? name + ": " + why : null);
+	}
+
+	string Unreachable(Control c)
+	{
+		if (!c.Visible)
+			return "not visible";
+		Rectangle r = c.Parent.RectangleToScreen(c.Bounds);
+		for (Control x = c; x.Parent != null; x = x.Parent)
+		{
+			Control par = x.Parent;
+			foreach (Control s in par.Controls)
+			{
+				if (s == x)
+					break;
+				if (s.Visible && par.RectangleToScreen(s.Bounds).Contains(r))
+					return "under " + Name(s) + " in " + Name(par);
+			}
+			if (par is ScrollableControl sc && sc.AutoScroll)
+				continue;
+			r.Intersect(par.RectangleToScreen(par.ClientRectangle));
+			if (r.Width < 3 || r.Height < 3)
+				return "outside " + Name(par);
+		}
+		return null;
+	}
+
+	string Name(Control c) => typeof(LoRa.Form1).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+		.FirstOrDefault(f => f.GetValue(Form) == c)?.Name;
 
 	public void Dispose()
 	{
