@@ -64,6 +64,8 @@ public class MfgMacTests
 				ProjectTests.NewProject(w, Path.Combine(w.Dir, "p1.prj"));
 				ProjectTests.NewDut(w, "d1");
 			}
+			w.Act(() => { w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick(); w.Field<Button>("BT_UTIL_MFG").PerformClick(); w.Field<Button>("BT_UTIL_MFG_CFG").PerformClick(); });
+			w.AssertReachable("NUM_MFG_FREQ", "NUM_MFG_TX_POW", "NUM_MFG_PACKETS_NUM", "NUM_MFG_TX_INTV", "NUM_MFG_TIME_OUT", "NUM_MFG_PER_CRI", "NUM_MFG_POW_DCRI", "NUM_MFG_POW_UCRI");
 			SetUpMfg(w, 5, 14, 0.1m, 0);
 			// UTIL MFG set its page up for the non-signalling test, so SYNC kept the values in the DUT's MFG file.
 			Assert.Equal("NON-SIGNAL TEST", w.Get(() => w.Field<ComboBox>("CB_RWC5020_MODE").Text));

@@ -76,9 +76,12 @@ public class PerfTests
 	{
 		OnPerfPage(w =>
 		{
+			// The TX power items come up from their title beside the PER one.
+			w.AssertReachable("LB_PERF_T_POW_TEST_TITLE");
+			w.Act(() => ProjectTests.Call(w, "LB_PERF_T_POW_TEST_TITLE_Click", null, EventArgs.Empty));
+			w.AssertReachable("CK_PERF_TXP_IDX_0", "CK_PERF_TXP_IDX_1");
 			w.Act(() =>
 			{
-				ProjectTests.Call(w, "LB_PER_TX_POW_IDX_0_TITLE_Click", null, EventArgs.Empty);
 				Num(w, "NUM_PERF_SENS_POW_CRI_POW_MIN_0").Value = 12;
 				Num(w, "NUM_PERF_SENS_POW_CRI_POW_MAX_0").Value = 16;
 				Num(w, "NUM_PERF_SENS_POW_CRI_POW_MIN_1").Value = 13;

@@ -177,6 +177,16 @@ public class ProjectTests
 			Assert.Equal("3", read("RF:CH_GROUP"));
 			Assert.Equal("DR10_SF10BW500", read("PROTOCOL:RX2_DR"));
 			Assert.Equal("20", read("RF:TX_POW"));
+
+			// In the configuration (ADVANCED) a user reaches the US channel group, for EU_868 the TX
+			// power channel mask, the target channels and the check method, and, scrolled, the FCnt
+			// update and a LoRaWAN 1.1 DUT's DevAddr and AppSKey.
+			w.Act(() => { Call(w, "testConfigToolStripMenuItem_Click", null, EventArgs.Empty); w.Field<Button>("BT_PARM_STYLE").PerformClick(); });
+			w.AssertReachable("CB_US_CHGRP_A");
+			SelectRegion(w, 0);
+			w.AssertReachable("NUM_PERF_TXPOW_CH_MASK", "CK_UL_CH_MASK_P_0", "CK_UL_CH_MASK_P_7", "CB_ERR_CHK_METHOD");
+			w.Act(() => { w.Field<ComboBox>("CB_LORAWAN_VER").SelectedItem = "1.1"; w.Field<VScrollBar>("VSCR_ADV_PARM").Value = 25; Call(w, "VSCR_ADV_PARM_Scroll", null, null); });
+			w.AssertReachable("TB_KEY_VALUE_DEV_ADDR", "TB_KEY_VALUE_APPS", "NUM_PROT_UPDATE_CNT", "BT_SEND_UPDATE_CNT");
 		}
 	}
 

@@ -584,9 +584,8 @@ namespace LoRa
                     {
                         TB_KEY_VALUE_DEV_ADDR.Enabled = true;
                         PN_DEV_ADDR.Location = new Point(0, totalLoc * (20 + 2) + 6);
+                        totalLoc = totalLoc + 1;
                     }
-                    // otaaNum is taken from totalLoc at this point. The DevAddr block above does
-                    // not advance totalLoc, so a visible DevAddr row does not add to otaaNum.
                     otaaNum = totalLoc;
 
                     abpNum = 0;
@@ -616,6 +615,7 @@ namespace LoRa
                     {
                         TB_KEY_VALUE_APPS.Enabled = true;
                         PN_APPS_KEY.Location = new Point(0, totalLoc * (20 + 2) + 6);
+                        totalLoc = totalLoc + 1;
                     }
                     abpNum = totalLoc;
                 }
