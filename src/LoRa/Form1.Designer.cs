@@ -6023,6 +6023,13 @@ namespace LoRa
 			this.CK_UL_CH_MASK_P_0.CheckedChanged += new System.EventHandler(this.CK_UL_CH_MASK_P_0_CheckedChanged);
 			this.BT_CANCEL_PARAM.Click += new System.EventHandler(this.BT_CANCEL_PARAM_Click);
 			this.BT_EU_CERTI_CONFIG.Click += new System.EventHandler(this.BT_EU_CERTI_CONFIG_Click);
+			this.BT_US_CERTI_CONFIG.Click += new System.EventHandler(this.BT_EU_CERTI_CONFIG_Click);
+			this.BT_AS_CERTI_CONFIG.Click += new System.EventHandler(this.BT_EU_CERTI_CONFIG_Click);
+			this.BT_KR_CERTI_CONFIG.Click += new System.EventHandler(this.BT_EU_CERTI_CONFIG_Click);
+			this.BT_SK_CERTI_CONFIG.Click += new System.EventHandler(this.BT_EU_CERTI_CONFIG_Click);
+			this.BT_IN_CERTI_CONFIG.Click += new System.EventHandler(this.BT_EU_CERTI_CONFIG_Click);
+			this.BT_AL_CERTI_CONFIG.Click += new System.EventHandler(this.BT_EU_CERTI_CONFIG_Click);
+			this.BT_PERF_CONFIG.Click += new System.EventHandler(this.testConfigToolStripMenuItem_Click);
 			this.TB_MFG_PAYLOAD.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TB_MFG_PAYLOAD_KeyUp);
 			this.TB_MFG_PAYLOAD.MouseClick += new System.Windows.Forms.MouseEventHandler(this.TB_MFG_PAYLOAD_MouseClick);
 			this.TB_MFG_PAYLOAD.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TB_MFG_PAYLOAD_KeyPress);
