@@ -122,6 +122,7 @@ public class MfgMacTests
 		PrjData.DutName = "D";
 		var tree = w.Field<TreeView>("TREE_MAC_CMD_SCRIPT");
 		w.Act(() => w.Field<Button>("BT_SEL_LINK_LOG_TAB").PerformClick());
+		w.AssertReachable("NUM_MAC_AND_TO");
 		w.Act(() =>
 		{
 			w.Field<CheckBox>("CK_MAC_CMD_1_SET").Checked = true;
@@ -223,8 +224,14 @@ public class MfgMacTests
 			var tree = MakeScript(w);
 			string Dump() => w.Get(() => string.Join("\n", tree.Nodes.Cast<TreeNode>().Select(n =>
 				n.Text + "{" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text + "(" + string.Join(",", c.Nodes.Cast<TreeNode>().Select(p => p.Text)) + ")")) + "}")));
+			// A user-defined PAYLOAD item, with its port and answer timeout set where it is made.
+			w.Act(() => { w.Field<CheckBox>("CK_USER_DEFINED_MAC").Checked = true; w.Field<RadioButton>("RB_CMD_FIEDL_PL").Checked = true; });
+			w.AssertReachable("NUM_MAC_AND_TO", "MAC_1_USER_NUM_FPORT");
+			w.Act(() => { w.Field<NumericUpDown>("NUM_MAC_AND_TO").Value = 9; w.Field<NumericUpDown>("MAC_1_USER_NUM_FPORT").Value = 3; tree.SelectedNode = null; });
+			Click(w, "BT_ADD_MAC_CMD_Click");
 			string before = Dump();
 			Assert.Contains("ADR_TX_POW", before);
+			Assert.Contains("{CONFIRMED|PAYLOAD|9(),USER_DEFINE_MAC_CMD(PAYLOAD)(PAYLOAD_SIZE 10,FPORT 3,", before);
 
 			string file = Path.Combine(w.Dir, "s.scr");
 			using (new Dialogs(file))

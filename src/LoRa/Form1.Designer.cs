@@ -2014,7 +2014,7 @@ namespace LoRa
 			this.GR_NST_PROT_PARAM.Location = new System.Drawing.Point(4, 4);
 			this.GR_NST_PROT_PARAM.Size = new System.Drawing.Size(326, 273);
 			this.GR_NST_PROT_PARAM.Text = "NST PROT PARAM";
-			this.GR_NST_PROT_PARAM.Controls.AddRange(new System.Windows.Forms.Control[] {this.CB_MFG_ACK_FLAG, this.CB_MFG_ADR_FLAG, this.CB_MFG_FCNT_MODE, this.CB_MFG_PEND_FLAG, this.NUM_MFG_FCNT, this.NUM_MFG_FPORT, this.PN_FPORT_SHOW, this.PN_NST_PROT_PARM_1, this.PN_NST_PROT_PARM_2, this.PN_NST_PROT_PARM_2_FSK, this.PN_NST_PROT_PARM_3, this.PN_NST_PROT_PARM_4, this.PN_UPDATE_FCNT, this.TB_MFG_APPS_KEY, this.TB_MFG_DEV_ADDR, this.TB_MFG_NWKS_KEY});
+			this.GR_NST_PROT_PARAM.Controls.AddRange(new System.Windows.Forms.Control[] {this.CB_MFG_ACK_FLAG, this.CB_MFG_ADR_FLAG, this.CB_MFG_FCNT_MODE, this.CB_MFG_PEND_FLAG, this.NUM_MFG_FCNT, this.NUM_MFG_FPORT, this.PN_NST_PROT_PARM_1, this.PN_NST_PROT_PARM_2, this.PN_NST_PROT_PARM_2_FSK, this.PN_NST_PROT_PARM_3, this.PN_NST_PROT_PARM_4, this.PN_UPDATE_FCNT, this.TB_MFG_APPS_KEY, this.TB_MFG_DEV_ADDR, this.TB_MFG_NWKS_KEY});
 			this.TB_MFG_DEV_ADDR.Location = new System.Drawing.Point(4, 243);
 			this.TB_MFG_APPS_KEY.Location = new System.Drawing.Point(214, 202);
 			this.TB_MFG_NWKS_KEY.Location = new System.Drawing.Point(108, 243);
@@ -3185,10 +3185,10 @@ namespace LoRa
 			this.GRB_CERT_OPT_TEST_CK.Size = new System.Drawing.Size(112, 80);
 			this.GRB_CERT_OPT_TEST_CK.Text = "CERT OPT TEST CK";
 			this.GRB_CERT_OPT_TEST_CK.Controls.AddRange(new System.Windows.Forms.Control[] {this.CK_CERT_ADR, this.CK_CERT_OPT_DR});
-			this.PN_FPORT_SHOW.Location = new System.Drawing.Point(172, 68);
-			this.PN_FPORT_SHOW.Size = new System.Drawing.Size(96, 34);
-			this.PN_FPORT_SHOW.Controls.AddRange(new System.Windows.Forms.Control[] {this.NUM_MAC_AND_TO});
-			this.NUM_MAC_AND_TO.Location = new System.Drawing.Point(4, 4);
+			this.PN_FPORT_SHOW.Location = new System.Drawing.Point(333, 14);
+			this.PN_FPORT_SHOW.Size = new System.Drawing.Size(88, 28);
+			this.PN_FPORT_SHOW.Controls.AddRange(new System.Windows.Forms.Control[] {this.MAC_1_USER_NUM_FPORT});
+			this.NUM_MAC_AND_TO.Location = new System.Drawing.Point(340, 51);
 			this.NUM_MAC_AND_TO.Size = new System.Drawing.Size(80, 20);
 			this.NUM_MAC_AND_TO.Maximum = 100000;
 			this.NUM_MAC_AND_TO.Minimum = -100000;
@@ -4141,12 +4141,12 @@ namespace LoRa
 			this.PN_MAC_COMMAND.Size = new System.Drawing.Size(645, 457);
 			this.PN_MAC_COMMAND.Visible = false;
 			this.PN_MAC_COMMAND.AutoScroll = true;
-			this.PN_MAC_COMMAND.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_MAC_SCRIPT, this.PN_LINK_MAC_TITLE, this.PN_SEND_MAC_CMD_TITLE_BAR, this.GR_FOPT_PAYLOAD, this.GR_MAC_CMD_EDIT});
+			this.PN_MAC_COMMAND.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_MAC_SCRIPT, this.PN_LINK_MAC_TITLE, this.PN_SEND_MAC_CMD_TITLE_BAR, this.GR_FOPT_PAYLOAD, this.GR_MAC_CMD_EDIT, this.NUM_MAC_AND_TO});
 			this.CB_UTIL_EDT_MAC_CMD_1.Location = new System.Drawing.Point(4, 18);
 			this.CB_UTIL_GWT_MAC_CMD_1.Location = new System.Drawing.Point(129, 18);
 			this.CB_UTIL_GWT_MAC_CMD_1.Items.AddRange(new object[] {"LINK_CHECK_REQ", "DEVICE_TIME", "RESET_IND", "DEVICE_MODE"});
 			this.CB_UTIL_GWT_MAC_CMD_1.SelectedIndex = 0;
-			this.MAC_1_USER_NUM_FPORT.Location = new System.Drawing.Point(337, 18);
+			this.MAC_1_USER_NUM_FPORT.Location = new System.Drawing.Point(4, 4);
 			this.MAC_1_USER_NUM_FPORT.Size = new System.Drawing.Size(80, 20);
 			this.MAC_1_USER_NUM_FPORT.Maximum = 100000;
 			this.MAC_1_USER_NUM_FPORT.Minimum = -100000;
@@ -4155,7 +4155,7 @@ namespace LoRa
 			this.GRB_USER_DEFINED_MAC_PARAM_1.Location = new System.Drawing.Point(4, 441);
 			this.GRB_USER_DEFINED_MAC_PARAM_1.Size = new System.Drawing.Size(513, 92);
 			this.GRB_USER_DEFINED_MAC_PARAM_1.Text = "USER DEFINED MAC PARAM 1";
-			this.GRB_USER_DEFINED_MAC_PARAM_1.Controls.AddRange(new System.Windows.Forms.Control[] {this.LB_MAC_1_USER_PL_SIZE_NAME, this.LB_MAC_1_USER_PL_TYPE_NAME, this.MAC_1_USER_CB_PL_TYPE, this.MAC_1_USER_NUM_FPORT, this.MAC_1_USER_NUM_PL_SIZE, this.PN_USER_PAYLOAD_1, this.label107});
+			this.GRB_USER_DEFINED_MAC_PARAM_1.Controls.AddRange(new System.Windows.Forms.Control[] {this.LB_MAC_1_USER_PL_SIZE_NAME, this.LB_MAC_1_USER_PL_TYPE_NAME, this.MAC_1_USER_CB_PL_TYPE, this.PN_FPORT_SHOW, this.MAC_1_USER_NUM_PL_SIZE, this.PN_USER_PAYLOAD_1, this.label107});
 			this.LB_MAC_1_USER_PL_TYPE_NAME.Location = new System.Drawing.Point(108, 18);
 			this.LB_MAC_1_USER_PL_TYPE_NAME.Text = "MAC 1 USER PL TYPE NAME";
 			this.MAC_1_USER_CB_PL_TYPE.Location = new System.Drawing.Point(212, 18);
