@@ -225,13 +225,13 @@ public class MfgMacTests
 			string Dump() => w.Get(() => string.Join("\n", tree.Nodes.Cast<TreeNode>().Select(n =>
 				n.Text + "{" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text + "(" + string.Join(",", c.Nodes.Cast<TreeNode>().Select(p => p.Text)) + ")")) + "}")));
 			// A user-defined PAYLOAD item, with its port and answer timeout set where it is made.
-			w.Act(() => { w.Field<CheckBox>("CK_USER_DEFINED_MAC").Checked = true; w.Field<RadioButton>("RB_CMD_FIEDL_PL").Checked = true; });
-			w.AssertReachable("NUM_MAC_AND_TO", "MAC_1_USER_NUM_FPORT");
-			w.Act(() => { w.Field<NumericUpDown>("NUM_MAC_AND_TO").Value = 9; w.Field<NumericUpDown>("MAC_1_USER_NUM_FPORT").Value = 3; tree.SelectedNode = null; });
+			w.Act(() => { w.Field<CheckBox>("CK_USER_DEFINED_MAC").Checked = true; w.Field<RadioButton>("RB_CMD_FIEDL_PL").Checked = true; w.Field<ComboBox>("MAC_1_USER_CB_PL_TYPE").SelectedItem = "USER"; });
+			w.AssertReachable("NUM_MAC_AND_TO", "MAC_1_USER_NUM_FPORT", "MAC_1_USER_TB_PAYLOAD");
+			w.Act(() => { w.Field<NumericUpDown>("NUM_MAC_AND_TO").Value = 9; w.Field<NumericUpDown>("MAC_1_USER_NUM_FPORT").Value = 3; w.Field<TextBox>("MAC_1_USER_TB_PAYLOAD").Text = "0A0B"; tree.SelectedNode = null; });
 			Click(w, "BT_ADD_MAC_CMD_Click");
 			string before = Dump();
 			Assert.Contains("ADR_TX_POW", before);
-			Assert.Contains("{CONFIRMED|PAYLOAD|9(),USER_DEFINE_MAC_CMD(PAYLOAD)(PAYLOAD_SIZE 10,FPORT 3,", before);
+			Assert.Contains("{CONFIRMED|PAYLOAD|9(),USER_DEFINE_MAC_CMD(PAYLOAD)(PAYLOAD_SIZE 10,FPORT 3,PAYLOAD 0A0B),SLEEP 1()}", before);
 
 			string file = Path.Combine(w.Dir, "s.scr");
 			using (new Dialogs(file))

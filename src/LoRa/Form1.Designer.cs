@@ -4155,7 +4155,7 @@ namespace LoRa
 			this.GRB_USER_DEFINED_MAC_PARAM_1.Location = new System.Drawing.Point(4, 441);
 			this.GRB_USER_DEFINED_MAC_PARAM_1.Size = new System.Drawing.Size(513, 92);
 			this.GRB_USER_DEFINED_MAC_PARAM_1.Text = "USER DEFINED MAC PARAM 1";
-			this.GRB_USER_DEFINED_MAC_PARAM_1.Controls.AddRange(new System.Windows.Forms.Control[] {this.LB_MAC_1_USER_PL_SIZE_NAME, this.LB_MAC_1_USER_PL_TYPE_NAME, this.MAC_1_USER_CB_PL_TYPE, this.PN_FPORT_SHOW, this.MAC_1_USER_NUM_PL_SIZE, this.PN_USER_PAYLOAD_1, this.label107});
+			this.GRB_USER_DEFINED_MAC_PARAM_1.Controls.AddRange(new System.Windows.Forms.Control[] {this.LB_MAC_1_USER_PL_SIZE_NAME, this.LB_MAC_1_USER_PL_TYPE_NAME, this.MAC_1_USER_CB_PL_TYPE, this.PN_FPORT_SHOW, this.MAC_1_USER_NUM_PL_SIZE, this.label107});
 			this.LB_MAC_1_USER_PL_TYPE_NAME.Location = new System.Drawing.Point(108, 18);
 			this.LB_MAC_1_USER_PL_TYPE_NAME.Text = "MAC 1 USER PL TYPE NAME";
 			this.MAC_1_USER_CB_PL_TYPE.Location = new System.Drawing.Point(212, 18);
@@ -4188,7 +4188,7 @@ namespace LoRa
 			this.GRB_MAC_CMD_1.Location = new System.Drawing.Point(4, 18);
 			this.GRB_MAC_CMD_1.Size = new System.Drawing.Size(609, 543);
 			this.GRB_MAC_CMD_1.Text = "MAC CMD 1";
-			this.GRB_MAC_CMD_1.Controls.AddRange(new System.Windows.Forms.Control[] {this.CB_UTIL_EDT_MAC_CMD_1, this.CB_UTIL_GWT_MAC_CMD_1, this.CK_MAC_CMD_1_SET, this.GRB_ADR_SETUP_REQ_1, this.GRB_BEACON_FREQ_1, this.GRB_DL_CH_PARAM_CONFIG_1, this.GRB_DUTY_CYCLE_PARAM_CONFIG_1, this.GRB_ECHO_RQST_TM_CONFIG_1, this.GRB_ENABLE_CW_TM_CONFIG_1, this.GRB_FORCE_REJOIN_REQ_1, this.GRB_LINK_ADR_PARAM_CONFIG_1, this.GRB_LINK_CHECK_ANS_PARAM_CONFIG_1, this.GRB_NEW_CH_PARAM_CONFIG_1, this.GRB_PING_SLOT_CH_REQ_1, this.GRB_REJOIN_SETUP_REQ_1, this.GRB_RX_PARAM_CONFIG_1, this.GRB_RX_TIMING_PARAM_CONFIG_1, this.GRB_TX_PARAM_CONFIG_1, this.GRB_USER_DEFINED_MAC_PARAM_1});
+			this.GRB_MAC_CMD_1.Controls.AddRange(new System.Windows.Forms.Control[] {this.CB_UTIL_EDT_MAC_CMD_1, this.CB_UTIL_GWT_MAC_CMD_1, this.CK_MAC_CMD_1_SET, this.GRB_ADR_SETUP_REQ_1, this.GRB_BEACON_FREQ_1, this.GRB_DL_CH_PARAM_CONFIG_1, this.GRB_DUTY_CYCLE_PARAM_CONFIG_1, this.GRB_ECHO_RQST_TM_CONFIG_1, this.GRB_ENABLE_CW_TM_CONFIG_1, this.GRB_FORCE_REJOIN_REQ_1, this.GRB_LINK_ADR_PARAM_CONFIG_1, this.GRB_LINK_CHECK_ANS_PARAM_CONFIG_1, this.GRB_NEW_CH_PARAM_CONFIG_1, this.GRB_PING_SLOT_CH_REQ_1, this.GRB_REJOIN_SETUP_REQ_1, this.GRB_RX_PARAM_CONFIG_1, this.GRB_RX_TIMING_PARAM_CONFIG_1, this.GRB_TX_PARAM_CONFIG_1, this.GRB_USER_DEFINED_MAC_PARAM_1, this.PN_USER_PAYLOAD_1});
 			this.PN_SEND_MAC_CMD_TITLE_BAR.Location = new System.Drawing.Point(4, 46);
 			this.PN_SEND_MAC_CMD_TITLE_BAR.Size = new System.Drawing.Size(559, 38);
 			this.PN_SEND_MAC_CMD_TITLE_BAR.Controls.AddRange(new System.Windows.Forms.Control[] {this.LB_SEND_MAC_CMD_TITLE, this.BT_MAC_SEND, this.CK_USER_DEFINED_MAC, this.RB_CMD_FIEDL_FO, this.RB_CMD_FIEDL_PL});
