@@ -3172,7 +3172,7 @@ namespace LoRa
 			this.CK_RF_CERT_FREQ_3.Size = new System.Drawing.Size(129, 24);
 			this.CK_RF_CERT_FREQ_3.Text = "RF CERT FREQ 3";
 			this.DGRID_CW_FREQ.Location = new System.Drawing.Point(4, 31);
-			this.DGRID_CW_FREQ.Size = new System.Drawing.Size(480, 200);
+			this.DGRID_CW_FREQ.Size = new System.Drawing.Size(292, 200);
 			this.dataGridViewTextBoxColumn1.HeaderText = "OFFSET (MHz)";
 			this.dataGridViewTextBoxColumn2.HeaderText = "SPEC (dBc)";
 			this.DGRID_CW_FREQ.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {this.dataGridViewTextBoxColumn1, this.dataGridViewTextBoxColumn2});
@@ -3360,7 +3360,7 @@ namespace LoRa
 			this.TAB_MAIN_MENU.Size = new System.Drawing.Size(683, 610);
 			this.TAB_MAIN_MENU.Controls.AddRange(new System.Windows.Forms.Control[] {this.TAB_LORA_CERTI, this.TAB_PERF, this.TAB_UTIL, this.TAB_LINK_LOG});
 			this.TAB_LINK_LOG.Text = "LINK LOG";
-			this.TAB_LINK_LOG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_LINK_ANAL_TITLE, this.PN_LINK_LOG_NS_HEAD, this.PN_LINK_LOG_SIG_HEAD, this.PN_PACKET_DATA_LOG_TITLE, this.BT_LINK_ANA_CFG, this.CK_LINK_SHOW_RAW_DATA, this.CK_SHOW_RMT_SCR_IN_LOGGING, this.CK_TCASE_LORA_CONF_PACKET, this.CK_TCASE_LORA_DEVICE_STAT_REQ, this.CK_TCASE_LORA_DOWNL_WIN_TIMING, this.CK_TCASE_LORA_FRAME_SEQ_NUM, this.CK_TCASE_LORA_LINK_ADR_REQ, this.CK_TCASE_LORA_NEW_CH_REQ, this.CK_TCASE_LORA_PER_RX1_WIN, this.CK_TCASE_LORA_PER_RX2, this.CK_TCASE_LORA_PER_RX2_WIN, this.CK_TCASE_LORA_RX_PARM_SET_REQ, this.CK_TCASE_LORA_RX_TIMING_SET_REQ, this.CK_TCASE_LORA_TMOD_ACT, this.LB_TCASE_LORA_TMOD_ACT, this.PN_LINK_MSG});
+			this.TAB_LINK_LOG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_LINK_LOG_NS_HEAD, this.PN_LINK_LOG_SIG_HEAD, this.PN_PACKET_DATA_LOG_TITLE, this.BT_LINK_ANA_CFG, this.CK_LINK_SHOW_RAW_DATA, this.CK_SHOW_RMT_SCR_IN_LOGGING, this.CK_TCASE_LORA_CONF_PACKET, this.CK_TCASE_LORA_DEVICE_STAT_REQ, this.CK_TCASE_LORA_DOWNL_WIN_TIMING, this.CK_TCASE_LORA_FRAME_SEQ_NUM, this.CK_TCASE_LORA_LINK_ADR_REQ, this.CK_TCASE_LORA_NEW_CH_REQ, this.CK_TCASE_LORA_PER_RX1_WIN, this.CK_TCASE_LORA_PER_RX2, this.CK_TCASE_LORA_PER_RX2_WIN, this.CK_TCASE_LORA_RX_PARM_SET_REQ, this.CK_TCASE_LORA_RX_TIMING_SET_REQ, this.CK_TCASE_LORA_TMOD_ACT, this.LB_TCASE_LORA_TMOD_ACT, this.PN_LINK_MSG});
 			this.TAB_UTIL.Text = "UTILITY";
 			this.TAB_UTIL.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_UTIL_TAB, this.PN_UTIL_TAB_SHADOW, this.TAB_UTIL_SUB});
 			this.TAB_LORA_CERTI.Text = "CERTIFICATION";
@@ -3842,7 +3842,7 @@ namespace LoRa
 			this.BT_UTIL_5020_CTRL.Text = "UTIL 5020 CTRL";
 			this.PN_LINK_MSG.Location = new System.Drawing.Point(0, 0);
 			this.PN_LINK_MSG.Size = new System.Drawing.Size(660, 205);
-			this.PN_LINK_MSG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_SAVE_LINK_BAR, this.BT_CLR_MON_2, this.RTB_LOG});
+			this.PN_LINK_MSG.Controls.AddRange(new System.Windows.Forms.Control[] {this.PN_SAVE_LINK_BAR, this.BT_CLR_MON_2, this.RTB_LOG, this.PN_LINK_ANAL_TITLE});
 			this.BT_CERTI_EU_ALL_EXT.Location = new System.Drawing.Point(4, 4);
 			this.BT_CERTI_EU_ALL_EXT.Text = "▼";
 			this.TREE_CERTI_US_TC.Location = new System.Drawing.Point(4, 84);
