@@ -17,14 +17,22 @@ public class MfgMacTests
 	static void Click(MainWindow w, string handler) =>
 		w.Act(() => ProjectTests.Call(w, handler, null, EventArgs.Empty));
 
-	/// <summary>The MFG page with the tester's frequency and power and the pass criteria set in its configuration and synced.</summary>
-	static void SetUpMfg(MainWindow w, decimal pow, decimal pow_ucri, decimal interval, decimal timeout)
+	/// <summary>
+	/// The MFG page with the tester's frequency and power and the pass criteria set in its
+	/// configuration and synced; the controls named in reachable are checked within a user's reach
+	/// once the configuration is open.
+	/// </summary>
+	static void SetUpMfg(MainWindow w, decimal pow, decimal pow_ucri, decimal interval, decimal timeout, params string[] reachable)
 	{
 		w.Act(() =>
 		{
 			w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick();
 			w.Field<Button>("BT_UTIL_MFG").PerformClick();
 			w.Field<Button>("BT_UTIL_MFG_CFG").PerformClick();
+		});
+		w.AssertReachable(reachable);
+		w.Act(() =>
+		{
 			w.Field<NumericUpDown>("NUM_MFG_FREQ").Value = 868.1m;
 			w.Field<NumericUpDown>("NUM_MFG_TX_POW").Value = pow;
 			w.Field<NumericUpDown>("NUM_MFG_PACKETS_NUM").Value = 3;
@@ -64,9 +72,7 @@ public class MfgMacTests
 				ProjectTests.NewProject(w, Path.Combine(w.Dir, "p1.prj"));
 				ProjectTests.NewDut(w, "d1");
 			}
-			w.Act(() => { w.Field<Button>("BT_SEL_UTIL_TAB").PerformClick(); w.Field<Button>("BT_UTIL_MFG").PerformClick(); w.Field<Button>("BT_UTIL_MFG_CFG").PerformClick(); });
-			w.AssertReachable("NUM_MFG_FREQ", "NUM_MFG_TX_POW", "NUM_MFG_PACKETS_NUM", "NUM_MFG_TX_INTV", "NUM_MFG_TIME_OUT", "NUM_MFG_PER_CRI", "NUM_MFG_POW_DCRI", "NUM_MFG_POW_UCRI");
-			SetUpMfg(w, 5, 14, 0.1m, 0);
+			SetUpMfg(w, 5, 14, 0.1m, 0, "NUM_MFG_FREQ", "NUM_MFG_TX_POW", "NUM_MFG_PACKETS_NUM", "NUM_MFG_TX_INTV", "NUM_MFG_TIME_OUT", "NUM_MFG_PER_CRI", "NUM_MFG_POW_DCRI", "NUM_MFG_POW_UCRI");
 			// UTIL MFG set its page up for the non-signalling test, so SYNC kept the values in the DUT's MFG file.
 			Assert.Equal("NON-SIGNAL TEST", w.Get(() => w.Field<ComboBox>("CB_RWC5020_MODE").Text));
 			var mfg = new myini.INI(Path.Combine(w.Dir, "p1", "d1", "mfgParam.ini"));
