@@ -159,6 +159,25 @@ public class GatewayTests
 	}
 
 	[Fact]
+	public void The_gateway_page_opens_with_its_report_options_after_GATEWAY_TEST_was_chosen_on_the_PER_page()
+	{
+		using (var w = new MainWindow())
+		using (new ProjectTests.MessageBoxes())
+		{
+			ProjectTests.NewProject(w, Path.Combine(w.Dir, "prj.prj"));
+			ProjectTests.NewDut(w, "dut");
+			w.Act(() =>
+			{
+				w.Field<Button>("BT_SEL_PERF_TAB").PerformClick();
+				w.Field<Button>("BT_PERF_CONFIG").PerformClick();
+				w.Field<ComboBox>("CB_RWC5020_MODE").SelectedItem = "GATEWAY TEST";
+				w.Field<Button>("BT_PERF_GW_AUTO_TEST").PerformClick();
+			});
+			Assert.True(w.Get(() => w.Field<GroupBox>("GR_GW_AUTO_REPORT_OPT").Visible));
+		}
+	}
+
+	[Fact]
 	public void The_auto_test_measures_the_TX_power_table_reads_its_result_files_back_and_draws_its_graph()
 	{
 		int server = TesterStandIn.FreeUdpPort(), gwRadio = TesterStandIn.FreeUdpPort(), testerRadio = TesterStandIn.FreeUdpPort();

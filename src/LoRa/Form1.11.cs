@@ -295,6 +295,9 @@ namespace LoRa
                 {
                     CB_RWC5020_MODE.Items.Clear();
                     CB_RWC5020_MODE.Items.Add("GATEWAY TEST");
+                    // gPrvDevTypeIdx indexes the PER/LBT list, not this one: the one item counts as
+                    // the mode shown before, as it did from END DEVICE TEST (index 0) already.
+                    Module1.gPrvDevTypeIdx = 0;
                     CB_RWC5020_MODE.SelectedIndex = 0;
                     GR_GW_AUTO_REPORT_OPT.Visible = true;
                     GRB_PERF_PER_TEST_SUM_INFO.Visible = false;
