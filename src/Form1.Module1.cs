@@ -157,9 +157,7 @@ internal partial class Module1
             {
                 for (j = 0; j < num_rows - i - 1; j++)
                 {
-                    // If a cell is empty or not numeric, the exception is swallowed and x0/y0 keep
-                    // the values from the previous comparison, so that row can be moved using
-                    // stale numbers.
+                    // If a cell is empty or not numeric, that pair is skipped and left in place.
                     try
                     {
                         x0 = System.Convert.ToDouble(DGRID.Rows[j].Cells[0].Value.ToString());
@@ -167,6 +165,7 @@ internal partial class Module1
                     }
                     catch
                     {
+                        continue;
                     }
                     try
                     {
@@ -175,6 +174,7 @@ internal partial class Module1
                     }
                     catch
                     {
+                        continue;
                     }
 
                     // Swapped cells are written back with ToString(), so values like "868.10" come
