@@ -181,7 +181,9 @@ namespace LoRa
                     myini = new INI(fname);
                 }
                 catch (Exception e0)
-                { }
+                {
+                    return;
+                }
 
                 myini.writeINI("MFG_PARAMS", "DUT_TYPE", CB_MFG_DUT_TYPE.SelectedIndex);
                 myini.writeINI("MFG_PARAMS", "CR", CB_NST_CR.SelectedIndex);
@@ -267,9 +269,8 @@ namespace LoRa
                 catch (Exception e0)
                 { }
 
-                // Every read sits in one try block. The first out-of-range Value or SelectedIndex
-                // stops the rest of the load. Fields read before it keep their new values, and the
-                // EUI enable refresh and the address label below are skipped.
+                // Every read sits in one try block, so the first failing read stops the rest of the
+                // load. An out-of-range Value or SelectedIndex only skips its own control.
                 try
                 {
                     // On load both the certification tab and the performance tab skip these two
@@ -277,10 +278,10 @@ namespace LoRa
                     // performance tab therefore still carries them.
                     if ((TAB_MAIN_MENU.SelectedTab != TAB_LORA_CERTI) && (TAB_MAIN_MENU.SelectedTab != TAB_PERF))
                     {
-                        CB_PERF_TEST_CLASS.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PERF_TEST_CLASS", CB_PERF_TEST_CLASS.SelectedIndex);
-                        CB_LORAWAN_VER.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "LORAWAN_VER", CB_LORAWAN_VER.SelectedIndex);
+                        try { CB_PERF_TEST_CLASS.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PERF_TEST_CLASS", CB_PERF_TEST_CLASS.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
+                        try { CB_LORAWAN_VER.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "LORAWAN_VER", CB_LORAWAN_VER.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
                     }
-                    CB_OTAA_ABP.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "ACTIVATION", CB_OTAA_ABP.SelectedIndex);
+                    try { CB_OTAA_ABP.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "ACTIVATION", CB_OTAA_ABP.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
                     // Any nonzero stored value counts as checked, not only 1.
                     CK_EUI_YES.Checked = ((int)myini.readINI("PROT_PARAMS", "CK_EUI_YES", (CK_EUI_YES.Checked == true) ? 1 : 0) != 0) ? true : false;
                     TB_KEY_VALUE_APP.Text = myini.readINI("PROT_PARAMS", "KEY_VALUE_APP", TB_KEY_VALUE_APP.Text);
@@ -294,109 +295,109 @@ namespace LoRa
                     TB_KEY_VALUE_FNWKS.Text = myini.readINI("PROT_PARAMS", "KEY_VALUE_FNWKS", TB_KEY_VALUE_FNWKS.Text);
                     TB_KEY_VALUE_SNWKS.Text = myini.readINI("PROT_PARAMS", "KEY_VALUE_SNWKS", TB_KEY_VALUE_SNWKS.Text);
                     TB_KEY_VALUE_NWKSE.Text = myini.readINI("PROT_PARAMS", "KEY_VALUE_NWKSE", TB_KEY_VALUE_NWKSE.Text);
-                    CB_OPERATOR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "OPERATOR", CB_OPERATOR.SelectedIndex);
-                    CB_PROT_ADR_ONOFF.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_ADR_ONOFF", CB_PROT_ADR_ONOFF.SelectedIndex);
-                    CB_PROT_DL_SLOT.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_DL_SLOT", CB_PROT_DL_SLOT.SelectedIndex);
+                    try { CB_OPERATOR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "OPERATOR", CB_OPERATOR.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
+                    try { CB_PROT_ADR_ONOFF.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_ADR_ONOFF", CB_PROT_ADR_ONOFF.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
+                    try { CB_PROT_DL_SLOT.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_DL_SLOT", CB_PROT_DL_SLOT.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
 
                     decimal temp_dec = 0;
                     temp_dec = NUM_PROT_BEACON_PING_PERI.Value;
                     // The stored number comes back as a double and is cast to decimal.
                     // NumericUpDown then rejects a value outside its Minimum and Maximum by
                     // throwing.
-                    NUM_PROT_BEACON_PING_PERI.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_PING_PERI", (double)temp_dec);
-                    CB_PROT_BEACON_PING_DR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_BEACON_PING_DR", CB_PROT_BEACON_PING_DR.SelectedIndex);
+                    try { NUM_PROT_BEACON_PING_PERI.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_PING_PERI", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
+                    try { CB_PROT_BEACON_PING_DR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_BEACON_PING_DR", CB_PROT_BEACON_PING_DR.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_BEACON_LAT.Value;
-                    NUM_PROT_BEACON_LAT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_LAT", (double)temp_dec);
+                    try { NUM_PROT_BEACON_LAT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_LAT", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_BEACON_LON.Value;
-                    NUM_PROT_BEACON_LON.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_LON", (double)temp_dec);
+                    try { NUM_PROT_BEACON_LON.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_LON", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
-                    CB_PROT_BEACON_DR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_BEACON_DR", CB_PROT_BEACON_DR.SelectedIndex);
+                    try { CB_PROT_BEACON_DR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_BEACON_DR", CB_PROT_BEACON_DR.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_BEACON_FREQ.Value;
-                    NUM_PROT_BEACON_FREQ.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_FREQ", (double)temp_dec);
+                    try { NUM_PROT_BEACON_FREQ.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_FREQ", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_BEACON_TOFFSET.Value;
-                    NUM_PROT_BEACON_TOFFSET.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_TOFS", (double)temp_dec);
+                    try { NUM_PROT_BEACON_TOFFSET.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_BEACON_TOFS", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_MFG_FREQ.Value;
                     // NUM_MFG_FREQ is shared with the manufacturing file (key FREQ). Loading a
                     // protocol file overwrites whatever a manufacturing file put there, and the
                     // other way round.
-                    NUM_MFG_FREQ.Value = (decimal)myini.readINI("PROT_PARAMS", "PERF_NST_FREQ", (double)temp_dec);
+                    try { NUM_MFG_FREQ.Value = (decimal)myini.readINI("PROT_PARAMS", "PERF_NST_FREQ", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_RF_TX_POW.Value;
-                    NUM_RF_TX_POW.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_TX_POW", (double)temp_dec);
+                    try { NUM_RF_TX_POW.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_TX_POW", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PERF_TXPOW_CH_MASK.Value;
-                    NUM_PERF_TXPOW_CH_MASK.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_TX_CH_MASK", (double)temp_dec);
+                    try { NUM_PERF_TXPOW_CH_MASK.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_TX_CH_MASK", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_RF_PATHLOSS.Value;
-                    NUM_RF_PATHLOSS.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_PATHLOSS", (double)temp_dec);
+                    try { NUM_RF_PATHLOSS.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_PATHLOSS", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_RF_FREQ_OFFSET.Value;
-                    NUM_RF_FREQ_OFFSET.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_FREQ_OFFSET", (double)temp_dec);
+                    try { NUM_RF_FREQ_OFFSET.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_FREQ_OFFSET", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_RF_TIME_OFFSET.Value;
-                    NUM_RF_TIME_OFFSET.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_TIME_OFFSET", (double)temp_dec);
+                    try { NUM_RF_TIME_OFFSET.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_TIME_OFFSET", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
-                    CB_CLAA_MODE.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "CLAA_MODE", CB_CLAA_MODE.SelectedIndex);
-                    CB_US_CHGRP_A.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "US_CHGRP_A", CB_US_CHGRP_A.SelectedIndex);
-                    CB_PROT_NW_TYPE.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_NW_TYPE", CB_PROT_NW_TYPE.SelectedIndex);
+                    try { CB_CLAA_MODE.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "CLAA_MODE", CB_CLAA_MODE.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
+                    try { CB_US_CHGRP_A.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "US_CHGRP_A", CB_US_CHGRP_A.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
+                    try { CB_PROT_NW_TYPE.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_NW_TYPE", CB_PROT_NW_TYPE.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_UPDATE_CNT.Value;
-                    NUM_PROT_UPDATE_CNT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_UPDATE_CNT", (double)temp_dec);
+                    try { NUM_PROT_UPDATE_CNT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_UPDATE_CNT", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_GW_YEAR.Value;
-                    NUM_GW_YEAR.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_YEAR", (double)temp_dec);
+                    try { NUM_GW_YEAR.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_YEAR", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_GW_MONTH.Value;
-                    NUM_GW_MONTH.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_MONTH", (double)temp_dec);
+                    try { NUM_GW_MONTH.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_MONTH", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_GW_DAY.Value;
-                    NUM_GW_DAY.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_DAY", (double)temp_dec);
+                    try { NUM_GW_DAY.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_DAY", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_GW_HOUR.Value;
-                    NUM_GW_HOUR.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_HOUR", (double)temp_dec);
+                    try { NUM_GW_HOUR.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_HOUR", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_GW_MIN.Value;
-                    NUM_GW_MIN.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_MIN", (double)temp_dec);
+                    try { NUM_GW_MIN.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_MIN", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_GW_SEC.Value;
-                    NUM_GW_SEC.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_SEC", (double)temp_dec);
+                    try { NUM_GW_SEC.Value = (decimal)myini.readINI("PROT_PARAMS", "GW_SEC", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_NET_ID.Value;
-                    NUM_PROT_NET_ID.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_NET_ID", (double)temp_dec);
+                    try { NUM_PROT_NET_ID.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_NET_ID", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_RX1_DR_OFS.Value;
-                    NUM_PROT_RX1_DR_OFS.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_RX1_DR_OFS", (double)temp_dec);
+                    try { NUM_PROT_RX1_DR_OFS.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_RX1_DR_OFS", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
-                    CB_PROT_RX2_DR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_RX2_DR", CB_PROT_RX2_DR.SelectedIndex);
+                    try { CB_PROT_RX2_DR.SelectedIndex = (int)myini.readINI("PROT_PARAMS", "PROT_RX2_DR", CB_PROT_RX2_DR.SelectedIndex); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_RX_DLY.Value;
-                    NUM_PROT_RX_DLY.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_RX_DLY", (double)temp_dec);
+                    try { NUM_PROT_RX_DLY.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_RX_DLY", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_LINK_MARGIN.Value;
-                    NUM_LINK_MARGIN.Value = (decimal)myini.readINI("PROT_PARAMS", "LINK_MARGIN", (double)temp_dec);
+                    try { NUM_LINK_MARGIN.Value = (decimal)myini.readINI("PROT_PARAMS", "LINK_MARGIN", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_GATEWAY_CNT.Value;
-                    NUM_GATEWAY_CNT.Value = (decimal)myini.readINI("PROT_PARAMS", "GATEWAY_CNT", (double)temp_dec);
+                    try { NUM_GATEWAY_CNT.Value = (decimal)myini.readINI("PROT_PARAMS", "GATEWAY_CNT", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_MAC_RSP_BAT.Value;
-                    NUM_PROT_MAC_RSP_BAT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_MAC_RSP_BAT", (double)temp_dec);
+                    try { NUM_PROT_MAC_RSP_BAT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_MAC_RSP_BAT", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_PROT_MAC_RSP_BAT.Value;
-                    NUM_PROT_MAC_RSP_BAT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_MAC_RSP_BAT", (double)temp_dec);
+                    try { NUM_PROT_MAC_RSP_BAT.Value = (decimal)myini.readINI("PROT_PARAMS", "PROT_MAC_RSP_BAT", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     temp_dec = NUM_RF_CH_MASK_0.Value;
-                    NUM_RF_CH_MASK_0.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_0", (double)temp_dec);
+                    try { NUM_RF_CH_MASK_0.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_0", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
                     temp_dec = NUM_RF_CH_MASK_1.Value;
-                    NUM_RF_CH_MASK_1.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_1", (double)temp_dec);
+                    try { NUM_RF_CH_MASK_1.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_1", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
                     temp_dec = NUM_RF_CH_MASK_2.Value;
-                    NUM_RF_CH_MASK_2.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_2", (double)temp_dec);
+                    try { NUM_RF_CH_MASK_2.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_2", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
                     temp_dec = NUM_RF_CH_MASK_3.Value;
-                    NUM_RF_CH_MASK_3.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_3", (double)temp_dec);
+                    try { NUM_RF_CH_MASK_3.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_3", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     {
                         temp_dec = NUM_RF_CH_MASK_4.Value;
@@ -436,7 +437,7 @@ namespace LoRa
                     }
 
                     temp_dec = NUM_RF_CH_MASK_5.Value;
-                    NUM_RF_CH_MASK_5.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_5", (double)temp_dec);
+                    try { NUM_RF_CH_MASK_5.Value = (decimal)myini.readINI("PROT_PARAMS", "RF_CH_MASK_5", (double)temp_dec); } catch (ArgumentOutOfRangeException) { }
 
                     // CK_EUI_YES may have just changed from the file, so the EUI field enable
                     // states are worked out again only after every key has been read.
