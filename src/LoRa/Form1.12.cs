@@ -58,8 +58,8 @@ namespace LoRa
 
             try
             {
-                // The selection count is recomputed only while a test run is active. In the else
-                // branch the label shows the value already stored in the region's SelCnt.
+                // The selection count is recomputed for the changed tree. While a test run is active
+                // the label shows tested/selected; otherwise it shows the selected count.
                 if (Module1.gAtest_flag == 1)
                 {
                     if (myTree == TREE_CERTI_EU_TC)
@@ -93,22 +93,27 @@ namespace LoRa
                     if (myTree == TREE_CERTI_EU_TC)
                     {
 
+                        Module1.gEuCertiSelCnt = countup_eu_sel_num_certi_test();
                         LB_EU_CERTI_SEL_NUM.Text = "Selected:" + Module1.gEuCertiSelCnt.ToString();
                     }
                     if (myTree == TREE_CERTI_US_TC)
                     {
+                        Module1.gUsCertiSelCnt = countup_us_sel_num_certi_test();
                         LB_US_CERTI_SEL_NUM.Text = "Selected:" + Module1.gUsCertiSelCnt.ToString();
                     }
                     if (myTree == TREE_CERTI_AS_TC)
                     {
+                        Module1.gAsCertiSelCnt = countup_as_sel_num_certi_test();
                         LB_AS_CERTI_SEL_NUM.Text = "Selected:" + Module1.gAsCertiSelCnt.ToString();
                     }
                     if (myTree == TREE_CERTI_KR_TC)
                     {
+                        Module1.gKrCertiSelCnt = countup_kr_sel_num_certi_test();
                         LB_KR_CERTI_SEL_NUM.Text = "Selected:" + Module1.gKrCertiSelCnt.ToString();
                     }
                     if (myTree == TREE_CERTI_IN_TC)
                     {
+                        Module1.gInCertiSelCnt = countup_in_sel_num_certi_test();
                         LB_IN_CERTI_SEL_NUM.Text = "Selected:" + Module1.gInCertiSelCnt.ToString();
                     }
                 }
