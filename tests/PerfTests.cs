@@ -97,6 +97,15 @@ public class PerfTests
 			Assert.True(w.Get(() => w.Field<Panel>("PN_DRAW_TPOW").Visible));
 			Assert.Contains("MIN 11.60 / AVG 12.00 / MAX 12.40 dBm  (LIMITS 13.0 .. 15.0 dBm)\tFAIL",
 				w.Get(() => w.Field<RichTextBox>("richTextBox1").Text));
+
+			// Another tester mode clears these results once the user agrees, and the window goes on.
+			using (var boxes = new ProjectTests.MessageBoxes())
+			{
+				var mode = w.Form.BeginInvoke(new Action(() => w.Field<ComboBox>("CB_RWC5020_MODE").SelectedIndex = 1));
+				Assert.True(mode.AsyncWaitHandle.WaitOne(20000), "the window answers after the results are cleared");
+				Assert.Contains(boxes.Texts, t => t.StartsWith("You selected different Test mode"));
+			}
+			Assert.All(Result<int[]>(w, "perf_verdict"), v => Assert.Equal(0, v));
 		});
 	}
 

@@ -531,16 +531,10 @@ namespace LoRa
                             try
                             {
                                 // Setting the flag to 1 makes the other handlers in this form
-                                // return early while the results are reset on a worker thread.
+                                // return early while the results are reset. The reset uses the
+                                // window's controls, so it runs on the window's thread.
                                 gOpeningDutInfoFlag = 1;
-                                thr_init_params = new Thread(init_perf_per_result_gui_status);
-                                thr_init_params.Start();
-
-                                // Blocks the UI thread until gCertTreeInitializingFlag is 0.
-                                while (gCertTreeInitializingFlag != 0)
-                                {
-
-                                }
+                                init_perf_per_result_gui_status();
 
                                 // The summary table is rebuilt only if gOpeningDutInfoFlag, set to
                                 // 1 above, is back to 0 when the wait ends.
@@ -556,6 +550,7 @@ namespace LoRa
                             }
                             catch (Exception e2)
                             {
+                                gOpeningDutInfoFlag = 0;
                                 MessageBox.Show("Clearing failed");
                             }
                         }
