@@ -897,15 +897,14 @@ namespace LoRa
         {
             int region = 7;
 
-            // These labels and the TX power mask range are set before the region check, so they
-            // change even when another region is selected.
-            this.LB_RF_CH_INFO_RX2_FREQ.Text = "866.550";
-            this.LB_RF_CH_INFO_RX2_DR.Text = "DR2_SF10BW125";
-
-            set_tx_pow_ch_mask_range("IN");
-            if (CB_LORA_REGION.SelectedItem.ToString().Contains("IN"))
+            if (CB_LORA_REGION.SelectedItem.ToString().Contains("IN") && !CB_LORA_REGION.SelectedItem.ToString().Contains("CN"))
             {
                 update_link_adr_mask_max();
+
+                this.LB_RF_CH_INFO_RX2_FREQ.Text = "866.550";
+                this.LB_RF_CH_INFO_RX2_DR.Text = "DR2_SF10BW125";
+
+                set_tx_pow_ch_mask_range("IN");
 
                 if ((CB_RWC5020_MODE.SelectedItem.ToString().Contains("END")))
                 {
