@@ -187,8 +187,8 @@ namespace LoRa
             else if (this.CB_LORA_REGION.SelectedItem.ToString().Contains("AS"))
             {
                 this.setup_region_chmask_as923();
-                // In this branch the value is stored in gCH_VERI_FREQ_RU.
-                Module1.gCH_VERI_FREQ_RU = (float)(double)this.NUM_CH_VERI_FREQ.Value;
+                // In this branch the value is stored in gCH_VERI_FREQ_AS.
+                Module1.gCH_VERI_FREQ_AS = (float)(double)this.NUM_CH_VERI_FREQ.Value;
             }
             else if (this.CB_LORA_REGION.SelectedItem.ToString().Contains("RU"))
             {
@@ -338,14 +338,9 @@ namespace LoRa
                             // other checks of the flag, skip region setup while results are
                             // cleared.
                             Module1.gOpeningDutInfoFlag = 1;
-                            this.thr_init_params = new Thread(new ThreadStart(init_perf_per_result_gui_status));
-                            this.thr_init_params.Start();
-                            // Busy-waits on the UI thread until the tree-init flag drops to zero.
-                            // The window does not repaint or respond to input during the wait, and
-                            // the wait never ends if the flag stays non-zero.
-                            while (Module1.gCertTreeInitializingFlag != 0)
-                            {
-                            }
+                            // The reset uses the window's controls, so it runs on the window's
+                            // thread.
+                            this.init_perf_per_result_gui_status();
                             if (Module1.gOpeningDutInfoFlag == 0)
                             {
                                 this.process_show_perf_summary_table();
@@ -357,6 +352,7 @@ namespace LoRa
                         }
                         catch (Exception)
                         {
+                            Module1.gOpeningDutInfoFlag = 0;
                             MessageBox.Show("Clearing failed");
                         }
                     }
