@@ -116,49 +116,49 @@ namespace LoRa
 				decimal maximum = NUM_PERF_SENS_POW_START_DR0.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR0.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR0.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR0.Value = tmp_col;
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR1.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR1.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR1.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR1.Value = tmp_col;
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR2.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR2.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR2.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR2.Value = tmp_col;
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR3.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR3.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR3.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR3.Value = tmp_col;
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR4.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR4.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR4.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR4.Value = tmp_col;
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR5.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR5.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR5.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR5.Value = tmp_col;
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR6.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR6.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR6.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR6.Value = tmp_col;
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR7.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR7.Value < maximum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR7.Value;
-					tmp_col = tmp_col + 1;
+					tmp_col = Math.Min(tmp_col + 1, maximum);
 					NUM_PERF_SENS_POW_START_DR7.Value = tmp_col;
 				}
 				// Final pass: snap all start levels, save once, then re-check every
@@ -183,49 +183,49 @@ namespace LoRa
 				decimal minimum = NUM_PERF_SENS_POW_START_DR0.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR0.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR0.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR0.Value = tmp_col;
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR1.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR1.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR1.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR1.Value = tmp_col;
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR2.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR2.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR2.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR2.Value = tmp_col;
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR3.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR3.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR3.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR3.Value = tmp_col;
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR4.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR4.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR4.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR4.Value = tmp_col;
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR5.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR5.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR5.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR5.Value = tmp_col;
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR6.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR6.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR6.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR6.Value = tmp_col;
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR7.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR7.Value > minimum) {
 					tmp_col = NUM_PERF_SENS_POW_START_DR7.Value;
-					tmp_col = tmp_col - 1;
+					tmp_col = Math.Max(tmp_col - 1, minimum);
 					NUM_PERF_SENS_POW_START_DR7.Value = tmp_col;
 				}
 				// Snapping, saving and the range check run last, so they see the final values of
