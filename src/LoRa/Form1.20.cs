@@ -88,7 +88,7 @@ namespace LoRa
         /// <summary>
         /// Polls every 500 ms for a pending resize rather than relayouting on every size event, so
         /// one pass covers a whole burst of size changes. The loop ends only when gStop_resizing is
-        /// 1, and that is checked after any pending pass has finished.
+        /// 1, and that is checked after any pending pass has been handed on.
         /// </summary>
         private void do_resize()
         {
@@ -96,11 +96,13 @@ namespace LoRa
 
                 Thread.Sleep(500);
                 
-                // gWaitingResize is the trigger, and gSizeChanging stays at 1 for the whole pass.
-                // Both are cleared together at the end, even when the window is minimized.
+                // gWaitingResize is the trigger. The pass is handed to the window's thread, which
+                // owns the controls, and both flags are cleared once it is handed on, even when
+                // the window is minimized.
                 if(Module1.gWaitingResize == 1)
                 {
                     Module1.gSizeChanging = 1;
+                    this.BeginInvoke((MethodInvoker)delegate {
 
                     // A minimized window reports a tiny size, and laying out against it would
                     // produce negative heights. The pass is skipped, but the report windows are
@@ -275,6 +277,7 @@ namespace LoRa
                         Module1.gPrevFormSizeY  = this.Size.Height;
                     }
                     set_report_windows_disp();
+                    });
 
                     Module1.gSizeChanging   = 0;
                     Module1.gWaitingResize  = 0;
