@@ -100,7 +100,10 @@ public class MfgMacTests
 				w.Act(() => w.Field<Button>("BT_CLEAR_MFG_RESULT").PerformClick());
 			Assert.Equal("1", RunMfg(w, 1)[0][0]);
 
-			// The configuration opens again with the synced values.
+			// The configuration opens again with the synced values, also with a stored index past its list.
+			var stored = new myini.INI(Path.Combine(w.Dir, "p1", "d1", "mfgParam.ini"));
+			stored.writeINI("MFG_PARAMS", "DUT_TYPE", 9);
+			stored.saveINI();
 			w.Act(() => { w.Field<NumericUpDown>("NUM_MFG_FREQ").Value = 900; w.Field<Button>("BT_UTIL_MFG_CFG").PerformClick(); });
 			Assert.Equal(868.1m, w.Get(() => w.Field<NumericUpDown>("NUM_MFG_FREQ").Value));
 		}

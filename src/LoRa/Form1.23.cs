@@ -77,42 +77,41 @@ namespace LoRa
                 {
                     flag14 = true;
                 }
-                // One try covers all the assignments, so the first failing read or out-of-range
-                // Value stops the rest of this block. Controls after that point keep whatever they
-                // showed before, until the checks below reset them. num counts how many
-                // assignments got through before the failure.
+                // One try covers all the reads, so the first failing read stops the rest of this
+                // block. An out-of-range value only skips its own control. Controls after a failing
+                // read keep whatever they showed before, until the checks below reset them. num
+                // counts how many steps ran before such a failure.
                 try
                 {
                     // The stored value is a double, and the (int) cast truncates it, so 2.9
-                    // selects index 2. An index outside the item list throws here and ends the
-                    // block.
-                    CB_MFG_DUT_TYPE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "DUT_TYPE", 0.0);
+                    // selects index 2. An index outside the item list is skipped here.
+                    try { CB_MFG_DUT_TYPE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "DUT_TYPE", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_SIG_MODE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "SIG_MODE", 0.0);
+                    try { CB_MFG_SIG_MODE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "SIG_MODE", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_NST_CR.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "CR", 0.0);
+                    try { CB_NST_CR.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "CR", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_NST_TX_POL.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "TX_POL", 0.0);
+                    try { CB_NST_TX_POL.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "TX_POL", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_NST_RX_POL.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "RX_POL", 0.0);
+                    try { CB_NST_RX_POL.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "RX_POL", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_BW.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "BW", 0.0);
+                    try { CB_MFG_BW.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "BW", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_SF.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "SF", 0.0);
+                    try { CB_MFG_SF.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "SF", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_PL_TYPE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "PL", 0.0);
+                    try { CB_MFG_PL_TYPE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "PL", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_NETWORT.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "NETWORK", 0.0);
+                    try { CB_MFG_NETWORT.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "NETWORK", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_MAC_ON.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "MAC_ON", 0.0);
+                    try { CB_MFG_MAC_ON.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "MAC_ON", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_FCNT_MODE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "FCNT_MODE", 0.0);
+                    try { CB_MFG_FCNT_MODE.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "FCNT_MODE", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_ADR_FLAG.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "ADR_FLAG", 0.0);
+                    try { CB_MFG_ADR_FLAG.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "ADR_FLAG", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_ACK_FLAG.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "ACK_FLAG", 0.0);
+                    try { CB_MFG_ACK_FLAG.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "ACK_FLAG", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
-                    CB_MFG_PEND_FLAG.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "PEN_FLAG", 0.0);
+                    try { CB_MFG_PEND_FLAG.SelectedIndex = (int)Iss_ini.readINI("MFG_PARAMS", "PEN_FLAG", 0.0); } catch (ArgumentOutOfRangeException) { }
                     num++;
                     // Keys and the address are taken as given here. They are checked with
                     // MFG_NWK_APP_KEY_verify further down, and "01" replaces a value that fails
@@ -128,54 +127,54 @@ namespace LoRa
                     // when the key is missing.
                     decimal tmp_mfg_tx_pow = (decimal)Iss_ini.readINI("MFG_PARAMS", "TX_POW", -135.0);
                     // NumericUpDown.Value throws when the value lies outside Minimum..Maximum.
-                    // That exception aborts the rest of this block, which is why each numeric
-                    // value is checked again below.
-                    NUM_MFG_TX_POW.Value = tmp_mfg_tx_pow;
+                    // That value is then skipped, which is why each numeric value is checked
+                    // again below.
+                    try { NUM_MFG_TX_POW.Value = tmp_mfg_tx_pow; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_freq = (decimal)Iss_ini.readINI("MFG_PARAMS", "FREQ", 900.0);
-                    NUM_MFG_FREQ.Value = tmp_mfg_freq;
+                    try { NUM_MFG_FREQ.Value = tmp_mfg_freq; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_ploss = (decimal)Iss_ini.readINI("MFG_PARAMS", "PLOSS", 0.0);
-                    NUM_MFG_PATHLOSS.Value = tmp_mfg_ploss;
+                    try { NUM_MFG_PATHLOSS.Value = tmp_mfg_ploss; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_per_cri = (decimal)Iss_ini.readINI("MFG_PARAMS", "PER_CRI", 0.1);
-                    NUM_MFG_PER_CRI.Value = tmp_mfg_per_cri;
+                    try { NUM_MFG_PER_CRI.Value = tmp_mfg_per_cri; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_tx_intv = (decimal)Iss_ini.readINI("MFG_PARAMS", "TX_INTV", 0.05);
-                    NUM_MFG_TX_INTV.Value = tmp_mfg_tx_intv;
+                    try { NUM_MFG_TX_INTV.Value = tmp_mfg_tx_intv; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_pow_ucri = (decimal)Iss_ini.readINI("MFG_PARAMS", "POW_UCRI", 14.0);
-                    NUM_MFG_POW_UCRI.Value = tmp_mfg_pow_ucri;
+                    try { NUM_MFG_POW_UCRI.Value = tmp_mfg_pow_ucri; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_pow_dcri = (decimal)Iss_ini.readINI("MFG_PARAMS", "POW_DCRI", -10.0);
-                    NUM_MFG_POW_DCRI.Value = tmp_mfg_pow_dcri;
+                    try { NUM_MFG_POW_DCRI.Value = tmp_mfg_pow_dcri; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_timeout = (decimal)Iss_ini.readINI("MFG_PARAMS", "TIMEOUT", 5.0);
-                    NUM_MFG_TO.Value = tmp_mfg_timeout;
+                    try { NUM_MFG_TO.Value = tmp_mfg_timeout; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_packets_num = (decimal)Iss_ini.readINI("MFG_PARAMS", "NUM_PKT", 50.0);
-                    NUM_MFG_PACKETS_NUM.Value = tmp_mfg_packets_num;
+                    try { NUM_MFG_PACKETS_NUM.Value = tmp_mfg_packets_num; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_payload_size = (decimal)Iss_ini.readINI("MFG_PARAMS", "PL_SIZE", 16.0);
-                    NUM_MFG_PL_SIZE.Value = tmp_mfg_payload_size;
+                    try { NUM_MFG_PL_SIZE.Value = tmp_mfg_payload_size; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_preamble_size = (decimal)Iss_ini.readINI("MFG_PARAMS", "PRE_SIZE", 8.0);
-                    NUM_MFG_PRE_SIZE.Value = tmp_mfg_preamble_size;
+                    try { NUM_MFG_PRE_SIZE.Value = tmp_mfg_preamble_size; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_fport = (decimal)Iss_ini.readINI("MFG_PARAMS", "FPORT", 99.0);
-                    NUM_MFG_FPORT.Value = tmp_mfg_fport;
+                    try { NUM_MFG_FPORT.Value = tmp_mfg_fport; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_fcnt = (decimal)Iss_ini.readINI("MFG_PARAMS", "FCNT", 0.0);
-                    NUM_MFG_FCNT.Value = tmp_mfg_fcnt;
+                    try { NUM_MFG_FCNT.Value = tmp_mfg_fcnt; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal NUM_NST_FSK_FM_DEVs = (decimal)Iss_ini.readINI("MFG_PARAMS", "FSK_FM_DEV", 10.0);
-                    NUM_NST_FSK_FM_DEV.Value = NUM_NST_FSK_FM_DEVs;
+                    try { NUM_NST_FSK_FM_DEV.Value = NUM_NST_FSK_FM_DEVs; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_rate = (decimal)Iss_ini.readINI("MFG_PARAMS", "FSK_DATARATE", 50.0);
-                    NUM_NST_FSK_DATARATE.Value = tmp_mfg_rate;
+                    try { NUM_NST_FSK_DATARATE.Value = tmp_mfg_rate; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     decimal tmp_mfg_sword_size = (decimal)Iss_ini.readINI("MFG_PARAMS", "FSK_SWORD_SIZE", 16.0);
-                    NUM_NST_FSK_SWORD_SIZE.Value = tmp_mfg_sword_size;
+                    try { NUM_NST_FSK_SWORD_SIZE.Value = tmp_mfg_sword_size; } catch (ArgumentOutOfRangeException) { }
                     num++;
                     TB_NST_FSK_SWORD.Text = Iss_ini.readINI("MFG_PARAMS", "FSK_SWORD", "0000000000000001");
                 }
