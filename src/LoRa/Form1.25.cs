@@ -173,7 +173,7 @@ namespace LoRa
                     // Key and address text boxes are not part of the snapshot; they are always
                     // reset to these fixed hex strings.
                     TB_MFG_APPS_KEY.Text = "00000000000000000000000000000001";
-                    TB_MFG_NWKS_KEY.Text = "0000000000000000000000000000000";
+                    TB_MFG_NWKS_KEY.Text = "00000000000000000000000000000001";
                     TB_MFG_DEV_ADDR.Text = "00000001";
                     TB_NST_FSK_SWORD.Text = "0000000000000001";
 
