@@ -144,7 +144,7 @@ namespace LoRa
                 GL.Viewport(0, 0, glControl1.Width, glControl1.Height);
                 GL.MatrixMode(MatrixMode.Projection);
                 GL.LoadIdentity();
-                double fov = 45;
+                double fov = 45 * Math.PI / 180;
                 double near = 1;
 
                 double far = 100;
