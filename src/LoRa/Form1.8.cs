@@ -707,13 +707,13 @@ namespace LoRa
             PN_CREATING_DUT.Visible = false;
         }
         /// <summary>
-        /// This passes DutName, not DutIniName as the other save calls do.
+        /// This passes DutIniName, as the other save calls do.
         /// </summary>
         private void saveDUTDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (PrjData.DutName.Equals("NONE") == false)
             {
-                save_ini_dut(PrjData.DutName);
+                save_ini_dut(PrjData.DutIniName);
             }
         }
         /// <summary>
