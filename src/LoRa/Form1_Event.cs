@@ -297,11 +297,12 @@ namespace LoRa
 
                     try
                     {
-                        // A failed save is swallowed with no message to the user.
+                        // A failed save is reported to the user with the error message.
                         RTB_MFG.SaveFile(saveFileDialog_mfg.FileName, RichTextBoxStreamType.RichText);
                     }
                     catch (Exception ex)
                     {
+                        System.Windows.Forms.MessageBox.Show("Failed to save MFG result: " + ex.Message, "ERROR", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
