@@ -110,6 +110,7 @@ namespace LoRa
 
             if (PrjData.PrjIniName.Length == 0 || PrjData.PrjIniName.Equals("NONE"))
             {
+                Module1.gOpeningPrjFlag = 0;
                 return;
             }
             else
@@ -491,10 +492,16 @@ namespace LoRa
                         path_buf = PrjData.DutPath + "\\" + PrjData.DutName + "_GW_PER_RESULT.ini";
                         dut_ini = new myini.INI(path_buf);
                         // The wait window is shown only around the PER file read. If that read
-                        // throws, the handler below is reached before remov_wait_win runs.
+                        // throws, the window is still removed before the handler below runs.
                         popup_wait_win();
-                        read_gw_per_result_tofile(path_buf);
-                        remov_wait_win();
+                        try
+                        {
+                            read_gw_per_result_tofile(path_buf);
+                        }
+                        finally
+                        {
+                            remov_wait_win();
+                        }
                         break;
 
                     case 2:
@@ -585,13 +592,19 @@ namespace LoRa
                     richTextBox1.Clear();
                     // The LBT result is shown only when the instrument is in END DEVICE mode. In
                     // any other mode the box stays empty.
-                    if (CB_RWC5020_MODE.SelectedItem.ToString().Contains("END DEVICE"))
+                    try
                     {
-                        write_header_text_at_showbox("LBT TEST RESULT\n");
-                        read_file_copy_rtb(path_buf,
-                                             richTextBox1);
-                        // Moving the caret to 0 scrolls the box back to the top after the copy.
-                        richTextBox1.SelectionStart = 0;
+                        if (CB_RWC5020_MODE.SelectedItem.ToString().Contains("END DEVICE"))
+                        {
+                            write_header_text_at_showbox("LBT TEST RESULT\n");
+                            read_file_copy_rtb(path_buf,
+                                                 richTextBox1);
+                            // Moving the caret to 0 scrolls the box back to the top after the copy.
+                            richTextBox1.SelectionStart = 0;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
                     }
 
             Module1.Sleep(100);
