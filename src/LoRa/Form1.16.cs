@@ -637,9 +637,8 @@ namespace LoRa
             else
             {
                 this.popup_wait_win();
-                // This condition is true for every name, because no string equals both ".\\" and
-                // "NONE". The save is therefore always attempted, and its errors are ignored.
-                if (!PrjData.PrjName.Equals(".\\") || !PrjData.PrjName.Equals("NONE"))
+                // The open project's files are saved first, unless no project is open.
+                if (!PrjData.PrjName.Equals(".\\") && !PrjData.PrjName.Equals("NONE"))
                 {
                     try
                     {
@@ -655,7 +654,7 @@ namespace LoRa
                 }
                 PrjData.PrjIniName = myOpenPrj.FileName;
                 this.open_prj(PrjData.PrjIniName);
-                if (!PrjData.PrjName.Equals(".\\") || !PrjData.PrjName.Equals("NONE"))
+                if (!PrjData.PrjName.Equals(".\\") && !PrjData.PrjName.Equals("NONE"))
                 {
                     // The util ini is written and then read back, so the in-memory settings match
                     // the file just saved.

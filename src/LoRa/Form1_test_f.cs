@@ -716,7 +716,7 @@ namespace LoRa
 		{
 			ToolStripMenuItem item = null;
 			popup_wait_win();
-			if (!PrjData.PrjName.Equals(".\\") || !PrjData.PrjName.Equals("NONE"))
+			if (!PrjData.PrjName.Equals(".\\") && !PrjData.PrjName.Equals("NONE"))
 			{
 				save_ini_util("rwc5020.ini");
 				save_ini_prj(PrjData.PrjIniName);
@@ -725,7 +725,7 @@ namespace LoRa
 			item = (ToolStripMenuItem)sender;
 			open_prj(item.Text);
 
-			if (!PrjData.PrjName.Equals(".\\") || !PrjData.PrjName.Equals("NONE"))
+			if (!PrjData.PrjName.Equals(".\\") && !PrjData.PrjName.Equals("NONE"))
 			{
 				save_ini_util("rwc5020.ini");
 			}
