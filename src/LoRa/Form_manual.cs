@@ -52,7 +52,7 @@ namespace LoRa
           catch (Exception ex)
           {
             MessageBox.Show("To reader manuals,\nYou have to install acrobat Reader appliacation");
-            Close();
+            this.Load += (s, e) => Close();
           }
 
         }
