@@ -130,6 +130,8 @@ internal partial class Module1
                         }
                         // 0x83 = 131 points: index 0 is -140 dBm and index 130 is -10 dBm, 1 dB
                         // apart.
+                        num32 = 1000f;
+                        num33 = 1000f;
                         for (num26 = 0; num26 < 0x83; num26++)
                         {
                             // Points not flagged valid are skipped without clearing the previous
@@ -360,6 +362,8 @@ internal partial class Module1
                                 brush1 = Brushes.DarkBlue;
                                 break;
                         }
+                        num29 = 0x3e8;
+                        index = 0x3e8;
                         for (num26 = 0; num26 < 0x83; num26++)
                         {
                             if (RSSI_TEST_RESULT[num24][num25][num26].is_Valid == 1.0)
