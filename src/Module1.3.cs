@@ -356,6 +356,7 @@ internal partial class Module1
 		object pageField = null;
 		object numPagesField = null;
 		Word.Document document = null;
+		Word.Application wordApp = null;
 		try
 		{
 			rtfName = FnameStr + ".rtf";
@@ -371,7 +372,7 @@ internal partial class Module1
 			// Removes any earlier "<FnameStr>.doc" before Word is started.
 			del_myfile_by_fname(FnameStr + ".doc");
 			// Starts a new Word instance for every call.
-			Word.Application wordApp = new Word.ApplicationClass();
+			wordApp = new Word.ApplicationClass();
 			try
 			{
 				// Only the RTF is opened; every optional argument is Missing.Value so Word applies
@@ -449,8 +450,8 @@ internal partial class Module1
 				Sleep(2000u);
 				document.SaveAs(ref pdfName, ref pdfFormat, ref readOnly, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 			}
-			// Only the document window is closed. The Word application object created above is
-			// never told to quit here.
+			// Only the document window is closed here. The Word application object created above
+			// is told to quit after this block.
 			document.ActiveWindow.Close(ref missing, ref missing);
 			// Dispose runs only if the COM wrapper implements IDisposable; otherwise nothing is
 			// released at this point.
@@ -458,6 +459,18 @@ internal partial class Module1
 			if (disposable != null)
 			{
 				disposable.Dispose();
+			}
+		}
+		catch (Exception)
+		{
+		}
+		try
+		{
+			if (wordApp != null)
+			{
+				object noSave = Word.WdSaveOptions.wdDoNotSaveChanges;
+				object quitMissing = Missing.Value;
+				((Word._Application)wordApp).Quit(ref noSave, ref quitMissing, ref quitMissing);
 			}
 		}
 		catch (Exception)

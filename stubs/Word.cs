@@ -17,15 +17,22 @@ namespace Microsoft.Office.Interop.Word
 	public enum WdLineWidth { wdLineWidth075pt = 6 }
 	public enum WdParagraphAlignment { wdAlignParagraphCenter = 1 }
 	public enum WdFieldType { wdFieldPage = 33, wdFieldNumPages = 26 }
+	public enum WdSaveOptions { wdDoNotSaveChanges = 0 }
 
-	public interface Application
+	public interface _Application
 	{
 		Documents Documents { get; }
+		void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
 	}
+
+	public interface Application : _Application { }
 
 	public class ApplicationClass : Application
 	{
 		public Documents Documents { get; } = new Documents();
+
+		/// <summary>There is no Word process to end; the stand-in holds no state beyond its documents.</summary>
+		public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { }
 	}
 
 	public class Documents
