@@ -56,6 +56,14 @@ internal partial class Module1
         catch (Exception ex)
         {
         }
+        finally
+        {
+            if (objApplication != null)
+            {
+                ((Microsoft.Office.Interop.Word._Application)objApplication).Quit(ref oInputFalse, ref oMissing, ref oMissing);
+                Marshal.ReleaseComObject(objApplication);
+            }
+        }
         try
         {
             // The ANSI copy is handed over as a raw sbyte pointer because the A-suffixed call
@@ -74,7 +82,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same flow as CreatePdf, but saves FnameStr.doc in Word 97 format before deleting the .rtf.
+    /// Like CreatePdf, but saves FnameStr.doc in Word 97 format before deleting the .rtf. A failure
+    /// inside Word is passed to the caller and the .rtf is kept.
     /// </summary>
     internal static unsafe void CreateDoc(string FnameStr)
     {
@@ -121,6 +130,15 @@ internal partial class Module1
         }
         catch (Exception ex)
         {
+            throw;
+        }
+        finally
+        {
+            if (objApplication != null)
+            {
+                ((Microsoft.Office.Interop.Word._Application)objApplication).Quit(ref oInputFalse, ref oMissing, ref oMissing);
+                Marshal.ReleaseComObject(objApplication);
+            }
         }
         try
         {
