@@ -258,19 +258,19 @@ partial class Module1
 
 
     /// <summary>
-    /// Decodes hex text into an int. The last two characters are never read, and a string of two
-    /// characters or fewer gives 0 because the loop does not run. A null string throws on
+    /// Decodes hex text into an int. Every character is read, and an empty string gives 0
+    /// because the loop does not run. A null string throws on
     /// hex.Length.
     /// </summary>
     internal static int hexstr2int(string hex)
     {
         double dec = 0;
-        // Reads from the third-from-last character back to the first. i counts places from that
-        // character, so it weights each digit through pow(16, i). For "12AB", only '2' (i = 0) and
-        // '1' (i = 1) are read; 'A' and 'B' are skipped.
-        for (int i = 0; i < hex.Length - 2; i++)
+        // Reads from the last character back to the first. i counts places from that
+        // character, so it weights each digit through pow(16, i). For "12AB", 'B' (i = 0) is read
+        // first and '1' (i = 3) last.
+        for (int i = 0; i < hex.Length; i++)
         {
-            int index = hex.Length - i - 3;
+            int index = hex.Length - i - 1;
             if (index < 0)
                 break;
 
