@@ -486,8 +486,8 @@ internal partial class Module1
     internal static void check_num_valid(KeyPressEventArgs e)
     {
         char c = e.KeyChar;
-        // Every character except 0 to 9 is rejected, and that includes Backspace.
-        if ((c < '0') || (c > '9'))
+        // Every character except 0 to 9 and Backspace is rejected.
+        if (((c < '0') || (c > '9')) && (c != '\u0008'))
         {
             e.Handled = true;
         }
@@ -581,12 +581,12 @@ internal partial class Module1
             newindex = 0;
             if (dir == 0)  // up
             {
-                // A SelectedNode of null throws here, because this line is outside the try block.
-                UD_OK = (myTREE.SelectedNode.Index > 0) ? 1 : 0;
+                // A SelectedNode of null leaves UD_OK at 0, so nothing is moved.
+                UD_OK = (myTREE.SelectedNode != null && myTREE.SelectedNode.Index > 0) ? 1 : 0;
             }
             else if (dir == 1)  // down
             {
-                UD_OK = (myTREE.SelectedNode.Index < myTREE.Nodes.Count - 1) ? 1 : 0;
+                UD_OK = (myTREE.SelectedNode != null && myTREE.SelectedNode.Index < myTREE.Nodes.Count - 1) ? 1 : 0;
             }
             if ((UD_OK != 0) && (myTREE.Nodes.Count > 1))
             {
@@ -833,8 +833,8 @@ internal partial class Module1
         Regex = null;
         retVal = false;
         // The first octet must be 1 to 255, and the other three 0 to 255 with no leading zeros.
-        // The separator "." is unescaped, so any character is accepted between octets.
-        regexStr = "^([1-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])(.([0-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])){3}$";
+        // The separator between octets must be a literal dot.
+        regexStr = "^([1-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])(\\.([0-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])){3}$";
 
         Regex = new Regex(regexStr);
         // An empty string is rejected before the regex runs. A null value reaches IsMatch and
@@ -971,6 +971,8 @@ internal partial class Module1
                         // points, so device 1, SF index 2, point 10 is element 786 + 262 + 10 =
                         // 1058. The buffer behind the pointer must hold at least 3 × 786 = 2358
                         // entries.
+                        f_xp = 1000;
+                        f_yp = 1000;
                         for (npd = 0; npd < 131; npd++)
                         {
                             if (RSSI_TEST_RESULT[rfdev * 786 + sfs * 131 + npd].validity == 1)
@@ -997,9 +999,9 @@ internal partial class Module1
                                     {
                                         // f_xp still holds 1000 right after a gap or at the start,
                                         // and that value suppresses the connecting line. The
-                                        // previous point is not reset between SF rows or devices,
-                                        // so a row's first point can join the last point of the
-                                        // row drawn before it.
+                                        // previous point is reset at the start of each SF row,
+                                        // so a row's first point never joins the last point of
+                                        // the row drawn before it.
                                         if (f_xp != 1000) { try { g.DrawLine(p, f_xp, f_yp, f_x, f_y); } catch (Exception ex) { } }
                                     }
                                     f_xp = f_x;

@@ -242,6 +242,11 @@ public class MfgMacTests
 			Click(w, "BT_ADD_MAC_CMD_Click");
 			string before = Dump();
 			Assert.Contains("ADR_TX_POW", before);
+			// UP and DOWN with no item chosen move nothing.
+			w.Act(() => tree.SelectedNode = null);
+			Click(w, "BT_TREE_MAC_ITEM_UP_Click");
+			Click(w, "BT_TREE_MAC_ITEM_DN_Click");
+			Assert.Equal(before, Dump());
 			Assert.Contains("{CONFIRMED|PAYLOAD|9(),USER_DEFINE_MAC_CMD(PAYLOAD)(PAYLOAD_SIZE 10,FPORT 3,PAYLOAD 0A0B),SLEEP 1()}", before);
 
 			string file = Path.Combine(w.Dir, "s.scr");
