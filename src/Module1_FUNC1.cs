@@ -350,6 +350,7 @@ internal partial class Module1
                         }
 
                         num32 = 0;
+                        num27 = (num26 = 10000f);
                         while (num32 < NUM_ITEMS)
                         {
                             // Results are a flat float array: 3 per item, 123 per SF (41 items),
