@@ -277,7 +277,7 @@ def start_air(tester, radio, gw_radio, rwc2020):
     threading.Thread(target=gw_hear, args=(tester,), daemon=True).start()
 
 
-# ---- non-signalling MFG run and MAC send (issue 9) ----
+# ---- non-signalling MFG run and MAC send ----
 # EXEC:NST:MFG:RUN starts a production run that tests one stand-in DUT after another until EXEC:NST:MFG:STOP.
 # A DUT's test: 1 waiting for it and 2 preparing (MFG_WAIT_S each), 3 receiving its NST:MFG:PACKET_NUM packets,
 # NST:MFG:INTERVAL s apart and cut off after NST:MFG:TIMEOUT s when that is set, then 4, its result, for
