@@ -19,7 +19,8 @@ namespace LoRa
     unsafe public partial class Form1 : Form
     {
         // Result memory, one line per [frequency 0..2][SF7..SF12] of steps x values floats, laid out as the result
-        // writers (Module1.11.cs, Module1_FUNC1.cs) and the graphs (Module1.8/9/10.cs, Module1_FUNC1.cs) read it.
+        // writers (Module1.GwResultFiles.cs, Module1.GwCwTxPow.cs) and the graphs (Module1.UiHelpers.cs,
+        // Module1.GwGraphs.cs, Module1.GwRssiGraphs.cs, Module1.GwCwTxPow.cs) read it.
         // "testing" fills while a step runs and is drawn while a test runs; "tested" holds what a result file holds.
         const int GW_TXPOW = 16 * 5, GW_RSSI = 131 * 10, GW_PER = 131 * 3, GW_SENS = 41 * 3, GW_FOFS = 81 * 3, GW_CW = 41 * 3;
         readonly float* gw_txpow_testing = gw_mem(18 * GW_TXPOW), gw_txpow_tested = gw_mem(18 * GW_TXPOW);
