@@ -108,58 +108,41 @@ namespace LoRa
 		{
 			if (Module1.gOpeningDutInfoFlag == 0) {
 			
-				decimal tmp_col;
 
 				// Each assignment below fires that control's ValueChanged with the flag at 0. That
 				// runs change_sens_pow_start and save_prv_perf_params once per changed control,
 				// before the calls at the end.
 				decimal maximum = NUM_PERF_SENS_POW_START_DR0.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR0.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR0.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR0.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR0.Value = Math.Min(NUM_PERF_SENS_POW_START_DR0.Value + 1, maximum);
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR1.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR1.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR1.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR1.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR1.Value = Math.Min(NUM_PERF_SENS_POW_START_DR1.Value + 1, maximum);
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR2.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR2.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR2.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR2.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR2.Value = Math.Min(NUM_PERF_SENS_POW_START_DR2.Value + 1, maximum);
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR3.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR3.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR3.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR3.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR3.Value = Math.Min(NUM_PERF_SENS_POW_START_DR3.Value + 1, maximum);
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR4.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR4.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR4.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR4.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR4.Value = Math.Min(NUM_PERF_SENS_POW_START_DR4.Value + 1, maximum);
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR5.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR5.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR5.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR5.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR5.Value = Math.Min(NUM_PERF_SENS_POW_START_DR5.Value + 1, maximum);
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR6.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR6.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR6.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR6.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR6.Value = Math.Min(NUM_PERF_SENS_POW_START_DR6.Value + 1, maximum);
 				}
 				maximum = NUM_PERF_SENS_POW_START_DR7.Maximum;
 				if (NUM_PERF_SENS_POW_START_DR7.Value < maximum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR7.Value;
-					tmp_col = Math.Min(tmp_col + 1, maximum);
-					NUM_PERF_SENS_POW_START_DR7.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR7.Value = Math.Min(NUM_PERF_SENS_POW_START_DR7.Value + 1, maximum);
 				}
 				// Final pass: snap all start levels, save once, then re-check every
 				// criteria/start/stop triple after the whole batch has moved.
@@ -176,57 +159,40 @@ namespace LoRa
 		{
 			if (Module1.gOpeningDutInfoFlag == 0) {
 			
-				decimal tmp_col;
 			
 				// As in the increment handler, each changed control fires its own ValueChanged
 				// during this loop.
 				decimal minimum = NUM_PERF_SENS_POW_START_DR0.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR0.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR0.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR0.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR0.Value = Math.Max(NUM_PERF_SENS_POW_START_DR0.Value - 1, minimum);
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR1.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR1.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR1.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR1.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR1.Value = Math.Max(NUM_PERF_SENS_POW_START_DR1.Value - 1, minimum);
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR2.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR2.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR2.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR2.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR2.Value = Math.Max(NUM_PERF_SENS_POW_START_DR2.Value - 1, minimum);
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR3.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR3.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR3.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR3.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR3.Value = Math.Max(NUM_PERF_SENS_POW_START_DR3.Value - 1, minimum);
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR4.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR4.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR4.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR4.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR4.Value = Math.Max(NUM_PERF_SENS_POW_START_DR4.Value - 1, minimum);
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR5.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR5.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR5.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR5.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR5.Value = Math.Max(NUM_PERF_SENS_POW_START_DR5.Value - 1, minimum);
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR6.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR6.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR6.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR6.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR6.Value = Math.Max(NUM_PERF_SENS_POW_START_DR6.Value - 1, minimum);
 				}
 				minimum = NUM_PERF_SENS_POW_START_DR7.Minimum;
 				if (NUM_PERF_SENS_POW_START_DR7.Value > minimum) {
-					tmp_col = NUM_PERF_SENS_POW_START_DR7.Value;
-					tmp_col = Math.Max(tmp_col - 1, minimum);
-					NUM_PERF_SENS_POW_START_DR7.Value = tmp_col;
+					NUM_PERF_SENS_POW_START_DR7.Value = Math.Max(NUM_PERF_SENS_POW_START_DR7.Value - 1, minimum);
 				}
 				// Snapping, saving and the range check run last, so they see the final values of
 				// all eight controls.
