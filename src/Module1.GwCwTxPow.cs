@@ -290,10 +290,10 @@ internal partial class Module1
         int num24;
         int num25 = 0;
 
-        float num26;
+        float prv_y;
         // 10000 is the sentinel for "no previous point", which keeps a line from joining across a
         // gap.
-        float num27 = (num26 = 10000f);
+        float prv_x = (prv_y = 10000f);
         float num30;
         float num31;
         float num28;
@@ -350,7 +350,7 @@ internal partial class Module1
                         }
 
                         num32 = 0;
-                        num27 = (num26 = 10000f);
+                        prv_x = (prv_y = 10000f);
                         while (num32 < NUM_ITEMS)
                         {
                             // Results are a flat float array: 3 per item, 123 per SF (41 items),
@@ -413,17 +413,17 @@ internal partial class Module1
                                     }
                                     // 10000 marks the anchor as unset, so no line is drawn from an
                                     // invalid or reset point.
-                                    if (num32 > 0 && (double)num27 != 10000.0)
+                                    if (num32 > 0 && (double)prv_x != 10000.0)
                                     {
-                                        g.DrawLine(pen, num27, num26, num28, num29);
+                                        g.DrawLine(pen, prv_x, prv_y, num28, num29);
                                     }
-                                    num27 = num28;
-                                    num26 = num29;
+                                    prv_x = num28;
+                                    prv_y = num29;
                                 }
                                 else
                                 {
-                                    num27 = 10000f;
-                                    num26 = 10000f;
+                                    prv_x = 10000f;
+                                    prv_y = 10000f;
                                 }
                             }
 

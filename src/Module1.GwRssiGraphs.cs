@@ -80,8 +80,8 @@ internal partial class Module1
         float num31 = 0f;
         // Previous-point position. 10000 and 1000 work as "no previous point" markers for the
         // joining line.
-        float num32 = 10000f;
-        float num33 = 10000f;
+        float prv_x = 10000f;
+        float prv_y = 10000f;
         int index = 0;
         int num34 = 0;
         // Marker shape is picked by frequency: circle for 0, square for 1, cross for 2. Colour is
@@ -130,8 +130,8 @@ internal partial class Module1
                         }
                         // 0x83 = 131 points: index 0 is -140 dBm and index 130 is -10 dBm, 1 dB
                         // apart.
-                        num32 = 1000f;
-                        num33 = 1000f;
+                        prv_x = 1000f;
+                        prv_y = 1000f;
                         for (num26 = 0; num26 < 0x83; num26++)
                         {
                             // Points not flagged valid are skipped without clearing the previous
@@ -182,25 +182,25 @@ internal partial class Module1
                                     }
                                     // No joining line from the first point, or right after a
                                     // reading of 1000 or more.
-                                    if ((num26 > 0) && (num32 != 1000.0))
+                                    if ((num26 > 0) && (prv_x != 1000.0))
                                     {
                                         try
                                         {
-                                            g.DrawLine(mypen, num32, num33, num16, num10);
+                                            g.DrawLine(mypen, prv_x, prv_y, num16, num10);
                                         }
                                         catch (Exception)
                                         {
                                         }
                                     }
-                                    num32 = num16;
-                                    num33 = num10;
+                                    prv_x = num16;
+                                    prv_y = num10;
                                 }
                                 else
                                 {
                                     // A reading of 1000 or more breaks the line: the next valid
                                     // point starts a new segment.
-                                    num32 = 1000f;
-                                    num33 = 1000f;
+                                    prv_x = 1000f;
+                                    prv_y = 1000f;
                                 }
                             }
                         }
@@ -316,10 +316,10 @@ internal partial class Module1
         int num26 = 0;
         int num27 = 0;
         float num28 = 1000f;
-        int index = 1000;
+        int prv_y = 1000;
         // 0x3e8 = 1000 is the "no previous point" marker for the joining line. Previous positions
         // are kept as whole pixels.
-        int num29 = 0x3e8;
+        int prv_x = 0x3e8;
         float num30 = 1000f;
         float num21 = 20f;
         for (num24 = 0; num24 < 3; num24++)
@@ -362,8 +362,8 @@ internal partial class Module1
                                 brush1 = Brushes.DarkBlue;
                                 break;
                         }
-                        num29 = 0x3e8;
-                        index = 0x3e8;
+                        prv_x = 0x3e8;
+                        prv_y = 0x3e8;
                         for (num26 = 0; num26 < 0x83; num26++)
                         {
                             if (RSSI_TEST_RESULT[num24][num25][num26].is_Valid == 1.0)
@@ -408,26 +408,26 @@ internal partial class Module1
                                     }
                                     // Only joins to a previous point that had a reading below
                                     // 1000. The first index never joins.
-                                    if ((num26 > 0) && (num29 != 0x3e8))
+                                    if ((num26 > 0) && (prv_x != 0x3e8))
                                     {
                                         try
                                         {
-                                            g.DrawLine(mypen, (float) num29, (float) index, num16, num10);
+                                            g.DrawLine(mypen, (float) prv_x, (float) prv_y, num16, num10);
                                         }
                                         catch (Exception)
                                         {
                                         }
                                     }
-                                    num29 = (int) num16;
-                                    index = (int) num10;
+                                    prv_x = (int) num16;
+                                    prv_y = (int) num10;
                                     num30 = num28;
                                 }
                                 else
                                 {
                                     // An error reading of 1000 or more breaks the line. The next
                                     // valid point starts a fresh segment.
-                                    num29 = 0x3e8;
-                                    index = 0x3e8;
+                                    prv_x = 0x3e8;
+                                    prv_y = 0x3e8;
                                 }
                             }
                         }
