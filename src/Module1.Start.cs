@@ -469,8 +469,7 @@ internal partial class Module1
 			if (wordApp != null)
 			{
 				object noSave = Word.WdSaveOptions.wdDoNotSaveChanges;
-				object quitMissing = Missing.Value;
-				((Word._Application)wordApp).Quit(ref noSave, ref quitMissing, ref quitMissing);
+				((Word._Application)wordApp).Quit(ref noSave, ref missing, ref missing);
 			}
 		}
 		catch (Exception)

@@ -2325,7 +2325,6 @@ namespace LoRa {
         private System.Threading.Thread Send_Cmd_thr;
         private System.Threading.Thread thr_gen;
         private System.Threading.Thread thr_del_dut;
-        private System.Threading.Thread thr_init_params;
         private System.Threading.Thread thr_rf_cert;
         private System.Threading.Thread disp_rslt_thr;
         private System.Threading.Thread eu_check_change_thr;
