@@ -185,7 +185,11 @@ public class ProjectTests
 			w.AssertReachable("CB_US_CHGRP_A");
 			SelectRegion(w, 0);
 			w.AssertReachable("NUM_PERF_TXPOW_CH_MASK", "CK_UL_CH_MASK_P_0", "CK_UL_CH_MASK_P_7", "CB_ERR_CHK_METHOD");
-			w.Act(() => { w.Field<ComboBox>("CB_LORAWAN_VER").SelectedItem = "1.1"; w.Field<VScrollBar>("VSCR_ADV_PARM").Value = 25; Call(w, "VSCR_ADV_PARM_Scroll", null, null); });
+			// The window's resize pass (do_resize) puts the parameter scroll back at the top, so the
+			// scroll waits until a pending pass has been handed to the window's thread.
+			w.Act(() => w.Field<ComboBox>("CB_LORAWAN_VER").SelectedItem = "1.1");
+			MainWindow.WaitFor(() => Module1.gWaitingResize == 0, 5000);
+			w.Act(() => { w.Field<VScrollBar>("VSCR_ADV_PARM").Value = 25; Call(w, "VSCR_ADV_PARM_Scroll", null, null); });
 			w.AssertReachable("TB_KEY_VALUE_DEV_ADDR", "TB_KEY_VALUE_APPS", "NUM_PROT_UPDATE_CNT", "BT_SEND_UPDATE_CNT");
 		}
 	}
