@@ -6,7 +6,7 @@ internal partial class Module1
 {
     /// <summary>
     /// FnameStr is a path without extension. Opens FnameStr.rtf in Word, saves it as FnameStr.pdf,
-    /// then deletes the .rtf. Failures inside Word are caught and not reported to the caller.
+    /// then deletes the .rtf. A failure inside Word is passed to the caller and the .rtf is kept.
     /// </summary>
     internal static unsafe void CreatePdf(string FnameStr)
     {
@@ -55,6 +55,7 @@ internal partial class Module1
         }
         catch (Exception ex)
         {
+            throw;
         }
         finally
         {
@@ -67,8 +68,8 @@ internal partial class Module1
         try
         {
             // The ANSI copy is handed over as a raw sbyte pointer because the A-suffixed call
-            // takes a narrow char string. This delete runs in its own try, so the .rtf is removed
-            // whether or not the PDF conversion above succeeded.
+            // takes a narrow char string. This delete runs in its own try, reached only when the
+            // PDF conversion above succeeded.
             IntPtr p = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(FnameStr + ".rtf");
             sbyte* a = (sbyte*)p.ToPointer();
             // 0x20 is the Win32 archive attribute. Replacing all attributes with it drops

@@ -342,7 +342,8 @@ internal partial class Module1
 	/// Converts "&lt;FnameStr&gt;.rtf" into a Word document and/or PDF with a centred footer and
 	/// "PAGE n of m" numbering, then deletes the source RTF. type 0 writes a PDF, 1 a Word
 	/// document, 2 both; any other value saves nothing but still closes the document and deletes
-	/// the RTF. Every step swallows its exceptions, so the caller gets no sign of failure.
+	/// the RTF. Every step swallows its exceptions, so the caller gets no sign of failure; when
+	/// Word cannot open, save or close the document, the RTF is kept.
 	/// </summary>
 	internal static unsafe void Create_pdf_doc(string FnameStr, int type)
 	{
@@ -357,6 +358,7 @@ internal partial class Module1
 		object numPagesField = null;
 		Word.Document document = null;
 		Word.Application wordApp = null;
+		bool converted = false;
 		try
 		{
 			rtfName = FnameStr + ".rtf";
@@ -460,6 +462,7 @@ internal partial class Module1
 			{
 				disposable.Dispose();
 			}
+			converted = true;
 		}
 		catch (Exception)
 		{
@@ -478,9 +481,11 @@ internal partial class Module1
 		try
 		{
 			// The RTF path is marshalled to an unmanaged ANSI string because SetFileAttributesA
-			// and DeleteFile take an sbyte pointer. This runs after the outer try whether or not
-			// the conversion succeeded, so the source RTF is removed even when no output was
-			// written.
+			// and DeleteFile take an sbyte pointer. A failed conversion keeps the source RTF.
+			if (!converted)
+			{
+				return;
+			}
 			IntPtr namePtr = Marshal.StringToHGlobalAnsi(FnameStr + ".rtf");
 			sbyte* fileName = (sbyte*)namePtr.ToPointer();
 			// 32 is FILE_ATTRIBUTE_ARCHIVE on its own, which replaces any read-only attribute so

@@ -709,6 +709,9 @@ internal partial class Module1
 	internal static float gCH_VERI_FREQ_AS;
 
 	[FixedAddressValueType]
+	internal static float gCH_VERI_FREQ_US;
+
+	[FixedAddressValueType]
 	internal static int gTtTestDoneTime;
 
 	[FixedAddressValueType]

@@ -48,5 +48,12 @@ public class ModuleTests
 		Assert.StartsWith("%PDF", File.ReadAllText(name + ".pdf"));
 		Assert.Contains("1.1    PASS", File.ReadAllText(name + ".pdf"));
 		Assert.False(File.Exists(name + ".rtf"));
+
+		// When Word cannot save the report (its .doc name is taken by a folder), the .rtf is kept.
+		File.WriteAllText(name + ".rtf", @"{\rtf1\ansi EU868 CERTIFICATION\par}");
+		File.Delete(name + ".doc");
+		Directory.CreateDirectory(name + ".doc");
+		Module1.Create_pdf_doc(name, 2);
+		Assert.True(File.Exists(name + ".rtf"));
 	}
 }

@@ -99,6 +99,15 @@ public class ProjectTests
 			Assert.Equal("DR8_SF12BW500", w.Get(() => rx2.Text));
 			Assert.Equal(8, w.Get(() => w.Field<ComboBox>("CB_US_CHGRP_A").Items.Count));
 			Assert.Equal("DR4_SF8BW500", w.Get(() => w.Field<ComboBox>("MAC_1_LINKADR_CB_DR").Items.Cast<string>().Last()));
+
+			// AS_923 keeps its verification frequency when one is typed for US_915 and the view switched.
+			var veri = w.Field<NumericUpDown>("NUM_CH_VERI_FREQ");
+			SelectRegion(w, 6);
+			w.Act(() => veri.Value = 923.6m);
+			SelectRegion(w, 2);
+			w.Act(() => { veri.Value = 905.3m; Call(w, "BT_PARM_STYLE_Click", null, EventArgs.Empty); });
+			SelectRegion(w, 6);
+			Assert.Equal(923.6m, w.Get(() => veri.Value));
 		}
 	}
 

@@ -6712,7 +6712,7 @@ namespace LoRa
 
 
 
-        private unsafe void set_my_img(Image myimg, void* handle)
+        private unsafe void set_my_img(ref Image myimg, void* handle)
         {       
             if (handle == null)
             {

@@ -475,7 +475,7 @@ namespace LoRa {
 				// The script runner gets 30000 as its argument.
 				lora_mac_script_auto(30000);
 
-				PRG_CREATING_DOC.Visible = false;
+				this.BeginInvoke(new MethodInvoker(() => PRG_CREATING_DOC.Visible = false));
 				
 				// The auto-test flag is cleared once the script returns, and then the same stop
 				// timer used by the Stop button finishes the run. It is started on the window's

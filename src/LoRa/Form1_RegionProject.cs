@@ -154,7 +154,7 @@ namespace LoRa
                 }
             }
             // Order matters because Contains matches substrings. The first region whose text
-            // matches selects the setup routine, and only the first five regions store the
+            // matches selects the setup routine, and only the first six regions store the
             // verification frequency.
             if (this.CB_LORA_REGION.SelectedItem.ToString().Contains("EU_868"))
             {
@@ -181,8 +181,7 @@ namespace LoRa
             else if (this.CB_LORA_REGION.SelectedItem.ToString().Contains("US"))
             {
                 this.setup_region_chmask_us915();
-                // In this branch the value is stored in gCH_VERI_FREQ_AS.
-                Module1.gCH_VERI_FREQ_AS = (float)(double)this.NUM_CH_VERI_FREQ.Value;
+                Module1.gCH_VERI_FREQ_US = (float)(double)this.NUM_CH_VERI_FREQ.Value;
             }
             else if (this.CB_LORA_REGION.SelectedItem.ToString().Contains("AS"))
             {
