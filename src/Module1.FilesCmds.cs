@@ -53,10 +53,6 @@ internal partial class Module1
                 disposable.Dispose();
             }
         }
-        catch (Exception ex)
-        {
-            throw;
-        }
         finally
         {
             if (objApplication != null)
